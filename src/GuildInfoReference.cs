@@ -1,0 +1,10 @@
+using UnityEngine;
+using EnhancedUI.EnhancedScroller;
+
+/// <summary>
+/// Empty inspector component.
+/// </summary>
+public class GuildInfoReference : MonoBehaviour 
+{
+
+}

@@ -1,0 +1,42 @@
+namespace PELRERO.FIZZEnum
+{
+    /// <summary>
+    /// Connection events come first, then operation results; values follow their order.
+    /// </summary>
+    enum FizzSocketResponseType
+    {
+        FIZZ_ON_CONNECT_EVENT,
+        FIZZ_ON_DISCONNECT_EVENT,
+        FIZZ_ON_ERROR_EVENT,
+        FIZZ_ON_RECONNECT_EVENT,
+        FIZZ_ON_CONNECTION_FAILED_EVENT,
+        FIZZ_ON_RELATIONSHIP_CHANGE_EVENT,
+        FIZZ_ON_UPDATE_PROFILE_EVENT,
+        FIZZ_ON_JOIN_ROOM_EVENT,
+        FIZZ_ON_ACTION_EVENT,
+        FIZZ_ON_ROOM_DELETED_EVENT,
+        FIZZ_ON_FETCH_USER_PROFILES_EVENT,
+        FIZZ_ON_JOIN_ROOM_REQUEST_EVENT,
+        FIZZ_ON_UPDATE_USER_ROOM_REQUEST,
+
+        /// <summary>
+        /// The entries from here on are results of requests this client made.
+        /// </summary>
+        FIZZ_APP_META_RESULT,
+        FIZZ_FETCH_PROFILE_RESULT,
+        FIZZ_PROFILE_PARSED_RESULT,
+        FIZZ_SEARCH_RESULT,
+        FIZZ_CREATE_ROOM_RESULT,
+        FIZZ_FETCH_RELATIONSHIP_RESULT,
+        FIZZ_JOIN_ROOM_RESULT,
+        FIZZ_DELETE_ROOM_RESULT,
+        FIZZ_FETCH_USER_PROFILES_RESULT,
+        FIZZ_FETCH_ACTION_HISTORY_RESULT,
+        FIZZ_UPDATE_PROFILE_SETTINGS_RESULT,
+        FIZZ_CHANGE_RELATIONSHIP_RESULT,
+        FIZZ_FETCH_JOIN_ROOM_PENDING_REQUEST_RESULT,
+        FIZZ_UPDATE_PENDING_JOIN_ROOM_REQUEST_RESULT,
+        FIZZ_UPDATE_JOIN_ROOM_REQUEST_RESULT,
+        FIZZ_SEND_ACTION_RESULT
+    }
+}

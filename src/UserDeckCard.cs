@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to UserDeck.
+/// </summary>
+public class UserDeckCard : UserDeck {
+}
