@@ -1,0 +1,129 @@
+// The host: does Unity's part for the game's scripts. It joins the scene and prefab tables to the
+// engine stand-in, starts the game at "Loading", runs the frame loop and reads typed commands:
+// wait SECONDS, tree, click OBJECT, send OBJECT METHOD [ARG], type OBJECT TEXT, key NAME, scene, quit.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using EngineStandIn;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+	public static class Game
+	{
+		/// <summary>Joins the tables to the engine stand-in and loads the first scene.</summary>
+		public static void Start()
+		{
+			Player.SceneBuilder = Scenes.BuildScene;
+			Player.PrefabBuilder = Scenes.BuildPrefab;
+			Player.LoadSceneNow("Loading");
+		}
+
+		public static GameObject Find(string name)
+		{
+			return Player.Live.Where(g => g.activeInHierarchy).FirstOrDefault(g => g.name == name)
+				?? Player.Live.FirstOrDefault(g => g.name == name);
+		}
+
+		/// <summary>Active objects, indented under their parents, with their texts.</summary>
+		public static List<string> Tree()
+		{
+			var lines = new List<string>();
+			foreach (GameObject root in Player.Live.Where(g => g.transform.parent == null && g.activeInHierarchy))
+				Walk(root, 0, lines);
+			return lines;
+		}
+
+		static void Walk(GameObject go, int depth, List<string> lines)
+		{
+			string line = new string(' ', depth * 2) + go.name;
+			Text text = go.GetComponent<Text>();
+			if (text != null && text.text.Length > 0) line += " \"" + text.text.Replace("\n", "\\n") + "\"";
+			InputField input = go.GetComponent<InputField>();
+			if (input != null) line += " [" + input.text + "]";
+			lines.Add(line);
+			foreach (Transform child in go.transform)
+				if (child.gameObject.activeSelf) Walk(child.gameObject, depth + 1, lines);
+		}
+
+		/// <summary>Runs one typed command; returns false on quit.</summary>
+		public static bool Command(string line)
+		{
+			string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0) return true;
+			GameObject target = words.Length > 1 ? Find(words[1]) : null;
+			if (words.Length > 1 && target == null && words[0] != "wait" && words[0] != "key")
+			{
+				Console.WriteLine("no object " + words[1]);
+				return true;
+			}
+			switch (words[0])
+			{
+				case "quit": return false;
+				case "scene": Console.WriteLine(Player.ActiveScene); return true;
+				case "tree": Tree().ForEach(Console.WriteLine); return true;
+				case "wait": Player.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture)); return true;
+				case "click": target.GetComponent<Button>().onClick.Invoke(); break;
+				case "type":
+					InputField field = target.GetComponent<InputField>();
+					field.text = words.Length > 2 ? words[2] : string.Empty;
+					field.onEndEdit.Invoke(field.text);
+					break;
+				case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
+				case "send":
+					string[] rest = words[2].Split(new[] { ' ' }, 2);
+					Send(target, rest[0], rest.Length > 1 ? rest[1] : null);
+					break;
+				default: Console.WriteLine("commands: wait SECONDS, tree, click OBJECT, send OBJECT METHOD [ARG], type OBJECT TEXT, key NAME, scene, quit"); return true;
+			}
+			Player.Frame();
+			return true;
+		}
+
+		/// <summary>What an inspector-bound handler does: calls the method on the object's components.</summary>
+		public static void Send(GameObject target, string method, string arg)
+		{
+			foreach (Component c in target.GetComponents<Component>())
+			{
+				MethodInfo m = Player.FindMethod(c.GetType(), method);
+				if (m == null) continue;
+				ParameterInfo[] ps = m.GetParameters();
+				object value = null;
+				if (ps.Length == 1)
+				{
+					Type t = ps[0].ParameterType;
+					if (t.IsEnum) value = Enum.Parse(t, arg, true);
+					else if (t == typeof(string) || t.IsPrimitive) value = Convert.ChangeType(arg, t, System.Globalization.CultureInfo.InvariantCulture);
+				}
+				Player.CallMessage(c, method, value);
+				return;
+			}
+			Console.WriteLine("no method " + method + " on " + target.name);
+		}
+	}
+
+	public static class Program
+	{
+		public static void Main(string[] args)
+		{
+			Game.Start();
+			Player.Frame();
+			List<string> before = Game.Tree();
+			string line;
+			while ((line = Console.ReadLine()) != null)
+			{
+				bool tree = line.Trim() == "tree";
+				if (!Game.Command(line)) break;
+				List<string> after = Game.Tree();
+				if (!tree)
+				{
+					foreach (string gone in before.Except(after)) Console.WriteLine("- " + gone.Trim());
+					foreach (string added in after.Except(before)) Console.WriteLine("+ " + added.Trim());
+				}
+				before = after;
+			}
+		}
+	}
+}
