@@ -13,12 +13,30 @@ namespace Host
 {
 	public static class Game
 	{
-		/// <summary>Joins the tables to the engine stand-in and loads the first scene.</summary>
-		public static void Start()
+		public static GameServer.Server Server;
+
+		/// <summary>Starts the server stand-in in-process on the simulated clock (unless GAME_SERVER_URL
+		/// names a running one), points the game's server URL at it, joins the tables to the engine
+		/// stand-in and loads the first scene.</summary>
+		public static void Start(GameServer.Options options)
 		{
+			string url = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+			if (url == null)
+			{
+				Server = GameServer.Server.Start(0, () => 1700000000 + Player.Time, options);
+				Server.RequestLogged += line => Player.Output("[server] " + line);
+				url = Server.BaseUrl;
+			}
+			WWW.UrlMap = M3Constants.SERVER_BASE_URL + "=" + url + ";" + WWW.UrlMap;
 			Player.SceneBuilder = Scenes.BuildScene;
 			Player.PrefabBuilder = Scenes.BuildPrefab;
 			Player.LoadSceneNow("Loading");
+		}
+
+		public static void Stop()
+		{
+			if (Server != null) Server.Stop();
+			Server = null;
 		}
 
 		public static GameObject Find(string name)
@@ -106,9 +124,16 @@ namespace Host
 
 	public static class Program
 	{
+		/// <summary>Options: --maintenance, --force-update, --pre-maintenance (the server stand-in's gates).</summary>
 		public static void Main(string[] args)
 		{
-			Game.Start();
+			var options = new GameServer.Options
+			{
+				Maintenance = args.Contains("--maintenance"),
+				ForceUpdate = args.Contains("--force-update"),
+				PreMaintenance = args.Contains("--pre-maintenance"),
+			};
+			Game.Start(options);
 			Player.Frame();
 			List<string> before = Game.Tree();
 			string line;
@@ -124,6 +149,7 @@ namespace Host
 				}
 				before = after;
 			}
+			Game.Stop();
 		}
 	}
 }

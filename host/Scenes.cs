@@ -25,16 +25,21 @@ namespace Host
 			{ "Loading", new[] {
 				new SceneObject("LoadingCanvas", "LoadingSceneManager"),
 			} },
+			{ "LeaderSelection", new[] {
+				new SceneObject("LeaderSelection", "LeaderSelectionSceneManager"),
+			} },
 		};
 
 		/// <summary>Prefab name (its Resources path): its objects, the first one the root.</summary>
 		public static readonly Dictionary<string, SceneObject[]> Prefabs = new Dictionary<string, SceneObject[]>
 		{
+			{ "Prefabs/AlertPopup", new[] { new SceneObject("AlertPopup", "AlertPopup") } },
+			{ "Prefabs/LoginPopup", new[] { new SceneObject("LoginPopup", "LoginPopup") } },
 		};
 
 		static Type Find(string typeName)
 		{
-			return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null);
+			return Type.GetType(typeName + ", Game") ?? Type.GetType(typeName + ", Engine");
 		}
 
 		static GameObject Make(SceneObject[] objects)

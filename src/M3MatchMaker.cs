@@ -1,7 +1,6 @@
 using Facebook.Unity;
 using System;
 using UnityEngine;
-using Photon = Photon;
 
 /// <summary>
 /// Pairs two players per room by trophy count, widening the trophy window on each failed random

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Xunit;
 
 namespace Tests
@@ -9,11 +8,10 @@ namespace Tests
 		[Fact]
 		public void SessionIdIsRebuiltFromItsStoredPartsAfterARestart()
 		{
-			Fresh.Start();
+			Fresh.Prefs();
 			string session = Guid.NewGuid().ToString();
 			UserPreferenceManager.SetUserSession(session);
-			// A restart forgets the cached id; it is read back from the five stored parts.
-			typeof(UserPreferenceManager).GetField("sessionId", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, string.Empty);
+			Fresh.Restart();
 			Assert.Equal(session, UserPreferenceManager.GetUserSession());
 		}
 	}

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Assertions;
 
 
 namespace ObvaTix {
@@ -11,9 +10,9 @@ namespace ObvaTix {
 
             while (true) {
                 // Int Random.Range excludes the upper bound: with 5 tips, 1 to 4 is drawn. Draws
-                // again until it differs from the previous tip.
+                // again until it differs from the previous tip, when two or more tips can be drawn.
                 int randomTipIndex = Random.Range(1, gameTips.Count);
-                if (randomTipIndex != _loadingTipIndex) {
+                if (randomTipIndex != _loadingTipIndex || gameTips.Count < 3) {
                     _loadingTipIndex = randomTipIndex;
                     break;
                 }

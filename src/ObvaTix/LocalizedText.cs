@@ -1,9 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using JsonFx.Json;
-using ICSharpCode.SharpZipLib.Zip;
-
 namespace ObvaTix
 {
     public class LocalizedText : MonoBehaviour

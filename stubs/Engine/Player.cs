@@ -42,7 +42,7 @@ namespace EngineStandIn
 		/// <summary>Forgets every object, routine and scene (a fresh start for tests).</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects.ToList()) go.destroyed = true;
+			foreach (GameObject go in objects.ToList()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear(); pending.Clear(); routines.Clear(); invocations.Clear(); doomed.Clear();
 			building = 0; sceneToLoad = null; ActiveScene = string.Empty;
 		}

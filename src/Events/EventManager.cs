@@ -1,0 +1,49 @@
+using UnityEngine;
+using System;
+
+namespace Events
+{
+	/// <summary>
+	/// Game-wide events, raised by one part of the game and heard by the scenes' scripts. One instance
+	/// lives across scenes; Clear drops every listener.
+	/// </summary>
+	public class EventManager : MonoBehaviour
+	{
+		private static EventManager _instance;
+
+		public event EventHandler InternetDisconnectedHandler;
+		public event EventHandler InternetReconnectedHandler;
+
+		public static EventManager Instance
+		{
+			get
+			{
+				if (_instance == null)
+				{
+					var singletonObject = new GameObject("(singleton) " + typeof(EventManager));
+					_instance = singletonObject.AddComponent<EventManager>();
+					DontDestroyOnLoad(singletonObject);
+				}
+				return _instance;
+			}
+		}
+
+		public void InternetDisconnected()
+		{
+			if (InternetDisconnectedHandler != null)
+				InternetDisconnectedHandler(this, EventArgs.Empty);
+		}
+
+		public void InternetReconnected()
+		{
+			if (InternetReconnectedHandler != null)
+				InternetReconnectedHandler(this, EventArgs.Empty);
+		}
+
+		public void Clear()
+		{
+			InternetDisconnectedHandler = null;
+			InternetReconnectedHandler = null;
+		}
+	}
+}

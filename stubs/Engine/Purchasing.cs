@@ -1,0 +1,180 @@
+// Stands in for Unity IAP (UnityEngine.Purchasing): the billing service. Initialization succeeds
+// a frame later with the products the configuration names; the store lists no prices unless a
+// test or the host gives them (StandInBilling.LocalizedPrices). Nothing is ever paid: a purchase
+// fails with PaymentDeclined a frame later, unless a test's own call has set
+// StandInBilling.NextPurchaseSucceeds, which lets exactly the next purchase through.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+using EngineStandIn;
+
+namespace UnityEngine.Purchasing
+{
+	public enum ProductType { Consumable, NonConsumable, Subscription }
+
+	public enum PurchaseProcessingResult { Complete, Pending }
+
+	public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
+
+	/// <summary>Why initialization failed. The stand-in's initialization always succeeds.</summary>
+	public enum InitializationFailureReason { }
+
+	public interface IPurchasingModule { }
+
+	public interface IExtensionProvider { }
+
+	public interface IStoreListener
+	{
+		void OnInitialized(IStoreController controller, IExtensionProvider extensions);
+		void OnInitializeFailed(InitializationFailureReason error);
+		PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
+		void OnPurchaseFailed(Product i, PurchaseFailureReason p);
+	}
+
+	public interface IStoreController
+	{
+		ProductCollection products { get; }
+		void InitiatePurchase(Product product);
+	}
+
+	public partial class StandardPurchasingModule : IPurchasingModule
+	{
+		static readonly StandardPurchasingModule instance = new StandardPurchasingModule();
+		public static StandardPurchasingModule Instance() { return instance; }
+	}
+
+	public partial class ConfigurationBuilder
+	{
+		internal readonly List<ProductDefinition> products = new List<ProductDefinition>();
+
+		public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest)
+		{
+			return new ConfigurationBuilder();
+		}
+
+		public ConfigurationBuilder AddProduct(string id, ProductType type)
+		{
+			products.Add(new ProductDefinition(id, type));
+			return this;
+		}
+	}
+
+	public partial class ProductDefinition
+	{
+		public string id { get; private set; }
+		public string storeSpecificId { get; private set; }
+		public ProductType type { get; private set; }
+
+		internal ProductDefinition(string id, ProductType type)
+		{
+			this.id = id;
+			storeSpecificId = id;
+			this.type = type;
+		}
+	}
+
+	public partial class ProductMetadata
+	{
+		public string localizedPriceString { get; internal set; } = string.Empty;
+	}
+
+	public partial class Product
+	{
+		public ProductDefinition definition { get; internal set; }
+		public ProductMetadata metadata { get; internal set; } = new ProductMetadata();
+		public bool availableToPurchase { get; internal set; }
+		public string transactionID { get; internal set; }
+		public string receipt { get; internal set; }
+	}
+
+	public partial class ProductCollection
+	{
+		internal Product[] products = new Product[0];
+		public Product[] all { get { return products; } }
+		public Product WithID(string id) { return products.FirstOrDefault(p => p.definition.id == id); }
+	}
+
+	public partial class PurchaseEventArgs
+	{
+		public Product purchasedProduct { get; internal set; }
+	}
+
+	public static partial class UnityPurchasing
+	{
+		/// <summary>Answers the listener a frame later with a store that lists the configured products.</summary>
+		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
+		{
+			var store = new StandInStore(listener);
+			store.products.products = builder.products.Select(d => new Product
+			{
+				definition = d,
+				availableToPurchase = true,
+				metadata = new ProductMetadata { localizedPriceString = StandInBilling.PriceOf(d.id) },
+			}).ToArray();
+			StandInBilling.Later(() => listener.OnInitialized(store, store));
+		}
+	}
+
+	class StandInStore : IStoreController, IExtensionProvider
+	{
+		readonly IStoreListener listener;
+		public ProductCollection products { get; } = new ProductCollection();
+
+		public StandInStore(IStoreListener listener) { this.listener = listener; }
+
+		public void InitiatePurchase(Product product)
+		{
+			StandInBilling.Later(() =>
+			{
+				if (product == null || !products.products.Contains(product) || !product.availableToPurchase)
+				{
+					listener.OnPurchaseFailed(product, PurchaseFailureReason.ProductUnavailable);
+					return;
+				}
+				if (!StandInBilling.NextPurchaseSucceeds)
+				{
+					listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
+					return;
+				}
+				StandInBilling.NextPurchaseSucceeds = false;
+				product.transactionID = Guid.NewGuid().ToString("N");
+				product.receipt = JsonSerializer.Serialize(new Dictionary<string, string>
+				{
+					{ "Store", "StandInBilling" },
+					{ "TransactionID", product.transactionID },
+					{ "Payload", string.Empty },
+				});
+				listener.ProcessPurchase(new PurchaseEventArgs { purchasedProduct = product });
+			});
+		}
+	}
+
+	/// <summary>The stand-in billing service's switches, for tests and the host only.</summary>
+	public static class StandInBilling
+	{
+		/// <summary>When set, the next purchase is paid; it clears itself once used.</summary>
+		public static bool NextPurchaseSucceeds;
+
+		/// <summary>Prices the store lists, by product id; a product without one shows no price.</summary>
+		public static readonly Dictionary<string, string> LocalizedPrices = new Dictionary<string, string>();
+
+		static readonly Queue<Action> answers = new Queue<Action>();
+
+		static StandInBilling()
+		{
+			Player.OnFrame(() =>
+			{
+				for (int n = answers.Count; n > 0; n--) answers.Dequeue()();
+			});
+		}
+
+		internal static string PriceOf(string id)
+		{
+			string price;
+			return LocalizedPrices.TryGetValue(id, out price) ? price : string.Empty;
+		}
+
+		internal static void Later(Action answer) { answers.Enqueue(answer); }
+	}
+}

@@ -1,0 +1,441 @@
+// Stands in for the game's server: accounts, sessions and each player's profile, heroes, decks
+// and chests, held in memory. Every answer is built from this state and the static database.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace GameServer
+{
+	/// <summary>A request the server refuses: the status and description sent back.</summary>
+	public class ApiError : Exception
+	{
+		public int Status { get; private set; }
+		public ApiError(int status, string description) : base(description) { Status = status; }
+	}
+
+	public class HeroCard
+	{
+		public int Id;
+		public int HeroId;
+		public int Level = 1;
+		public int Count;
+		public int Xp;
+	}
+
+	public class Deck
+	{
+		public int Id;
+		public int Position;
+		public bool IsActive;
+		/// <summary>Leader first.</summary>
+		public List<int> HeroIds = new List<int>();
+	}
+
+	public class UserChest
+	{
+		public int Id;
+		public int ChestType;
+		public int Slot;
+		/// <summary>0 locked, 1 unlocking.</summary>
+		public int Status;
+		public int CreatedTs;
+		public int ModifiedTs;
+		public int UnlockingStartedAt;
+		public int ArenaLevel;
+	}
+
+	public class Account
+	{
+		public string Id;
+		public string Username;
+		public string Nick;
+		public string FacebookId = string.Empty;
+		public string GameCenterId = string.Empty;
+		public string Platform = string.Empty;
+		public string Location;
+		public int CreatedTs;
+		public int Trophies;
+		public int MaxTrophies;
+		public int Gold;
+		public int Gems;
+		public int UserLevel = 1;
+		public int UserExperience;
+		public int Wins;
+		public int TotalBattles;
+		public int BattleStars;
+		public int LastFreeChestOpenedTime;
+		public int LastStarChestReceivedTime;
+		public float AIAttackFrequency;
+		/// <summary>Hero id of the chosen leader, 0 before the choice.</summary>
+		public int LeaderId;
+		public List<HeroCard> Heroes = new List<HeroCard>();
+		public List<Deck> Decks = new List<Deck>();
+		public List<UserChest> Chests = new List<UserChest>();
+	}
+
+	public class GameState
+	{
+		readonly Options options;
+		readonly StaticDatabase db;
+		readonly Func<double> clock;
+		readonly Random random = new Random();
+
+		readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
+		readonly Dictionary<string, string> sessions = new Dictionary<string, string>();
+		readonly Dictionary<string, KeyValuePair<string, int>> linkPins = new Dictionary<string, KeyValuePair<string, int>>();
+		int nextUserNumber = 100001;
+		int nextRowId = 1;
+
+		public GameState(Options options, StaticDatabase db, Func<double> clock)
+		{
+			this.options = options;
+			this.db = db;
+			this.clock = clock;
+		}
+
+		/// <summary>The server clock in whole seconds.</summary>
+		public int Now { get { return (int)Math.Floor(clock()); } }
+
+		public IEnumerable<Account> Accounts { get { return accounts.Values; } }
+
+		public Account FindAccount(string userId)
+		{
+			Account account;
+			return userId != null && accounts.TryGetValue(userId, out account) ? account : null;
+		}
+
+		/// <summary>The account a session belongs to; refuses an unknown session.</summary>
+		public Account AccountForSession(string sessionId)
+		{
+			string userId;
+			if (string.IsNullOrEmpty(sessionId) || !sessions.TryGetValue(sessionId, out userId))
+				throw new ApiError(401, "Invalid session");
+			return accounts[userId];
+		}
+
+		string newSession(Account account)
+		{
+			string sessionId = Guid.NewGuid().ToString("D");
+			sessions[sessionId] = account.Id;
+			return sessionId;
+		}
+
+		#region Accounts
+		public Dictionary<string, object> CreateSession(string platform)
+		{
+			int now = Now;
+			var account = new Account
+			{
+				Id = (nextUserNumber++).ToString(),
+				Platform = platform ?? string.Empty,
+				Location = options.DefaultLocation,
+				CreatedTs = now,
+				Gold = options.StartGold,
+				Gems = options.StartGems,
+				AIAttackFrequency = options.AIAttackFrequency,
+			};
+			account.Username = "Guest" + account.Id;
+			account.Nick = account.Username;
+			accounts[account.Id] = account;
+			return new Dictionary<string, object> { { "user", UserJson(account, newSession(account)) } };
+		}
+
+		/// <summary>The account other than current holding one of the social ids, or null.</summary>
+		Account accountWithSocialIds(Account current, string facebookId, string gameCenterId)
+		{
+			return accounts.Values.FirstOrDefault(a => a != current &&
+				((!string.IsNullOrEmpty(facebookId) && a.FacebookId == facebookId) ||
+				 (!string.IsNullOrEmpty(gameCenterId) && a.GameCenterId == gameCenterId)));
+		}
+
+		/// <summary>Ties the social ids to the session's account, unless an earlier account holds
+		/// one: then that one is named under "old_user" and nothing changes.</summary>
+		public Dictionary<string, object> UpdateProfile(string sessionId, string facebookId, string gameCenterId)
+		{
+			Account current = AccountForSession(sessionId);
+			var payload = new Dictionary<string, object> { { "user", UserJson(current, sessionId) } };
+			Account old = accountWithSocialIds(current, facebookId, gameCenterId);
+			if (old != null)
+			{
+				payload["old_user"] = UserJson(old, null);
+				return payload;
+			}
+			if (!string.IsNullOrEmpty(facebookId))
+				current.FacebookId = facebookId;
+			if (!string.IsNullOrEmpty(gameCenterId))
+				current.GameCenterId = gameCenterId;
+			payload["user"] = UserJson(current, sessionId);
+			return payload;
+		}
+
+		/// <summary>A new session on the earlier account holding the social ids.</summary>
+		public Dictionary<string, object> RestoreUserState(string sessionId, string facebookId, string gameCenterId)
+		{
+			Account current = AccountForSession(sessionId);
+			Account old = accountWithSocialIds(current, facebookId, gameCenterId);
+			if (old == null)
+				throw new ApiError(404, "No saved state");
+			return new Dictionary<string, object> { { "user", UserJson(old, newSession(old)) } };
+		}
+
+		public Dictionary<string, object> UpdateNick(string sessionId, string nick)
+		{
+			Account account = AccountForSession(sessionId);
+			if (string.IsNullOrWhiteSpace(nick))
+				throw new ApiError(400, "Nick is empty");
+			account.Nick = nick.Trim();
+			return new Dictionary<string, object> { { "user_profile", ProfileJson(account) } };
+		}
+		#endregion
+
+		#region Link device
+		/// <summary>A six-digit PIN naming the session's account until it expires.</summary>
+		public Dictionary<string, object> GetLinkDevicePin(string sessionId)
+		{
+			Account account = AccountForSession(sessionId);
+			string pin;
+			do
+			{
+				pin = random.Next(0, 1000000).ToString("D6");
+			} while (linkPins.ContainsKey(pin) && linkPins[pin].Value > Now);
+			linkPins[pin] = new KeyValuePair<string, int>(account.Id, Now + options.PinLifetime);
+			return new Dictionary<string, object> { { "pin", pin }, { "expires_in", options.PinLifetime } };
+		}
+
+		Account accountForPin(string pin)
+		{
+			KeyValuePair<string, int> entry;
+			if (pin == null || !linkPins.TryGetValue(pin, out entry))
+				throw new ApiError(404, "Invalid Pin");
+			if (entry.Value <= Now)
+				throw new ApiError(410, "Pin Time Expired");
+			return accounts[entry.Key];
+		}
+
+		public Dictionary<string, object> VerifyLinkDevicePin(string sessionId, string pin)
+		{
+			AccountForSession(sessionId);
+			return new Dictionary<string, object> { { "user_profile", ProfileJson(accountForPin(pin)) } };
+		}
+
+		/// <summary>A new session on the PIN's account; the PIN is used up.</summary>
+		public Dictionary<string, object> LinkNewDevice(string sessionId, string pin)
+		{
+			AccountForSession(sessionId);
+			Account account = accountForPin(pin);
+			linkPins.Remove(pin);
+			return new Dictionary<string, object> { { "user", UserJson(account, newSession(account)) } };
+		}
+		#endregion
+
+		#region Player data
+		public Dictionary<string, object> GetUserLocation(string sessionId)
+		{
+			Account account = AccountForSession(sessionId);
+			return new Dictionary<string, object> { { "location", account.Location } };
+		}
+
+		public Dictionary<string, object> GetUserProfile(string sessionId)
+		{
+			return new Dictionary<string, object> { { "user_profile", ProfileJson(AccountForSession(sessionId)) } };
+		}
+
+		public Dictionary<string, object> GetUserHeros(string sessionId)
+		{
+			return new Dictionary<string, object> { { "user_heroes", HeroesJson(AccountForSession(sessionId)) } };
+		}
+
+		public Dictionary<string, object> GetBattleDeck(string sessionId)
+		{
+			return new Dictionary<string, object> { { "battle_decks", DecksJson(AccountForSession(sessionId)) } };
+		}
+
+		public Dictionary<string, object> GetUserChest(string sessionId)
+		{
+			return new Dictionary<string, object> { { "user_chests", ChestsJson(AccountForSession(sessionId)) } };
+		}
+
+		/// <summary>A new player's pick: the leader card, the cards of the first arena, and a deck of
+		/// the leader and DeckSize - 1 of them, the leader's faction first.</summary>
+		public Dictionary<string, object> SelectLeader(string sessionId, int leaderId)
+		{
+			Account account = AccountForSession(sessionId);
+			MetaHeroRow leader = db.Hero(leaderId);
+			if (leader == null || !leader.IsLeader)
+				throw new ApiError(400, "Not a leader: " + leaderId);
+			if (account.LeaderId != 0)
+				throw new ApiError(409, "Leader already selected");
+
+			account.LeaderId = leaderId;
+			addHero(account, leaderId, 1);
+			List<MetaHeroRow> starters = db.Heroes.Where(h => !h.IsLeader && h.ArenaLevel <= 1).ToList();
+			foreach (MetaHeroRow hero in starters)
+				addHero(account, hero.Id, 1);
+
+			var deck = new Deck { Id = nextRowId++, Position = 1, IsActive = true };
+			deck.HeroIds.Add(leaderId);
+			deck.HeroIds.AddRange(starters
+				.OrderBy(h => h.Faction == leader.Faction ? 0 : 1)
+				.ThenBy(h => h.Id)
+				.Take(Math.Max(0, options.DeckSize - 1))
+				.Select(h => h.Id));
+			foreach (Deck other in account.Decks)
+				other.IsActive = false;
+			account.Decks.Add(deck);
+
+			return new Dictionary<string, object>
+			{
+				{ "user_profile", ProfileJson(account) },
+				{ "user_heroes", HeroesJson(account) },
+				{ "battle_decks", DecksJson(account) },
+			};
+		}
+
+		void addHero(Account account, int heroId, int count)
+		{
+			HeroCard card = account.Heroes.FirstOrDefault(h => h.HeroId == heroId);
+			if (card == null)
+			{
+				card = new HeroCard { Id = nextRowId++, HeroId = heroId, Level = 1 };
+				account.Heroes.Add(card);
+			}
+			card.Count += count;
+		}
+
+		/// <summary>Puts a chest of a type into a slot of the player's, replacing what was there.
+		/// For the host and tests; the game's own chest sources are later issues.</summary>
+		public UserChest AddChest(string userId, int chestType, int slot)
+		{
+			Account account = FindAccount(userId);
+			if (account == null)
+				throw new ApiError(404, "No user " + userId);
+			account.Chests.RemoveAll(c => c.Slot == slot);
+			var chest = new UserChest
+			{
+				Id = nextRowId++,
+				ChestType = chestType,
+				Slot = slot,
+				CreatedTs = Now,
+				ModifiedTs = Now,
+				ArenaLevel = db.ArenaForTrophies(account.Trophies),
+			};
+			account.Chests.Add(chest);
+			return chest;
+		}
+		#endregion
+
+		#region Leaderboards
+		/// <summary>One board per comma-separated name: LEADERBOARD_GLOBAL holds everyone, any other
+		/// name the players of that location. Most trophies first.</summary>
+		public Dictionary<string, object> GetLeaderboard(string sessionId, string names)
+		{
+			AccountForSession(sessionId);
+			var boards = new Dictionary<string, object>();
+			foreach (string name in (names ?? string.Empty).Split(',').Select(n => n.Trim()).Where(n => n.Length > 0))
+			{
+				IEnumerable<Account> players = name == "LEADERBOARD_GLOBAL"
+					? accounts.Values
+					: accounts.Values.Where(a => a.Location == name);
+				boards[name] = players
+					.OrderByDescending(a => a.Trophies)
+					.ThenBy(a => a.CreatedTs)
+					.ThenBy(a => a.Id, StringComparer.Ordinal)
+					.Take(options.LeaderboardSize)
+					.Select((a, index) => (object)new Dictionary<string, object>
+					{
+						{ "rank", index + 1 },
+						{ "user_id", a.Id },
+						{ "nick", a.Nick },
+						{ "trophies", a.Trophies },
+						{ "arena_level", db.ArenaForTrophies(a.Trophies) },
+						{ "leader_id", a.LeaderId },
+					})
+					.ToList();
+			}
+			return new Dictionary<string, object> { { "leaderboards", boards } };
+		}
+		#endregion
+
+		#region JSON shapes
+		public Dictionary<string, object> UserJson(Account account, string sessionId)
+		{
+			var user = new Dictionary<string, object>
+			{
+				{ "id", account.Id },
+				{ "username", account.Username },
+				{ "facebook_id", account.FacebookId },
+				{ "game_center_id", account.GameCenterId },
+				{ "leader_selected", account.LeaderId != 0 },
+			};
+			if (sessionId != null)
+				user["session_id"] = sessionId;
+			return user;
+		}
+
+		public Dictionary<string, object> ProfileJson(Account account)
+		{
+			return new Dictionary<string, object>
+			{
+				{ "user_id", account.Id },
+				{ "nick", account.Nick },
+				{ "trophies", account.Trophies },
+				{ "max_trophies", account.MaxTrophies },
+				{ "gold", account.Gold },
+				{ "gems", account.Gems },
+				{ "user_level", account.UserLevel },
+				{ "user_experience", account.UserExperience },
+				{ "arena_level", db.ArenaForTrophies(account.Trophies) },
+				{ "wins", account.Wins },
+				{ "total_battles", account.TotalBattles },
+				{ "battle_stars", account.BattleStars },
+				{ "last_free_chest_opened_time", account.LastFreeChestOpenedTime },
+				{ "last_star_chest_received_time", account.LastStarChestReceivedTime },
+				{ "ai_attack_frequency", account.AIAttackFrequency },
+				{ "is_fb_connected", !string.IsNullOrEmpty(account.FacebookId) },
+				{ "leader_id", account.LeaderId },
+			};
+		}
+
+		public List<object> HeroesJson(Account account)
+		{
+			return account.Heroes.Select(h => (object)new Dictionary<string, object>
+			{
+				{ "id", h.Id },
+				{ "user_id", account.Id },
+				{ "hero_id", h.HeroId },
+				{ "level", h.Level },
+				{ "count", h.Count },
+				{ "xp", h.Xp },
+			}).ToList();
+		}
+
+		public List<object> DecksJson(Account account)
+		{
+			return account.Decks.Select(d => (object)new Dictionary<string, object>
+			{
+				{ "id", d.Id },
+				{ "user_id", account.Id },
+				{ "position", d.Position },
+				{ "is_active", d.IsActive },
+				{ "hero_ids", d.HeroIds.ToList() },
+			}).ToList();
+		}
+
+		public List<object> ChestsJson(Account account)
+		{
+			return account.Chests.OrderBy(c => c.Slot).Select(c => (object)new Dictionary<string, object>
+			{
+				{ "id", c.Id },
+				{ "user_id", account.Id },
+				{ "chest_type", c.ChestType },
+				{ "slot", c.Slot },
+				{ "status", c.Status },
+				{ "created_ts", c.CreatedTs },
+				{ "modified_ts", c.ModifiedTs },
+				{ "unlocking_started_at", c.UnlockingStartedAt },
+				{ "arena_level", c.ArenaLevel },
+			}).ToList();
+		}
+		#endregion
+	}
+}

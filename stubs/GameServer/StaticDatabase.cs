@@ -1,0 +1,144 @@
+// Stands in for the game's server: the static game database, built from src/Data/*.sql at start,
+// served for download with its md5, and read for the rules that need it (heroes, arenas, chests).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using Microsoft.Data.Sqlite;
+
+namespace GameServer
+{
+	public class MetaHeroRow
+	{
+		public int Id;
+		public string Name;
+		public int Faction;
+		public int CardType;
+		public int CardRarity;
+		public int ArenaLevel;
+		public bool IsLeader { get { return CardType == StaticDatabase.CardTypeLeader; } }
+	}
+
+	public class StaticDatabase
+	{
+		public const int CardTypeLeader = 1;
+
+		public string FilePath { get; private set; }
+		public byte[] Bytes { get; private set; }
+		public string Md5 { get; private set; }
+		public List<MetaHeroRow> Heroes { get; private set; }
+		/// <summary>Arena id and the trophies it starts at, lowest first.</summary>
+		public List<KeyValuePair<int, int>> Arenas { get; private set; }
+		/// <summary>Chest type (row id) and its unlock seconds.</summary>
+		public Dictionary<int, int> ChestUnlockTimes { get; private set; }
+
+		/// <summary>Runs every *.sql file of dataDirectory, in name order, into a new file at
+		/// filePath and reads it back.</summary>
+		public static StaticDatabase Build(string dataDirectory, string filePath)
+		{
+			string[] sqlFiles = Directory.GetFiles(dataDirectory, "*.sql").OrderBy(f => f, StringComparer.Ordinal).ToArray();
+			if (sqlFiles.Length == 0)
+				throw new FileNotFoundException("No *.sql files in " + dataDirectory);
+
+			if (File.Exists(filePath))
+				File.Delete(filePath);
+			using (var connection = new SqliteConnection("Data Source=" + filePath + ";Pooling=False"))
+			{
+				connection.Open();
+				foreach (string sqlFile in sqlFiles)
+				{
+					using (SqliteCommand command = connection.CreateCommand())
+					{
+						command.CommandText = File.ReadAllText(sqlFile);
+						command.ExecuteNonQuery();
+					}
+				}
+			}
+
+			var db = new StaticDatabase { FilePath = filePath };
+			db.Bytes = File.ReadAllBytes(filePath);
+			using (MD5 md5 = MD5.Create())
+				db.Md5 = Convert.ToHexString(md5.ComputeHash(db.Bytes)).ToLowerInvariant();
+			db.load();
+			return db;
+		}
+
+		void load()
+		{
+			Heroes = new List<MetaHeroRow>();
+			Arenas = new List<KeyValuePair<int, int>>();
+			ChestUnlockTimes = new Dictionary<int, int>();
+			using (var connection = new SqliteConnection("Data Source=" + FilePath + ";Mode=ReadOnly;Pooling=False"))
+			{
+				connection.Open();
+				foreach (var row in query(connection, "SELECT id, name, faction, card_type, card_rarity, arena_level FROM MetaHero ORDER BY id"))
+				{
+					Heroes.Add(new MetaHeroRow
+					{
+						Id = Convert.ToInt32(row[0]),
+						Name = Convert.ToString(row[1]),
+						Faction = Convert.ToInt32(row[2]),
+						CardType = Convert.ToInt32(row[3]),
+						CardRarity = Convert.ToInt32(row[4]),
+						ArenaLevel = Convert.ToInt32(row[5]),
+					});
+				}
+				foreach (var row in query(connection, "SELECT id, trophies FROM ArenaDetail ORDER BY trophies, id"))
+					Arenas.Add(new KeyValuePair<int, int>(Convert.ToInt32(row[0]), Convert.ToInt32(row[1])));
+				foreach (var row in query(connection, "SELECT id, time_to_unlock FROM Chest"))
+					ChestUnlockTimes[Convert.ToInt32(row[0])] = Convert.ToInt32(row[1]);
+			}
+		}
+
+		static List<object[]> query(SqliteConnection connection, string sql)
+		{
+			var rows = new List<object[]>();
+			using (SqliteCommand command = connection.CreateCommand())
+			{
+				command.CommandText = sql;
+				using (SqliteDataReader reader = command.ExecuteReader())
+				{
+					while (reader.Read())
+					{
+						var values = new object[reader.FieldCount];
+						reader.GetValues(values);
+						rows.Add(values);
+					}
+				}
+			}
+			return rows;
+		}
+
+		public MetaHeroRow Hero(int id)
+		{
+			return Heroes.FirstOrDefault(h => h.Id == id);
+		}
+
+		/// <summary>The highest arena whose trophy start the count has reached; 1 without arenas.</summary>
+		public int ArenaForTrophies(int trophies)
+		{
+			int arena = 1;
+			foreach (var entry in Arenas)
+				if (trophies >= entry.Value)
+					arena = entry.Key;
+			return arena;
+		}
+
+		/// <summary>The first "src/Data" folder found going up from the working folder, then from
+		/// the program's folder; null when there is none.</summary>
+		public static string FindDataDirectory()
+		{
+			foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+			{
+				for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
+				{
+					string candidate = Path.Combine(dir.FullName, "src", "Data");
+					if (Directory.Exists(candidate) && Directory.GetFiles(candidate, "*.sql").Length > 0)
+						return candidate;
+				}
+			}
+			return null;
+		}
+	}
+}
