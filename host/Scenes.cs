@@ -13,6 +13,8 @@ namespace Host
 		public string Name, Tag, Parent;
 		public string[] Components;
 		public bool Active = true;
+		/// <summary>Sets what a scene file would: the arrays the code indexes, children it reaches by index.</summary>
+		public Action<GameObject> Fill;
 
 		public SceneObject(string name, params string[] components) { Name = name; Components = components; }
 	}
@@ -28,6 +30,49 @@ namespace Host
 			{ "LeaderSelection", new[] {
 				new SceneObject("LeaderSelection", "LeaderSelectionSceneManager"),
 			} },
+			{ "MainMenu", new[] {
+				new SceneObject("MainMenuCanvas", "UnityEngine.Canvas", "UnityEngine.EventSystems.EventTrigger") { Tag = "MessagesCanvas" },
+				new SceneObject("MainMenu", "MainMenuSceneManager", "UnityIABPurchaser") { Parent = "MainMenuCanvas" },
+				new SceneObject("TopCurrencyBar", "TopCurrencyBar") { Parent = "MainMenuCanvas" },
+				new SceneObject("LoadingView", "LoadingView") { Parent = "MainMenuCanvas" },
+				new SceneObject("LoadingTips", "LoadingTips") { Parent = "MainMenuCanvas" },
+				new SceneObject("PageScroll", "UnityEngine.UI.ScrollRect", "UnityEngine.UI.Extensions.ScrollConflictManager") { Parent = "MainMenuCanvas" },
+				new SceneObject("StorePanel", "StoreScrollManager", "InappManager") { Parent = "PageScroll" },
+				new SceneObject("CardShop", "CardShopController", "CardShopReference") { Parent = "StorePanel",
+					Fill = go => Elements(go, "CardShopReference", "cards", 6, "CardShopCardReference") },
+				new SceneObject("ChestShop", "ChestShopController", "ChestShopReferences") { Parent = "StorePanel",
+					Fill = go => Elements(go, "ChestShopReferences", "item", 3, "ChestShopItemReference") },
+				new SceneObject("GoldShop", "GoldShopController", "GoldShopReference") { Parent = "StorePanel",
+					Fill = go => Elements(go, "GoldShopReference", "items", 3, "ShopItemReference") },
+				new SceneObject("GemShop", "GemShopController", "GemShopReference") { Parent = "StorePanel",
+					Fill = go => Elements(go, "GemShopReference", "items", 6, "ShopItemReference") },
+				new SceneObject("DeckPanel", "DeckPanel") { Parent = "PageScroll" },
+				new SceneObject("BattlePanel", "BattlePanel") { Parent = "PageScroll", Fill = go =>
+				{
+					// The trophies label counts up with its AmountIncrementAnimation.
+					GameObject trophies = Child(go, "trophiesLbl", "UnityEngine.UI.Text", "AmountIncrementAnimation");
+					Set(Get(go, "BattlePanel"), "trophiesLbl", trophies.GetComponent<UnityEngine.UI.Text>());
+					Set(Get(trophies, "AmountIncrementAnimation"), "amountLbl", trophies.GetComponent<UnityEngine.UI.Text>());
+				} },
+				new SceneObject("ChestPanel", "ChestsManager", "ChestPanelReferences") { Parent = "BattlePanel", Fill = go =>
+				{
+					// Four slots in slot order; each slot's picture flies the chest in.
+					foreach (GameObject slot in Elements(go, "ChestPanelReferences", "chests", 4, "ChestSlotReference"))
+						Set(Get(slot, "ChestSlotReference"), "image", Child(slot, "image", "UnityEngine.UI.Image", "FlyChestAnimation").GetComponent<UnityEngine.UI.Image>());
+				} },
+				new SceneObject("RankPanel") { Parent = "PageScroll" },
+				new SceneObject("BottomBar", "BottomBar") { Parent = "MainMenuCanvas", Fill = go =>
+				{
+					// Each button shows its second child while selected.
+					foreach (string button in new[] { "chestButton", "deckButton", "battleButton", "rankButton", "fizzButton" })
+					{
+						GameObject b = Child(go, button, "UnityEngine.UI.Button", "UnityEngine.UI.Image");
+						Child(b, "icon");
+						Child(b, "label", "UnityEngine.UI.Text");
+						Set(Get(go, "BottomBar"), button, b.GetComponent<UnityEngine.UI.Button>());
+					}
+				} },
+			} },
 		};
 
 		/// <summary>Prefab name (its Resources path): its objects, the first one the root.</summary>
@@ -35,11 +80,45 @@ namespace Host
 		{
 			{ "Prefabs/AlertPopup", new[] { new SceneObject("AlertPopup", "AlertPopup") } },
 			{ "Prefabs/LoginPopup", new[] { new SceneObject("LoginPopup", "LoginPopup") } },
+			{ "Prefabs/UserCard", new[] { new SceneObject("UserCard", "UserCard") } },
+			{ "Prefabs/MessageFlyBy", new[] { new SceneObject("MessageFlyBy", "MessageFlyBy") } },
+			{ "Prefabs/LeaderboardPopup", new[] { new SceneObject("LeaderboardPopup", "LeaderboardPopup", "LeaderboardPopupReferences") } },
+			{ "Prefabs/LeaderboardCell", new[] { new SceneObject("LeaderboardCell", "LeaderboardCell") } },
 		};
 
 		static Type Find(string typeName)
 		{
 			return Type.GetType(typeName + ", Game") ?? Type.GetType(typeName + ", Engine");
+		}
+
+		static Component Get(GameObject go, string typeName) { return go.GetComponent(Find(typeName)); }
+
+		static void Set(Component c, string field, object value) { c.GetType().GetField(field).SetValue(c, value); }
+
+		static GameObject Child(GameObject parent, string name, params string[] components)
+		{
+			var go = new GameObject(name);
+			go.transform.SetParent(parent.transform, false);
+			foreach (string typeName in components) go.AddComponent(Find(typeName));
+			return go;
+		}
+
+		/// <summary>An array field of count children, each carrying the element's component.</summary>
+		static List<GameObject> Elements(GameObject go, string typeName, string field, int count, string elementType)
+		{
+			Component owner = Get(go, typeName);
+			Type arrayType = owner.GetType().GetField(field).FieldType;
+			Type element = arrayType.GetElementType();
+			Array array = Array.CreateInstance(element, count);
+			var children = new List<GameObject>();
+			for (int i = 0; i < count; i++)
+			{
+				GameObject child = Child(go, field + i, elementType);
+				children.Add(child);
+				array.SetValue(element == typeof(GameObject) ? (object)child : child.GetComponent(element), i);
+			}
+			Set(owner, field, array);
+			return children;
 		}
 
 		static GameObject Make(SceneObject[] objects)
@@ -57,6 +136,7 @@ namespace Host
 					if (type == null) EngineStandIn.Player.Output("[host] no component " + typeName + " in this build");
 					else go.AddComponent(type);
 				}
+				if (o.Fill != null) o.Fill(go);
 				go.SetActive(o.Active);
 				made[o.Name] = go;
 				root = root ?? go;

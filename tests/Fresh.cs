@@ -34,5 +34,18 @@ namespace Tests
 			Player.Run(seconds);
 			return Host.Game.Server;
 		}
+
+		/// <summary>A returning player past the tutorial, led by Pyra, opening the main menu.</summary>
+		public static GameServer.Server MainMenu()
+		{
+			GameServer.Server server = Game(5);
+			server.State.SelectLeader(UserPreferenceManager.GetUserSession(), 13);
+			UserPreferenceManager.SetIsLeaderSelected();
+			BaseTutorialController.SkipTutorial();
+			Restart();
+			Player.LoadSceneNow("Loading");
+			Player.Run(5);
+			return server;
+		}
 	}
 }

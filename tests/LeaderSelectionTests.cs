@@ -14,7 +14,9 @@ namespace Tests
 			Assert.Equal(new[] { "Pyra", "Nerea", "Gaia" }, Host.Game.Find("LeaderSelection").transform.Cast<UnityEngine.Transform>().Select(t => t.name));
 
 			Host.Game.Find("Nerea").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-			Player.Run(3);
+			// A new player's main menu soon starts the first tutorial battle.
+			for (int frame = 0; frame < 100 && Player.ActiveScene != "MainMenu"; frame++)
+				Player.Frame();
 
 			Assert.Equal("MainMenu", Player.ActiveScene);
 			Assert.True(UserPreferenceManager.IsLeaderSelected());

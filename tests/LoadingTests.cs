@@ -27,6 +27,7 @@ namespace Tests
 			server.State.SelectLeader(UserPreferenceManager.GetUserSession(), 13);
 			server.State.AddChest(account.Id, (int)ChestType.SILVER, 1);
 			UserPreferenceManager.SetIsLeaderSelected();
+			BaseTutorialController.SkipTutorial();
 
 			Fresh.Restart();
 			Player.LoadSceneNow("Loading");

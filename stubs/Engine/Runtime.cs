@@ -149,8 +149,24 @@ namespace UnityEngine
 
 	public static partial class Resources
 	{
-		/// <summary>Folder whose files stand for the game's Resources text assets (src/Resources).</summary>
-		public static string Root = Environment.GetEnvironmentVariable("UNITY_RESOURCES") ?? "src/Resources";
+		/// <summary>Folder whose files stand for the game's Resources text assets: UNITY_RESOURCES, else
+		/// the first src/Resources above the working or program folder.</summary>
+		public static string Root = Environment.GetEnvironmentVariable("UNITY_RESOURCES") ?? FindRoot();
+
+		static string FindRoot()
+		{
+			foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+				for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
+					if (Directory.Exists(Path.Combine(dir.FullName, "src", "Resources")))
+						return Path.Combine(dir.FullName, "src", "Resources");
+			return Path.Combine("src", "Resources");
+		}
+
+		static string FindFile(string path)
+		{
+			string dir = Path.Combine(Root, Path.GetDirectoryName(path) ?? string.Empty);
+			return Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
+		}
 
 		public static Object Load(string path) { return Load(path, typeof(GameObject)); }
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
@@ -159,8 +175,7 @@ namespace UnityEngine
 			if (type == typeof(GameObject) || type == typeof(Object)) return Player.PrefabAsset(path);
 			if (type == typeof(TextAsset))
 			{
-				string dir = Path.Combine(Root, Path.GetDirectoryName(path) ?? string.Empty);
-				string file = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
+				string file = FindFile(path);
 				if (file == null) return null;
 				return new TextAsset { name = path, text = File.ReadAllText(file), bytes = File.ReadAllBytes(file) };
 			}
@@ -168,7 +183,19 @@ namespace UnityEngine
 			blank.name = path;
 			return blank;
 		}
-		public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
+		/// <summary>A sheet of assets (sprites cut from one image): src/Resources/&lt;path&gt;.txt names them,
+		/// one a line; each is a blank placeholder of that name.</summary>
+		public static T[] LoadAll<T>(string path) where T : Object
+		{
+			string file = FindFile(path);
+			if (file == null) return new T[0];
+			return File.ReadAllLines(file).Where(l => l.Trim().Length > 0).Select(l =>
+			{
+				var blank = (T)Activator.CreateInstance(typeof(T), true);
+				blank.name = l.Trim();
+				return blank;
+			}).ToArray();
+		}
 		public static void UnloadUnusedAssets() { }
 	}
 

@@ -291,6 +291,25 @@ namespace GameServer
 			};
 		}
 
+		/// <summary>Replaces the heroes of the player's deck at position (leader first); each must be
+		/// one of the player's cards and the first a leader.</summary>
+		public Dictionary<string, object> UpdateBattleDeck(string sessionId, int position, int[] heroIds)
+		{
+			Account account = AccountForSession(sessionId);
+			Deck deck = account.Decks.FirstOrDefault(d => d.Position == position);
+			if (deck == null)
+				throw new ApiError(404, "No deck at position " + position);
+			if (heroIds.Length != deck.HeroIds.Count || heroIds.Distinct().Count() != heroIds.Length)
+				throw new ApiError(400, "A deck holds " + deck.HeroIds.Count + " different heroes");
+			if (heroIds.Any(id => !account.Heroes.Any(h => h.HeroId == id)))
+				throw new ApiError(400, "Not the player's hero");
+			MetaHeroRow leader = db.Hero(heroIds[0]);
+			if (leader == null || !leader.IsLeader)
+				throw new ApiError(400, "The deck's first card must be a leader");
+			deck.HeroIds = heroIds.ToList();
+			return new Dictionary<string, object> { { "battle_decks", DecksJson(account) } };
+		}
+
 		void addHero(Account account, int heroId, int count)
 		{
 			HeroCard card = account.Heroes.FirstOrDefault(h => h.HeroId == heroId);

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -187,6 +188,8 @@ namespace GameServer
 					return State.GetUserChest(session);
 				case "main/selectLeader":
 					return State.SelectLeader(session, readInt(body, "leader_id"));
+				case "main/updateBattleDeck":
+					return State.UpdateBattleDeck(session, readInt(body, "position"), readIntArray(body, "hero_ids"));
 				case "main/updateNick":
 					return State.UpdateNick(session, readString(body, "nick"));
 				case "leaderboard/getLeaderboard":
@@ -283,6 +286,14 @@ namespace GameServer
 			if (value.ValueKind == JsonValueKind.String && int.TryParse(value.GetString(), out parsed))
 				return parsed;
 			throw new ApiError(400, "Not a number: " + key);
+		}
+
+		static int[] readIntArray(Dictionary<string, JsonElement> body, string key)
+		{
+			JsonElement value;
+			if (!body.TryGetValue(key, out value) || value.ValueKind != JsonValueKind.Array)
+				throw new ApiError(400, "Missing " + key);
+			return value.EnumerateArray().Select(v => v.GetInt32()).ToArray();
 		}
 
 		static void writeBytes(HttpListenerContext context, int status, string contentType, byte[] bytes)
