@@ -80,6 +80,7 @@ namespace Host
 		{
 			{ "Prefabs/AlertPopup", new[] { new SceneObject("AlertPopup", "AlertPopup") } },
 			{ "Prefabs/LoginPopup", new[] { new SceneObject("LoginPopup", "LoginPopup") } },
+			{ "Prefabs/WebViewPopup", new[] { new SceneObject("WebViewPopup", "WebViewPopup") } },
 			{ "Prefabs/UserCard", new[] { new SceneObject("UserCard", "UserCard") } },
 			{ "Prefabs/MessageFlyBy", new[] { new SceneObject("MessageFlyBy", "MessageFlyBy") } },
 			{ "Prefabs/LeaderboardPopup", new[] { new SceneObject("LeaderboardPopup", "LeaderboardPopup", "LeaderboardPopupReferences") } },

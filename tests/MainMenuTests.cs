@@ -40,6 +40,39 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ChangedDeckIsSentToTheServerOnLeavingTheDeckTab()
+		{
+			GameServer.Server server = Fresh.MainMenu();
+			GameObject mainMenu = Host.Game.Find("MainMenu");
+			Host.Game.Send(mainMenu, "OnDeckPressed", null);
+			Host.Game.Send(Host.Game.Find("moss_druid"), "OnCardPressed", null);
+			Host.Game.Send(Host.Game.Find("moss_druid"), "OnUsePressed", null);
+			Host.Game.Send(Host.Game.Find("flame_knight"), "OnCardPressed", null);
+			Host.Game.Send(mainMenu, "OnBattlePressed", null);
+			Player.Run(1);
+
+			int mossDruid = DBManager.GetAllHeroes().Values.Single(h => h.AnimationId == "moss_druid").Id;
+			int flameKnight = DBManager.GetAllHeroes().Values.Single(h => h.AnimationId == "flame_knight").Id;
+			var deck = server.State.Accounts.Single().Decks.Single().HeroIds;
+			Assert.Contains(mossDruid, deck);
+			Assert.DoesNotContain(flameKnight, deck);
+		}
+
+		[Fact]
+		public void LabelsAreLocalizedAndTipsComeFromTheDatabase()
+		{
+			Fresh.MainMenu();
+			var label = new GameObject("label");
+			label.AddComponent<Text>().text = "goToShop";
+			label.AddComponent<ObvaTix.LocalizedText>();
+			LoadingTips.Instance().Show();
+			Player.Frame();
+
+			Assert.Equal("Go to Shop", label.GetComponent<Text>().text);
+			Assert.Contains(Text("tipText"), DBManager.GetGameTips().Values);
+		}
+
+		[Fact]
 		public void LostInternetShowsANoticeUntilTheServerAnswersAgain()
 		{
 			GameServer.Server server = Fresh.MainMenu();

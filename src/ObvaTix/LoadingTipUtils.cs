@@ -9,10 +9,10 @@ namespace ObvaTix {
             Dictionary<int, string> gameTips = DBManager.GetGameTips();
 
             while (true) {
-                // Int Random.Range excludes the upper bound: with 5 tips, 1 to 4 is drawn. Draws
-                // again until it differs from the previous tip, when two or more tips can be drawn.
-                int randomTipIndex = Random.Range(1, gameTips.Count);
-                if (randomTipIndex != _loadingTipIndex || gameTips.Count < 3) {
+                // Int Random.Range excludes the upper bound: with 5 tips, 1 to 5 is drawn. Draws
+                // again until it differs from the previous tip, when there is more than one.
+                int randomTipIndex = Random.Range(1, gameTips.Count + 1);
+                if (randomTipIndex != _loadingTipIndex || gameTips.Count < 2) {
                     _loadingTipIndex = randomTipIndex;
                     break;
                 }
