@@ -7,8 +7,6 @@ using System.Collections.Generic;
 public class BattleDeck
 {
 	bool _isActiveDeck;
-	int _deckSize;
-	string _userId;
 	int _position;
 
 	public UserHero[] userHeros;
@@ -16,9 +14,7 @@ public class BattleDeck
 	public BattleDeck(bool isActiveDeck, int deckSize, UserHero[] userHeroes, string userId, int position)
 	{
 		_isActiveDeck = isActiveDeck;
-		_deckSize = deckSize;
 		userHeros = userHeroes;
-		_userId = userId;
 		_position = position;
 	}
 
@@ -28,16 +24,6 @@ public class BattleDeck
 	public bool IsDefault
 	{
 		get { return _isActiveDeck; }
-	}
-
-	public int DeckSize
-	{
-		get { return _deckSize; }
-	}
-
-	public string UserId
-	{
-		get { return _userId; }
 	}
 
 	public int Position

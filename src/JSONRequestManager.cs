@@ -61,7 +61,6 @@ public class JSONRequestManager : MonoBehaviour
 
 		byte[] body = Encoding.UTF8.GetBytes(strPost);
 		WWW www = new WWW(request.UrlToHit, body, APIContextManager.GetRequestHeaders());
-		request.WebRequest = www;
 
 		// A reply never reaches the caller within the call that sent it, even when the WWW is
 		// already done, so a caller may keep the returned request before its callback runs.

@@ -28,7 +28,6 @@ public class JSONRequestObject
 	private Action<Dictionary<string, object>> _funcToCall;
 
 	public JSONRequestState State { get; set; }
-	public WWW WebRequest { get; set; }
 	public Dictionary<string, object> ResponseToClient { get; private set; }
 
 	public JSONRequestObject(string url, Dictionary<string, object> paramsToSend, Action<Dictionary<string, object>> callBackFunctionToCall)
@@ -53,12 +52,6 @@ public class JSONRequestObject
 	public Dictionary<string, object> PostParams
 	{
 		get { return _postParams; }
-	}
-
-	public Action<Dictionary<string, object>> FuncToCall
-	{
-		get { return _funcToCall; }
-		set { _funcToCall = value; }
 	}
 
 	/// <summary>

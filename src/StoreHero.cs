@@ -8,8 +8,6 @@ public class StoreHero
 {
 	private int _heroId;
 	private int _storeId;
-	private int _cost;
-	private int _multiplier;
 	private int _purchaseLimit;
 	private string _nextLevelRequiredCardsFormatted;
 
@@ -23,8 +21,6 @@ public class StoreHero
 		this.metaHero = metaHero;
 		this.Level = level;
 		this.OwnedCount = ownedCount;
-		this._cost = cost;
-		this._multiplier = multiplier;
 		this.Purchased = purchased;
 		this._purchaseLimit = purchaseLimit;
 		this.NextLevelRequiredCards = nextLevelRequiredCards;

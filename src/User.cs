@@ -8,7 +8,6 @@ public class User
 	string _sessionId;
 	string _username;
 	string _facebookId;
-	string _deviceId;
 	string _gameCenterId;
 
 	public User(string id, string sessionId, string username, string facebookId, string deviceId, string gameCenterId)
@@ -17,7 +16,6 @@ public class User
 		_sessionId = sessionId;
 		_username = username;
 		_facebookId = facebookId;
-		_deviceId = deviceId;
 		_gameCenterId = gameCenterId;
 	}
 
@@ -39,11 +37,6 @@ public class User
 	public string FacebookId
 	{
 		get { return _facebookId; }
-	}
-
-	public string DeviceId
-	{
-		get { return _deviceId; }
 	}
 
 	/// <summary>

@@ -7,25 +7,16 @@ using System.Collections.Generic;
 /// </summary>
 public class UserHero
 {
-	string _userId;
 	int _heroId;
 	int _level;
 	int _count;
-	int _xp;
 	MetaHero _metaHero;
 
 	public UserHero(string userId, int heroId, int level, int numCopies, int xp)
 	{
-		_userId = userId;
 		_heroId = heroId;
 		_level = level;
 		_count = numCopies;
-		_xp = xp;
-	}
-
-	public string UserId
-	{
-		get { return _userId; }
 	}
 
 	public int HeroId
@@ -41,11 +32,6 @@ public class UserHero
 	public int Count
 	{
 		get { return _count; }
-	}
-
-	public int Xp
-	{
-		get { return _xp; }
 	}
 
 	public void SetCount(int count)
