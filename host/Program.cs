@@ -133,6 +133,12 @@ namespace Host
 				ForceUpdate = args.Contains("--force-update"),
 				PreMaintenance = args.Contains("--pre-maintenance"),
 			};
+			// A server started here is new and knows no session of an earlier run: start from empty prefs.
+			if (Environment.GetEnvironmentVariable("GAME_SERVER_URL") == null)
+			{
+				PlayerPrefs.DeleteAll();
+				PlayerPrefs.Save();
+			}
 			Game.Start(options);
 			Player.Frame();
 			List<string> before = Game.Tree();
