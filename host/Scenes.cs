@@ -31,8 +31,9 @@ namespace Host
 				new SceneObject("LeaderSelection", "LeaderSelectionSceneManager"),
 			} },
 			{ "MainMenu", new[] {
+				new SceneObject("Main Camera", "UnityEngine.Camera") { Tag = "MainCamera" },
 				new SceneObject("MainMenuCanvas", "UnityEngine.Canvas", "UnityEngine.EventSystems.EventTrigger") { Tag = "MessagesCanvas" },
-				new SceneObject("MainMenu", "MainMenuSceneManager", "UnityIABPurchaser") { Parent = "MainMenuCanvas" },
+				new SceneObject("MainMenu", "MainMenuSceneManager", "UnityIABPurchaser") { Parent = "MainMenuCanvas", Tag = "MainMenuPanelObject" },
 				new SceneObject("TopCurrencyBar", "TopCurrencyBar") { Parent = "MainMenuCanvas" },
 				new SceneObject("LoadingView", "LoadingView") { Parent = "MainMenuCanvas" },
 				new SceneObject("LoadingTips", "LoadingTips") { Parent = "MainMenuCanvas" },
@@ -85,6 +86,8 @@ namespace Host
 			{ "Prefabs/MessageFlyBy", new[] { new SceneObject("MessageFlyBy", "MessageFlyBy") } },
 			{ "Prefabs/LeaderboardPopup", new[] { new SceneObject("LeaderboardPopup", "LeaderboardPopup", "LeaderboardPopupReferences") } },
 			{ "Prefabs/LeaderboardCell", new[] { new SceneObject("LeaderboardCell", "LeaderboardCell") } },
+			{ "Prefabs/CardDetailPopup", new[] { new SceneObject("CardDetailPopup", "CardDetailPopup") } },
+			{ "Prefabs/UserLevelUp", new[] { new SceneObject("UserLevelUp", "UserLevelUpController") } },
 		};
 
 		static Type Find(string typeName)

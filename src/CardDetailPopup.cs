@@ -1,18 +1,112 @@
-using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// The details of one hero card, from which the card is upgraded.
+/// The details of one hero card, from which the card is upgraded: the hero's level and the cards
+/// owned against what the next level (UserHero.NextCardLevelup) needs, and its gold cost. A hero the
+/// player does not own shows level 1 with no cards.
 /// </summary>
 public class CardDetailPopup : BasePopup
 {
+	public Image heroImage;
+	public Image cardFrame;
+	public Image maskImage;
+	public Image overlayImage;
+	public Image glowImage;
+	public Text nameText;
+	public Text levelText;
+	public Text countText;
+	public Text goldText;
+	public Image levelUpBar;
+
+	MetaHero _metaHero;
+
 	public static CardDetailPopup GetCardDetailPopup(GameObject parent, MetaHero metaHero)
 	{
-		throw new NotImplementedException("issue F");
+		CardDetailPopup popup = (CardDetailPopup)CardDetailPopup.Create("CardDetailPopup", parent);
+		popup._metaHero = metaHero;
+		popup.SetValues();
+		return popup;
 	}
 
+	void SetValues()
+	{
+		M3Utils.Instance.SetCardImages(_metaHero, glowImage, maskImage, overlayImage, cardFrame, heroImage);
+		nameText.text = _metaHero.Name;
+		UserHero userHero = M3GameCache.GetUserHeroByHeroId(_metaHero.Id);
+		int level = userHero != null ? userHero.Level : 1;
+		CardLevelUp nextLevelUp = DBManager.GetCardLevelUp(level + 1, _metaHero.cardRarity);
+		levelText.text = "Level " + level;
+		countText.text = (userHero != null ? userHero.Count : 0) + "/" + CardLevelUp.GetCardsCountFormatted(nextLevelUp, _metaHero);
+		goldText.text = CardLevelUp.IsMaxLevelAchieved(level, _metaHero) ? string.Empty : nextLevelUp.Gold.ToString();
+		if (userHero != null)
+		{
+			levelUpBar.transform.localScale = new Vector3(M3Utils.Instance.GetCardLevelUpBarWidth(userHero), 1f, 1f);
+			M3Utils.Instance.UpdateCardLevelUpBarColor(levelUpBar, userHero);
+		}
+		else
+		{
+			levelUpBar.transform.localScale = new Vector3(0f, 1f, 1f);
+		}
+	}
+
+	/// <summary>
+	/// Upgrades the card when the player has the cards and the gold the next level needs: the
+	/// server takes them and adds the experience the level gives. Too few cards shows a message;
+	/// too little gold offers the gold shop, as a card purchase does.
+	/// </summary>
 	public void OnUpgradePressed()
 	{
-		throw new NotImplementedException("issue F");
+		UserHero userHero = M3GameCache.GetUserHeroByHeroId(_metaHero.Id);
+		if (userHero == null || CardLevelUp.IsMaxLevelAchieved(userHero.Level, _metaHero) || userHero.Count < userHero.NextCardLevelup.CardsCount)
+		{
+			MessageFlyBy.create("Not enough cards", transform, new Vector2(0f, 0f));
+			return;
+		}
+		UserProfile userProfile = UserProfile.GetUserProfile();
+		if (userProfile.Gold < userHero.NextCardLevelup.Gold)
+		{
+			AlertPopup popup = null;
+			string title = ObvaTix.LocalizationManager.Instance.GetString("notEnoughGoldTitle");
+			string description = ObvaTix.LocalizationManager.Instance.GetString("notEnoughGoldDescription");
+			string confirmTitle = ObvaTix.LocalizationManager.Instance.GetString("goToShop");
+			popup = AlertPopup.GetAlertPopup(M3Utils.Instance.GetMainCanvasContainer(), title, description, confirmTitle,
+				delegate
+				{
+					FindObjectOfType<MainMenuSceneManager>().OnGoldPlusIconPressed();
+					popup.HideAndDestroy();
+					HideAndDestroy();
+				});
+			popup.Show();
+			return;
+		}
+
+		WebAPIManager.UpgradeHero(_metaHero.Id, (response) =>
+		{
+			if (!APIResponseManager.IsValidResponse(response))
+			{
+				AlertPopup.GetAlertPopup(M3Utils.Instance.GetMainCanvasContainer(), ObvaTix.LocalizationManager.Instance.GetString("error"),
+					APIResponseManager.ParseErrorResponse(response), ObvaTix.LocalizationManager.Instance.GetString("ok"), null).Show();
+				return;
+			}
+			UserHero upgraded = APIResponseManager.ParseUserHeroResponse(response)[_metaHero.Id.ToString()];
+			userHero.SetLevel(upgraded.Level);
+			userHero.SetCount(upgraded.Count);
+			// Gold and experience become the server's; the level stays until the level-up popup
+			// raises it.
+			UserProfile serverProfile = APIResponseManager.ParseUserProfileResponse(response);
+			userProfile = UserProfile.GetUserProfile();
+			userProfile.AddGold(serverProfile.Gold - userProfile.Gold);
+			userProfile.IncrementUserExperience(serverProfile.UserExperience - userProfile.UserExperience);
+			TopCurrencyBar.UpdateBarAndProfileWithAnim();
+			FindObjectOfType<DeckPanel>().ReloadDeck();
+			SetValues();
+			UserLevelUpUtil.CheckAndShowLevelUpAnimation();
+		});
+	}
+
+	public void OnClosePressed()
+	{
+		HideAndDestroy();
 	}
 }

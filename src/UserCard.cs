@@ -75,6 +75,7 @@ public class UserCard : MonoBehaviour {
     /// Opens the card's details to upgrade it.
     /// </summary>
     public void OnUpgradePressed() {
-        throw new NotImplementedException("issue F");
+        HideOptions();
+        CardDetailPopup.GetCardDetailPopup(GameObject.FindGameObjectWithTag("MainMenuPanelObject"), _userHero.metaHero).Show();
     }
 }

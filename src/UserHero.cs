@@ -39,6 +39,11 @@ public class UserHero
 		_count = count;
 	}
 
+	public void SetLevel(int level)
+	{
+		_level = level;
+	}
+
 	/// <summary>
 	/// Looked up on first use and kept.
 	/// </summary>

@@ -19,6 +19,7 @@ public class WebAPIManager
 	const string API_GET_USER_HEROS = "getUserHeros";
 	const string API_GET_BATTLE_DECK = "getBattleDeck";
 	const string API_UPDATE_BATTLE_DECK = "updateBattleDeck";
+	const string API_UPGRADE_HERO = "upgradeHero";
 	const string API_SELECT_LEADER = "selectLeader";
 	const string API_GET_USER_CHEST = "getUserChest";
 	const string API_UPDATE_NICK = "updateNick";
@@ -130,6 +131,17 @@ public class WebAPIManager
 		parameters["position"] = position;
 		parameters["hero_ids"] = heroIds;
 		sendRequest(APIContextManager.URL_MAIN, API_UPDATE_BATTLE_DECK, parameters, callback);
+	}
+
+	/// <summary>
+	/// Raises the hero's card level for the cards and gold the next level needs; the reply holds
+	/// the player's heroes and profile after it.
+	/// </summary>
+	public static void UpgradeHero(int heroId, Action<Dictionary<string, object>> callback)
+	{
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		parameters["hero_id"] = heroId;
+		sendRequest(APIContextManager.URL_MAIN, API_UPGRADE_HERO, parameters, callback);
 	}
 
 	/// <summary>

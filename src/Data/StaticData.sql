@@ -286,51 +286,53 @@ INSERT INTO ArenaDetail (id, name, trophies) VALUES (1, 'Goblin Camp', 0);
 INSERT INTO ArenaDetail (id, name, trophies) VALUES (2, 'Crystal Caves', 400);
 INSERT INTO ArenaDetail (id, name, trophies) VALUES (3, 'Dragon Peak', 800);
 
--- Cards and gold needed to reach a level, per rarity (CardRarity value). Level 1 is the level a card starts at.
+-- Cards and gold needed to reach a level, per rarity (CardRarity value), and the player experience reaching it gives.
+-- Level 1 is the level a card starts at.
 CREATE TABLE CardLevelUp (
 	id INTEGER PRIMARY KEY,
 	rarity INTEGER NOT NULL,
 	level INTEGER NOT NULL,
 	cards INTEGER NOT NULL,
-	gold INTEGER NOT NULL
+	gold INTEGER NOT NULL,
+	experience INTEGER NOT NULL
 );
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (1, 1, 1, 0, 0);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (2, 1, 2, 2, 5);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (3, 1, 3, 4, 20);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (4, 1, 4, 10, 50);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (5, 1, 5, 20, 150);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (6, 1, 6, 50, 400);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (7, 1, 7, 100, 1000);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (8, 1, 8, 200, 2000);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (9, 1, 9, 400, 4000);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (10, 1, 10, 800, 8000);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (11, 2, 1, 0, 0);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (12, 2, 2, 1, 10);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (13, 2, 3, 2, 40);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (14, 2, 4, 5, 100);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (15, 2, 5, 10, 300);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (16, 2, 6, 25, 800);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (17, 2, 7, 50, 2000);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (18, 2, 8, 100, 4000);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (19, 2, 9, 200, 8000);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (20, 3, 1, 0, 0);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (21, 3, 2, 1, 15);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (22, 3, 3, 1, 60);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (23, 3, 4, 3, 150);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (24, 3, 5, 6, 450);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (25, 3, 6, 16, 1200);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (26, 3, 7, 33, 3000);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (27, 3, 8, 66, 6000);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (28, 4, 1, 0, 0);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (29, 4, 2, 1, 20);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (30, 4, 3, 1, 80);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (31, 4, 4, 2, 200);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (32, 4, 5, 5, 600);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (33, 4, 6, 12, 1600);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (34, 5, 1, 0, 0);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (35, 5, 2, 1, 25);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (36, 5, 3, 1, 100);
-INSERT INTO CardLevelUp (id, rarity, level, cards, gold) VALUES (37, 5, 4, 2, 250);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (1, 1, 1, 0, 0, 0);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (2, 1, 2, 2, 5, 4);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (3, 1, 3, 4, 20, 5);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (4, 1, 4, 10, 50, 6);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (5, 1, 5, 20, 150, 10);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (6, 1, 6, 50, 400, 25);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (7, 1, 7, 100, 1000, 50);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (8, 1, 8, 200, 2000, 100);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (9, 1, 9, 400, 4000, 200);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (10, 1, 10, 800, 8000, 400);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (11, 2, 1, 0, 0, 0);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (12, 2, 2, 1, 10, 6);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (13, 2, 3, 2, 40, 10);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (14, 2, 4, 5, 100, 25);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (15, 2, 5, 10, 300, 50);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (16, 2, 6, 25, 800, 100);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (17, 2, 7, 50, 2000, 200);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (18, 2, 8, 100, 4000, 400);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (19, 2, 9, 200, 8000, 800);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (20, 3, 1, 0, 0, 0);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (21, 3, 2, 1, 15, 10);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (22, 3, 3, 1, 60, 25);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (23, 3, 4, 3, 150, 50);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (24, 3, 5, 6, 450, 100);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (25, 3, 6, 16, 1200, 200);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (26, 3, 7, 33, 3000, 400);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (27, 3, 8, 66, 6000, 800);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (28, 4, 1, 0, 0, 0);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (29, 4, 2, 1, 20, 25);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (30, 4, 3, 1, 80, 50);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (31, 4, 4, 2, 200, 100);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (32, 4, 5, 5, 600, 200);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (33, 4, 6, 12, 1600, 400);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (34, 5, 1, 0, 0, 0);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (35, 5, 2, 1, 25, 50);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (36, 5, 3, 1, 100, 100);
+INSERT INTO CardLevelUp (id, rarity, level, cards, gold, experience) VALUES (37, 5, 4, 2, 250, 200);
 
 -- Tips shown while loading.
 CREATE TABLE GameTips (

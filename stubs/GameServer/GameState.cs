@@ -267,10 +267,10 @@ namespace GameServer
 				throw new ApiError(409, "Leader already selected");
 
 			account.LeaderId = leaderId;
-			addHero(account, leaderId, 1);
+			addHero(account, leaderId, options.StartCards);
 			List<MetaHeroRow> starters = db.Heroes.Where(h => !h.IsLeader && h.ArenaLevel <= 1).ToList();
 			foreach (MetaHeroRow hero in starters)
-				addHero(account, hero.Id, 1);
+				addHero(account, hero.Id, options.StartCards);
 
 			var deck = new Deck { Id = nextRowId++, Position = 1, IsActive = true };
 			deck.HeroIds.Add(leaderId);
@@ -308,6 +308,43 @@ namespace GameServer
 				throw new ApiError(400, "The deck's first card must be a leader");
 			deck.HeroIds = heroIds.ToList();
 			return new Dictionary<string, object> { { "battle_decks", DecksJson(account) } };
+		}
+
+		/// <summary>Raises a card of the player's one level for the cards and gold the level's row
+		/// names, and adds the experience it gives.</summary>
+		public Dictionary<string, object> UpgradeHero(string sessionId, int heroId)
+		{
+			Account account = AccountForSession(sessionId);
+			HeroCard card = account.Heroes.FirstOrDefault(h => h.HeroId == heroId);
+			if (card == null)
+				throw new ApiError(400, "Not the player's hero");
+			MetaHeroRow hero = db.Hero(heroId);
+			CardLevelUpRow next = db.CardLevelUp(hero.CardRarity, card.Level + 1);
+			if (next == null || card.Level >= hero.MaxLevel)
+				throw new ApiError(400, "Max level reached");
+			if (card.Count < next.Cards)
+				throw new ApiError(400, "Not enough cards");
+			if (account.Gold < next.Gold)
+				throw new ApiError(400, "Not enough gold");
+			card.Count -= next.Cards;
+			account.Gold -= next.Gold;
+			card.Level++;
+			addExperience(account, next.Experience);
+			return new Dictionary<string, object>
+			{
+				{ "user_heroes", HeroesJson(account) },
+				{ "user_profile", ProfileJson(account) },
+			};
+		}
+
+		/// <summary>Experience stops at the top level's; the player level is the highest one whose
+		/// experience is reached.</summary>
+		void addExperience(Account account, int experience)
+		{
+			account.UserExperience = Math.Min(account.UserExperience + experience, db.UserLevels.Last().Value);
+			foreach (var level in db.UserLevels)
+				if (account.UserExperience >= level.Value && level.Key > account.UserLevel)
+					account.UserLevel = level.Key;
 		}
 
 		void addHero(Account account, int heroId, int count)

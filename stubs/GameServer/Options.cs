@@ -30,6 +30,8 @@ namespace GameServer
 		public string DefaultLocation = "United_States";
 		public int StartGold = 100;
 		public int StartGems = 50;
+		/// <summary>Copies of each card a new player gets with the leader.</summary>
+		public int StartCards = 1;
 		public float AIAttackFrequency = 1.2f;
 		/// <summary>Cards in a new player's battle deck, the leader included.</summary>
 		public int DeckSize = 5;

@@ -1,6 +1,6 @@
 // Stands in for the game's server, run on its own (two players): the real clock, flags for the
 // gates. Usage: dotnet run --project stubs/GameServer -- [--port N] [--data DIR] [--maintenance]
-//   [--force-update] [--min-version V] [--pre-maintenance] [--location NAME]
+//   [--force-update] [--min-version V] [--pre-maintenance] [--location NAME] [--start-cards N]
 using System;
 using System.Threading;
 
@@ -23,9 +23,10 @@ namespace GameServer
 					case "--min-version": options.MinVersion = args[++i]; break;
 					case "--pre-maintenance": options.PreMaintenance = true; break;
 					case "--location": options.DefaultLocation = args[++i]; break;
+					case "--start-cards": options.StartCards = int.Parse(args[++i]); break;
 					default:
 						Console.Error.WriteLine("unknown option " + args[i]);
-						Console.Error.WriteLine("options: --port N, --data DIR, --maintenance, --force-update, --min-version V, --pre-maintenance, --location NAME");
+						Console.Error.WriteLine("options: --port N, --data DIR, --maintenance, --force-update, --min-version V, --pre-maintenance, --location NAME, --start-cards N");
 						return 2;
 				}
 			}

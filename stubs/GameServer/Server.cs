@@ -190,6 +190,8 @@ namespace GameServer
 					return State.SelectLeader(session, readInt(body, "leader_id"));
 				case "main/updateBattleDeck":
 					return State.UpdateBattleDeck(session, readInt(body, "position"), readIntArray(body, "hero_ids"));
+				case "main/upgradeHero":
+					return State.UpgradeHero(session, readInt(body, "hero_id"));
 				case "main/updateNick":
 					return State.UpdateNick(session, readString(body, "nick"));
 				case "leaderboard/getLeaderboard":

@@ -17,7 +17,16 @@ namespace GameServer
 		public int CardType;
 		public int CardRarity;
 		public int ArenaLevel;
+		public int MaxLevel;
 		public bool IsLeader { get { return CardType == StaticDatabase.CardTypeLeader; } }
+	}
+
+	/// <summary>What reaching a card level costs and gives.</summary>
+	public class CardLevelUpRow
+	{
+		public int Cards;
+		public int Gold;
+		public int Experience;
 	}
 
 	public class StaticDatabase
@@ -32,6 +41,10 @@ namespace GameServer
 		public List<KeyValuePair<int, int>> Arenas { get; private set; }
 		/// <summary>Chest type (row id) and its unlock seconds.</summary>
 		public Dictionary<int, int> ChestUnlockTimes { get; private set; }
+		/// <summary>Keyed by rarity and level.</summary>
+		public Dictionary<KeyValuePair<int, int>, CardLevelUpRow> CardLevelUps { get; private set; }
+		/// <summary>Player level and the total experience it needs, lowest first.</summary>
+		public List<KeyValuePair<int, int>> UserLevels { get; private set; }
 
 		/// <summary>Runs every *.sql file of dataDirectory, in name order, into a new file at
 		/// filePath and reads it back.</summary>
@@ -69,6 +82,8 @@ namespace GameServer
 			Heroes = new List<MetaHeroRow>();
 			Arenas = new List<KeyValuePair<int, int>>();
 			ChestUnlockTimes = new Dictionary<int, int>();
+			CardLevelUps = new Dictionary<KeyValuePair<int, int>, CardLevelUpRow>();
+			UserLevels = new List<KeyValuePair<int, int>>();
 			using (var connection = new SqliteConnection("Data Source=" + FilePath + ";Mode=ReadOnly;Pooling=False"))
 			{
 				connection.Open();
@@ -88,6 +103,17 @@ namespace GameServer
 					Arenas.Add(new KeyValuePair<int, int>(Convert.ToInt32(row[0]), Convert.ToInt32(row[1])));
 				foreach (var row in query(connection, "SELECT id, time_to_unlock FROM Chest"))
 					ChestUnlockTimes[Convert.ToInt32(row[0])] = Convert.ToInt32(row[1]);
+				foreach (var row in query(connection, "SELECT id, max_level FROM MetaHero"))
+					Hero(Convert.ToInt32(row[0])).MaxLevel = Convert.ToInt32(row[1]);
+				foreach (var row in query(connection, "SELECT rarity, level, cards, gold, experience FROM CardLevelUp"))
+					CardLevelUps[new KeyValuePair<int, int>(Convert.ToInt32(row[0]), Convert.ToInt32(row[1]))] = new CardLevelUpRow
+					{
+						Cards = Convert.ToInt32(row[2]),
+						Gold = Convert.ToInt32(row[3]),
+						Experience = Convert.ToInt32(row[4]),
+					};
+				foreach (var row in query(connection, "SELECT level, experience FROM UserExperience ORDER BY level"))
+					UserLevels.Add(new KeyValuePair<int, int>(Convert.ToInt32(row[0]), Convert.ToInt32(row[1])));
 			}
 		}
 
@@ -108,6 +134,13 @@ namespace GameServer
 				}
 			}
 			return rows;
+		}
+
+		/// <summary>What reaching level costs and gives at a rarity; null when there is no such level.</summary>
+		public CardLevelUpRow CardLevelUp(int rarity, int level)
+		{
+			CardLevelUpRow row;
+			return CardLevelUps.TryGetValue(new KeyValuePair<int, int>(rarity, level), out row) ? row : null;
 		}
 
 		public MetaHeroRow Hero(int id)
