@@ -72,6 +72,7 @@ namespace Host
 						Set(Get(go, "BottomBar"), button, b.GetComponent<UnityEngine.UI.Button>());
 					}
 				} },
+				new SceneObject("MetaDataVersionChecker", "MetaDataVersionChecker") { Parent = "MainMenuCanvas" },
 			} },
 		};
 
@@ -85,7 +86,40 @@ namespace Host
 			{ "Prefabs/MessageFlyBy", new[] { new SceneObject("MessageFlyBy", "MessageFlyBy") } },
 			{ "Prefabs/LeaderboardPopup", new[] { new SceneObject("LeaderboardPopup", "LeaderboardPopup", "LeaderboardPopupReferences") } },
 			{ "Prefabs/LeaderboardCell", new[] { new SceneObject("LeaderboardCell", "LeaderboardCell") } },
+			{ "Prefabs/ProfilePopup", new[] {
+				new SceneObject("ProfilePopup", "ProfilePopup"),
+				new SceneObject("userDeck", "UserDeck") { Parent = "ProfilePopup",
+					Fill = go => Set(Get(go.transform.parent.gameObject, "ProfilePopup"), "userDeck", Get(go, "UserDeck")) },
+			} },
+			{ "Prefabs/SettingsPopup", new[] {
+				new SceneObject("SettingsPopup", "SettingsPopup"),
+				new SceneObject("NickNameChanger", "NickNameChanger") { Parent = "SettingsPopup", Active = false,
+					Fill = go => Set(Get(go.transform.parent.gameObject, "SettingsPopup"), "nickNameChanger", Get(go, "NickNameChanger")) },
+			} },
+			{ "Prefabs/LinkDevicePopup", new[] {
+				new SceneObject("LinkDevicePopup", "LinkDevicePopupController", "LinkDevicePopupReferences", "LinkDevicePopupEvents") { Fill = LinkDeviceViews },
+			} },
 		};
+
+		/// <summary>The link-device popup's views, hidden until shown, each holding its own labels; the
+		/// PIN field's edit events go to LinkDevicePopupEvents, as the prefab binds them.</summary>
+		static void LinkDeviceViews(GameObject go)
+		{
+			var references = go.GetComponent<LinkDevicePopupReferences>();
+			var events = go.GetComponent<LinkDevicePopupEvents>();
+			go.GetComponent<LinkDevicePopupController>().linkDevicePopupReferences = references;
+			System.Reflection.FieldInfo[] fields = references.GetType().GetFields();
+			foreach (var view in fields.Where(f => f.FieldType == typeof(GameObject) && !f.IsDefined(typeof(HideInInspector), false)))
+			{
+				GameObject container = Child(go, view.Name);
+				container.SetActive(false);
+				view.SetValue(references, container);
+				foreach (var label in fields.Where(f => f != view && f.Name.StartsWith(view.Name)))
+					label.SetValue(references, Child(container, label.Name, label.FieldType.FullName).GetComponent(label.FieldType));
+			}
+			references.VerifyPinContainerPinInputField.onEndEdit.AddListener(text => events.OnEditingEnded());
+			references.VerifyPinContainerPinInputField.onValueChanged.AddListener(events.OnInputFieldValueChanged);
+		}
 
 		static Type Find(string typeName)
 		{

@@ -66,14 +66,30 @@ public class FacebookManager {
     }
 
     /// <summary>
-    /// Fills the friends leaderboard; completion gets false when the player is not signed in to
-    /// Facebook.
+    /// Fills the friends leaderboard from the friends' scores; completion gets false when the player
+    /// is not signed in to Facebook or the scores cannot be had.
     /// </summary>
     public void FetchFacebookLeaderboard(Action<bool> completion) {
         if (!FB.IsLoggedIn) {
             completion(false);
             return;
         }
-        throw new NotImplementedException("issue E");
+        // The scores of the player and the friends who play, highest first, as Facebook ranks them.
+        FB.API("/app/scores?fields=score,user", HttpMethod.GET, (result) => {
+            IEnumerable<object> scores = string.IsNullOrEmpty(result.Error) && result.ResultDictionary.ContainsKey("data")
+                ? result.ResultDictionary["data"] as IEnumerable<object> : null;
+            if (scores == null) {
+                completion(false);
+                return;
+            }
+            List<LeaderboardResponse> rows = new List<LeaderboardResponse>();
+            foreach (object entry in scores) {
+                IDictionary<string, object> score = (IDictionary<string, object>)entry;
+                IDictionary<string, object> user = (IDictionary<string, object>)score["user"];
+                rows.Add(new LeaderboardResponse(rows.Count + 1, Convert.ToString(user["name"]), Convert.ToInt32(score["score"])));
+            }
+            M3GameCache.SetLeaderboard(LeaderboardType.Friends, rows);
+            completion(true);
+        });
     }
 }

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The leaderboard: one row per player of the cached board, in the Rank tab or as a popup over the
-/// battle panel. The rows are drawn from M3GameCache on creation and again on ReloadLeaderboard,
+/// The leaderboard: one row per player of the cached board (global, local or friends), in the Rank
+/// tab or as a popup over the battle panel. The rows are drawn from M3GameCache on creation and again on ReloadLeaderboard,
 /// after a fetch.
 /// </summary>
 public class LeaderboardPopup : BasePopup {
@@ -35,6 +35,14 @@ public class LeaderboardPopup : BasePopup {
         foreach (LeaderboardResponse row in M3GameCache.GetLeaderboard(_leaderboardType)) {
             _cells.Add(LeaderboardCell.Create(row, leaderboardPopupReferences.rowsContainer));
         }
+    }
+
+    /// <summary>
+    /// The tab buttons' handler: shows the cached board of the given type.
+    /// </summary>
+    public void OnLeaderboardTypePressed(LeaderboardType leaderboardType) {
+        _leaderboardType = leaderboardType;
+        ReloadLeaderboard();
     }
 
     public void OnClosePressed() {

@@ -136,7 +136,7 @@ public class LinkDevicePopupController : BasePopup
 				{
 					// Cleared before the new user id and session are stored, so no token of the
 					// old account is used with the new identity.
-					M3PlayerPreference.DeleteKey("fizz-token");
+					PlayerPrefs.DeleteKey("fizz-token");
 					UserPreferenceManager.SetUserId(user.Id);
 					UserPreferenceManager.SetUserSession(user.SessionId);
 					UserPreferenceManager.SetUsername(user.Username);

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using PELRERO;
-using PELRERO.Requests;
 
 public class NickNameChanger : MonoBehaviour {
 
@@ -68,15 +67,11 @@ public class NickNameChanger : MonoBehaviour {
     }
 
     private void UpdateFizzNick(string nick){
-        // Skipped when chat is not connected; failures are only logged, so chat may keep the old
-        // name.
-        if (FIZZ.IsConnected ()) {
-            var updateProfileRequest = FIZZ.CreateUpdateProfileNickRequest (nick);
-            FIZZ.ProcessUpdateProfileRequest (updateProfileRequest, delegate(FIZZUpdateProfileRequest request, FIZZError error) {
-                if (error != null) {
-                    Debug.Log (error.ErrorMessage);
-                }
-            });
+        // Skipped when chat is not connected: with chat off nothing connects (FizzChatManager).
+        // The chat profile's nick (FIZZ.CreateUpdateProfileNickRequest and
+        // ProcessUpdateProfileRequest) joins here with the chat library.
+        if (ServerConfigurableValues.Instance.IsChatEnabled) {
+            throw new System.NotImplementedException ("issue M");
         }
     }
 

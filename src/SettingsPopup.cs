@@ -1,13 +1,29 @@
-using System;
 using UnityEngine;
 
 /// <summary>
-/// The settings popup opened from the battle panel (nickname change, device link and the like).
+/// The settings popup opened from the battle panel: it opens the nickname change and the device link.
 /// </summary>
 public class SettingsPopup : BasePopup
 {
+	public NickNameChanger nickNameChanger;
+
 	public static SettingsPopup GetSettingsPopup(GameObject parent)
 	{
-		throw new NotImplementedException("issue E");
+		return (SettingsPopup)BasePopup.Create("SettingsPopup", parent);
+	}
+
+	public void OnNickNamePressed()
+	{
+		nickNameChanger.Show();
+	}
+
+	public void OnLinkDevicePressed()
+	{
+		LinkDevicePopupController.GetLinkDevicePopup(M3Utils.Instance.GetMainCanvasContainer()).Show();
+	}
+
+	public void OnClosePressed()
+	{
+		HideAndDestroy();
 	}
 }

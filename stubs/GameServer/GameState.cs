@@ -189,14 +189,15 @@ namespace GameServer
 		#endregion
 
 		#region Link device
-		/// <summary>A six-digit PIN naming the session's account until it expires.</summary>
+		/// <summary>A twelve-digit PIN (the length the game's PIN field takes) naming the session's
+		/// account until it expires.</summary>
 		public Dictionary<string, object> GetLinkDevicePin(string sessionId)
 		{
 			Account account = AccountForSession(sessionId);
 			string pin;
 			do
 			{
-				pin = random.Next(0, 1000000).ToString("D6");
+				pin = random.NextInt64(0, 1000000000000L).ToString("D12");
 			} while (linkPins.ContainsKey(pin) && linkPins[pin].Value > Now);
 			linkPins[pin] = new KeyValuePair<string, int>(account.Id, Now + options.PinLifetime);
 			return new Dictionary<string, object> { { "pin", pin }, { "expires_in", options.PinLifetime } };

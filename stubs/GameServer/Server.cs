@@ -22,6 +22,7 @@ namespace GameServer
 		readonly Func<double> clock;
 		readonly object stateLock = new object();
 		HttpListener listener;
+		string dataDirectory, dataStamp;
 
 		public StaticDatabase Database { get; private set; }
 		public GameState State { get; private set; }
@@ -56,6 +57,8 @@ namespace GameServer
 			if (dataDirectory == null)
 				throw new DirectoryNotFoundException("src/Data not found; give Options.DataDirectory");
 			string databaseFile = options.DatabaseFile ?? Path.Combine(Path.GetTempPath(), "gameserver-" + Guid.NewGuid().ToString("N") + ".sqlite");
+			this.dataDirectory = dataDirectory;
+			dataStamp = StaticDatabase.Stamp(dataDirectory);
 			Database = StaticDatabase.Build(dataDirectory, databaseFile);
 			State = new GameState(options, Database, clock);
 
@@ -211,9 +214,16 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>The database's download URL and md5, the gates, and the game settings.</summary>
+		/// <summary>The database's download URL and md5, the gates, and the game settings. A changed
+		/// *.sql file of the data folder builds the database again first: a new md5.</summary>
 		Dictionary<string, object> metaInfo(HttpListenerRequest request)
 		{
+			string stamp = StaticDatabase.Stamp(dataDirectory);
+			if (stamp != dataStamp)
+			{
+				Database = StaticDatabase.Build(dataDirectory, Database.FilePath);
+				dataStamp = stamp;
+			}
 			string baseUrl = options.PublicBaseUrl ?? (request.Url.GetLeftPart(UriPartial.Authority) + "/");
 			string version = request.Headers["version"];
 			bool forceUpdate = options.ForceUpdate ||

@@ -33,6 +33,14 @@ namespace GameServer
 		/// <summary>Chest type (row id) and its unlock seconds.</summary>
 		public Dictionary<int, int> ChestUnlockTimes { get; private set; }
 
+		/// <summary>The names, sizes and write times of the *.sql files of dataDirectory: it changes
+		/// when one of them does.</summary>
+		public static string Stamp(string dataDirectory)
+		{
+			return string.Join(";", Directory.GetFiles(dataDirectory, "*.sql").OrderBy(f => f, StringComparer.Ordinal)
+				.Select(f => f + "," + new FileInfo(f).Length + "," + File.GetLastWriteTimeUtc(f).Ticks));
+		}
+
 		/// <summary>Runs every *.sql file of dataDirectory, in name order, into a new file at
 		/// filePath and reads it back.</summary>
 		public static StaticDatabase Build(string dataDirectory, string filePath)
