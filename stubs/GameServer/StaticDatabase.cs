@@ -46,6 +46,14 @@ namespace GameServer
 		/// <summary>Player level and the total experience it needs, lowest first.</summary>
 		public List<KeyValuePair<int, int>> UserLevels { get; private set; }
 
+		/// <summary>The names, sizes and write times of the *.sql files of dataDirectory: it changes
+		/// when one of them does.</summary>
+		public static string Stamp(string dataDirectory)
+		{
+			return string.Join(";", Directory.GetFiles(dataDirectory, "*.sql").OrderBy(f => f, StringComparer.Ordinal)
+				.Select(f => f + "," + new FileInfo(f).Length + "," + File.GetLastWriteTimeUtc(f).Ticks));
+		}
+
 		/// <summary>Runs every *.sql file of dataDirectory, in name order, into a new file at
 		/// filePath and reads it back.</summary>
 		public static StaticDatabase Build(string dataDirectory, string filePath)
