@@ -58,8 +58,44 @@ namespace Host
 				{
 					// Four slots in slot order; each slot's picture flies the chest in.
 					foreach (GameObject slot in Elements(go, "ChestPanelReferences", "chests", 4, "ChestSlotReference"))
+					{
 						Set(Get(slot, "ChestSlotReference"), "image", Child(slot, "image", "UnityEngine.UI.Image", "FlyChestAnimation").GetComponent<UnityEngine.UI.Image>());
+						// Each slot counts down on its own label.
+						Match3Timer timer = Timer(slot, "timerLbl");
+						Set(Get(slot, "ChestSlotReference"), "timerScript", timer);
+						Set(Get(slot, "ChestSlotReference"), "timerLbl", timer.timerLbl);
+					}
 				} },
+				new SceneObject("FreeChestPanel", "FreeChestController", "FreeChestReferences", "FreeChestEvents") { Parent = "BattlePanel", Fill = go =>
+				{
+					// Two chests, each with its bounce, "Open" label and timer.
+					Component refs = Get(go, "FreeChestReferences");
+					foreach (string n in new[] { "1", "2" })
+					{
+						GameObject chest = Child(go, "chest" + n, "UnityEngine.UI.Image", "ChestBounce", "UnityEngine.Animator");
+						Set(refs, "chest" + n, chest);
+						Set(refs, "chest" + n + "Image", Get(chest, "UnityEngine.UI.Image"));
+						Set(refs, "chestBounce" + n, Get(chest, "ChestBounce"));
+						Set(refs, "chest" + n + "Opentext", Label(chest, "chest" + n + "Opentext", "Open"));
+						Set(refs, "chest" + n + "timerScript", Timer(chest, "chest" + n + "Timer"));
+					}
+				} },
+				new SceneObject("StarChestPanel", "StarChestController", "StarChestReferences", "StarChestEvents") { Parent = "BattlePanel", Fill = go =>
+				{
+					Component refs = Get(go, "StarChestReferences");
+					GameObject chest = Child(go, "starChest", "UnityEngine.UI.Image", "ChestBounce", "UnityEngine.Animator");
+					Set(refs, "chestImage", Get(chest, "UnityEngine.UI.Image"));
+					Set(refs, "chestBounce", Get(chest, "ChestBounce"));
+					Set(refs, "openbtnGO", Label(chest, "openbtnGO", "Open"));
+					Match3Timer timer = Timer(go, "timerGO");
+					Set(refs, "timerScript", timer);
+					Set(refs, "timerGO", timer.gameObject);
+					GameObject sliding = Child(go, "slidingGO", "UnityEngine.UI.Slider");
+					Set(refs, "slidingGO", sliding);
+					Set(refs, "silder", Get(sliding, "UnityEngine.UI.Slider"));
+					Set(refs, "starsCountLbl", Get(Label(sliding, "starsCountLbl", string.Empty), "UnityEngine.UI.Text"));
+				} },
+				new SceneObject("LocalNotifications", "LocalNotificationController") { Parent = "MainMenuCanvas" },
 				new SceneObject("RankPanel") { Parent = "PageScroll" },
 				new SceneObject("BottomBar", "BottomBar") { Parent = "MainMenuCanvas", Fill = go =>
 				{
@@ -85,6 +121,26 @@ namespace Host
 			{ "Prefabs/MessageFlyBy", new[] { new SceneObject("MessageFlyBy", "MessageFlyBy") } },
 			{ "Prefabs/LeaderboardPopup", new[] { new SceneObject("LeaderboardPopup", "LeaderboardPopup", "LeaderboardPopupReferences") } },
 			{ "Prefabs/LeaderboardCell", new[] { new SceneObject("LeaderboardCell", "LeaderboardCell") } },
+			{ "Prefabs/UnlockInfoPopup", new[] { new SceneObject("UnlockInfoPopup", "UnlockChestPopup", "UnlockChestInfoReferences", "ChestUnlockInfoEvents") { Fill = go =>
+			{
+				// Its own timer, and the button label on the main button.
+				Component refs = Get(go, "UnlockChestInfoReferences");
+				GameObject unlockTimer = Child(go, "unlockTimerGO");
+				Set(refs, "unlockTimerGO", unlockTimer);
+				Set(refs, "timerScript", Timer(unlockTimer, "timerLbl"));
+				GameObject mainBtn = Child(go, "mainBtn", "UnityEngine.UI.Button", "UnityEngine.UI.Image");
+				Set(refs, "mainBtn", mainBtn);
+				Set(refs, "buttonText", Get(Label(mainBtn, "buttonText", string.Empty), "UnityEngine.UI.Text"));
+				Set(Get(go, "UnlockChestPopup"), "references", refs);
+				Set(Get(go, "ChestUnlockInfoEvents"), "popupController", Get(go, "UnlockChestPopup"));
+			} } } },
+			{ "Prefabs/ChestOpenAnimation", new[] { new SceneObject("ChestOpenAnimation", "ChestOpenAnimation") { Tag = "ChestOpeningAnimationPrefab", Fill = go =>
+			{
+				GameObject rewards = Child(go, "rewards");
+				Set(Get(go, "ChestOpenAnimation"), "rewardsGO", rewards);
+				Set(Get(go, "ChestOpenAnimation"), "goldLbl", Get(Label(rewards, "goldLbl", string.Empty), "UnityEngine.UI.Text"));
+				Set(Get(go, "ChestOpenAnimation"), "gemsLbl", Get(Label(rewards, "gemsLbl", string.Empty), "UnityEngine.UI.Text"));
+			} } } },
 		};
 
 		static Type Find(string typeName)
@@ -102,6 +158,23 @@ namespace Host
 			go.transform.SetParent(parent.transform, false);
 			foreach (string typeName in components) go.AddComponent(Find(typeName));
 			return go;
+		}
+
+		/// <summary>A child with a Text label holding text.</summary>
+		static GameObject Label(GameObject parent, string name, string text)
+		{
+			GameObject label = Child(parent, name, "UnityEngine.UI.Text");
+			label.GetComponent<UnityEngine.UI.Text>().text = text;
+			return label;
+		}
+
+		/// <summary>A child counting down on its own Text label (a Match3Timer).</summary>
+		static Match3Timer Timer(GameObject parent, string name)
+		{
+			GameObject label = Child(parent, name, "UnityEngine.UI.Text", "Match3Timer");
+			Match3Timer timer = label.GetComponent<Match3Timer>();
+			timer.timerLbl = label.GetComponent<UnityEngine.UI.Text>();
+			return timer;
 		}
 
 		/// <summary>An array field of count children, each carrying the element's component.</summary>

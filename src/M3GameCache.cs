@@ -188,8 +188,8 @@ public class M3GameCache {
 			// Set only through SetServerTime, which also stores the start time, so both keys are
 			// present together.
 			int serverTime = (int)sharedSceneData[KEY_SERVER_TIME];
-			DateTime gameStartTime = (DateTime)sharedSceneData[KEY_GAME_START_TIME];
-			double secondSinceServerDateTime = (DateTime.UtcNow - gameStartTime).TotalSeconds;
+			float gameStartTime = (float)sharedSceneData[KEY_GAME_START_TIME];
+			double secondSinceServerDateTime = Time.realtimeSinceStartup - gameStartTime;
 			
 			return serverTime + secondSinceServerDateTime;
 		}
@@ -213,8 +213,8 @@ public class M3GameCache {
 	/// </summary>
 	public static double GetTimeSinceGameStart()
 	{
-			DateTime gameStartTime = (DateTime)sharedSceneData[KEY_GAME_START_TIME];
-			double secondSinceServerDateTime = (DateTime.UtcNow - gameStartTime).TotalSeconds;
+			float gameStartTime = (float)sharedSceneData[KEY_GAME_START_TIME];
+			double secondSinceServerDateTime = Time.realtimeSinceStartup - gameStartTime;
 		return secondSinceServerDateTime;
 	}
 	#endregion
@@ -301,12 +301,12 @@ public class M3GameCache {
 	#endregion
 	
 	/// <summary>
-	/// The server time and the local UTC time are stored together; GetServerTime adds the time
-	/// passed since this moment.
+	/// The server time and the seconds since the app started are stored together; GetServerTime
+	/// adds the time passed since this moment.
 	/// </summary>
 	public static void SetServerTime(int time) {
 		sharedSceneData[KEY_SERVER_TIME] = time;
 
-		sharedSceneData[KEY_GAME_START_TIME] = DateTime.UtcNow;
+		sharedSceneData[KEY_GAME_START_TIME] = Time.realtimeSinceStartup;
 	}
 }

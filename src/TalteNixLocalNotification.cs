@@ -1,3 +1,6 @@
+using System;
+using Unity.Notifications.Android;
+
 /// <summary>
 /// One local notification to schedule: shown after the given seconds with a title and a message.
 /// </summary>
@@ -15,4 +18,12 @@ public class TalteNixLocalNotification
 	}
 
 	public LocalNotificationController.NotificationType NotificationType { get; set; }
+
+	/// <summary>
+	/// Hands the notification to the device, on the given channel, to fire fireAfterSeconds from now.
+	/// </summary>
+	public void Schedule(string channelId)
+	{
+		AndroidNotificationCenter.SendNotification(new AndroidNotification(title, message, DateTime.Now.AddSeconds(fireAfterSeconds)), channelId);
+	}
 }

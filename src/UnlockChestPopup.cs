@@ -39,6 +39,7 @@ public class UnlockChestPopup : BasePopup
     // Without the unlock timer the chest image sits lower, at y -168. With the timer it sits at y
     // -109.
     references.chestImageGO.transform.localPosition = new Vector2(references.chestImageGO.transform.localPosition.x, -168);
+    Show();
   }
 
   public void SetAndShowOpenNowInfo(ChestSlotReference chestSlotReference, Chest chest, ChestResponse chestUserData, System.Action callBackHide, System.Action callBackFinishNow)

@@ -292,3 +292,14 @@ namespace DG.Tweening
 		}
 	}
 }
+
+// Namespaces of DOTween's path plugin that the game names in using lines.
+namespace DG.Tweening.Plugins.Core.PathCore
+{
+	public partial class Path { }
+}
+
+namespace DG.Tweening.Plugins.Options
+{
+	public partial struct PathOptions { }
+}

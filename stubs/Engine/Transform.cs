@@ -64,6 +64,7 @@ namespace UnityEngine
 		public Vector3 lossyScale { get { return localScale; } }
 		public void Translate(Vector3 translation) { localPosition += translation; }
 		public void Rotate(Vector3 eulers) { localRotation = Quaternion.Euler(localRotation.eulerAngles + eulers); }
+		public void Rotate(Vector3 axis, float angle) { Rotate(axis * angle); }
 		public Vector3 TransformPoint(Vector3 p) { return position + p; }
 		public Vector3 InverseTransformPoint(Vector3 p) { return p - position; }
 	}

@@ -343,6 +343,166 @@ namespace GameServer
 		}
 		#endregion
 
+		#region Chests
+		const int FreeChestType = 1, StarSlot = 6;
+		const string CardRarityLetters = "CUREL";
+
+		/// <summary>The chest in a slot of the player's; refuses an empty slot.</summary>
+		UserChest chestInSlot(Account account, int slot)
+		{
+			UserChest chest = account.Chests.FirstOrDefault(c => c.Slot == slot);
+			if (chest == null)
+				throw new ApiError(404, "No chest in slot " + slot);
+			return chest;
+		}
+
+		/// <summary>Seconds until the chest is unlocked: its whole unlock time until unlocking starts.
+		/// The clock is rounded as the game rounds its own, so a chest the game shows ready is ready here.</summary>
+		int remainingUnlockTime(UserChest chest)
+		{
+			int total = db.ChestUnlockTimes[chest.ChestType];
+			if (chest.UnlockingStartedAt == 0)
+				return total;
+			return Math.Max(0, total - ((int)Math.Round(clock()) - chest.UnlockingStartedAt));
+		}
+
+		/// <summary>The game's time-to-gems rule (M3Utils.GetGemsCost): a gem per started step of the
+		/// setting chest_time_to_gems_mapping, in the same float arithmetic.</summary>
+		public int OpenNowCost(int seconds)
+		{
+			float mapping = Convert.ToSingle(options.Config["chest_time_to_gems_mapping"]);
+			return (int)Math.Ceiling(seconds * mapping);
+		}
+
+		/// <summary>Starts unlocking the chest in a slot; one chest unlocks at a time.</summary>
+		public Dictionary<string, object> UnlockUserChest(string sessionId, int slot)
+		{
+			Account account = AccountForSession(sessionId);
+			UserChest chest = chestInSlot(account, slot);
+			if (chest.UnlockingStartedAt != 0)
+				throw new ApiError(409, "Chest already unlocking");
+			if (account.Chests.Any(c => c.UnlockingStartedAt != 0 && remainingUnlockTime(c) > 0))
+				throw new ApiError(409, "Another chest is unlocking");
+			chest.UnlockingStartedAt = Now;
+			chest.ModifiedTs = Now;
+			chest.Status = 1;
+			return new Dictionary<string, object>
+			{
+				{ "user_chest", ChestsJson(account).Cast<Dictionary<string, object>>().First(c => (int)c["slot"] == slot) },
+				{ "user_profile", ProfileJson(account) },
+			};
+		}
+
+		/// <summary>Opens the chest in a slot once unlocked, or before for gems (openNow; the
+		/// tutorial's first chest is free). Opening the star chest resets the stars and starts its
+		/// cooldown.</summary>
+		public Dictionary<string, object> OpenUserChest(string sessionId, int slot, bool openNow, bool isTutorial, int chestCount)
+		{
+			Account account = AccountForSession(sessionId);
+			UserChest chest = chestInSlot(account, slot);
+			int remaining = remainingUnlockTime(chest);
+			if (remaining > 0)
+			{
+				if (!openNow)
+					throw new ApiError(409, "Chest is still locked");
+				int cost = isTutorial && chestCount == 1 ? 0 : OpenNowCost(remaining);
+				if (account.Gems < cost)
+					throw new ApiError(402, "Not enough gems");
+				account.Gems -= cost;
+			}
+			account.Chests.Remove(chest);
+			if (slot == StarSlot)
+			{
+				account.BattleStars = 0;
+				account.LastStarChestReceivedTime = Now;
+			}
+			return openChest(account, chest.ChestType);
+		}
+
+		/// <summary>A free chest comes each cooldown since the last one, and two are kept at most.</summary>
+		public Dictionary<string, object> OpenFreeUserChest(string sessionId)
+		{
+			Account account = AccountForSession(sessionId);
+			int cooldown = db.ChestCoolDownTimes[FreeChestType];
+			int last = Math.Max(account.LastFreeChestOpenedTime, Now - 2 * cooldown);
+			if (Now - last < cooldown)
+				throw new ApiError(409, "No free chest yet");
+			account.LastFreeChestOpenedTime = last + cooldown;
+			return openChest(account, FreeChestType);
+		}
+
+		/// <summary>A chest of the chest shop, bought for its gems price and opened at once.</summary>
+		public Dictionary<string, object> PurchaseFromStore(string sessionId, int storeId)
+		{
+			Account account = AccountForSession(sessionId);
+			StoreChestRow item = db.StoreChests.FirstOrDefault(s => s.Id == storeId);
+			if (item == null)
+				throw new ApiError(404, "No store item " + storeId);
+			if (account.Gems < item.GemsPrice)
+				throw new ApiError(402, "Not enough gems");
+			account.Gems -= item.GemsPrice;
+			return openChest(account, item.RewardChestType);
+		}
+
+		int randomIn(string range)
+		{
+			string[] ends = range.Split('-');
+			return random.Next(int.Parse(ends[0]), int.Parse(ends[1]) + 1);
+		}
+
+		/// <summary>A chest's rewards in the player's arena, random within its ChestDetail row: gold,
+		/// gems, the guaranteed cards and the rest drawn by rarity; credited to the account.</summary>
+		Dictionary<string, object> openChest(Account account, int chestType)
+		{
+			int arena = db.ArenaForTrophies(account.Trophies);
+			ChestDetailRow detail = db.ChestDetails.FirstOrDefault(d => d.ChestId == chestType && d.ArenaLevel == arena);
+			if (detail == null)
+				throw new ApiError(500, "No rewards for chest " + chestType + " in arena " + arena);
+			int gold = randomIn(detail.GoldRange), gems = randomIn(detail.GemsRange);
+			account.Gold += gold;
+			account.Gems += gems;
+
+			var rarities = new List<int>();
+			for (int i = 0; i + 1 < detail.CardMusthave.Length; i += 2)
+				for (int n = detail.CardMusthave[i + 1] - '0'; n > 0; n--)
+					rarities.Add(CardRarityLetters.IndexOf(detail.CardMusthave[i]) + 1);
+			var odds = detail.CardProb.Split(',').Select(p => new KeyValuePair<int, int>(CardRarityLetters.IndexOf(p[0]) + 1, int.Parse(p.Substring(1)))).ToList();
+			while (rarities.Count < detail.CardCount)
+			{
+				int roll = random.Next(odds.Sum(o => o.Value));
+				KeyValuePair<int, int> drawn = odds.First(o => (roll -= o.Value) < 0);
+				rarities.Add(drawn.Key);
+			}
+
+			var counts = new Dictionary<int, int>();
+			foreach (int rarity in rarities)
+			{
+				// The highest rarity at or under the drawn one that the arena's heroes have.
+				List<MetaHeroRow> pool = null;
+				for (int r = rarity; r > 0 && (pool == null || pool.Count == 0); r--)
+					pool = db.Heroes.Where(h => !h.IsLeader && h.CardRarity == r && h.ArenaLevel <= arena).ToList();
+				int heroId = pool[random.Next(pool.Count)].Id;
+				counts[heroId] = (counts.ContainsKey(heroId) ? counts[heroId] : 0) + 1;
+			}
+			var heroes = new List<object>();
+			foreach (KeyValuePair<int, int> entry in counts)
+			{
+				addHero(account, entry.Key, entry.Value);
+				HeroCard card = account.Heroes.First(h => h.HeroId == entry.Key);
+				heroes.Add(new Dictionary<string, object>
+				{
+					{ "id", card.Id }, { "user_id", account.Id }, { "hero_id", card.HeroId },
+					{ "level", card.Level }, { "count", entry.Value }, { "xp", card.Xp },
+				});
+			}
+			return new Dictionary<string, object>
+			{
+				{ "user_profile", ProfileJson(account) },
+				{ "reward", new Dictionary<string, object> { { "gold", gold }, { "gems", gems }, { "heroes", heroes } } },
+			};
+		}
+		#endregion
+
 		#region Leaderboards
 		/// <summary>One board per comma-separated name: LEADERBOARD_GLOBAL holds everyone, any other
 		/// name the players of that location. Most trophies first.</summary>

@@ -190,6 +190,14 @@ namespace GameServer
 					return State.SelectLeader(session, readInt(body, "leader_id"));
 				case "main/updateBattleDeck":
 					return State.UpdateBattleDeck(session, readInt(body, "position"), readIntArray(body, "hero_ids"));
+				case "main/unlockUserChest":
+					return State.UnlockUserChest(session, readInt(body, "slot"));
+				case "main/openUserChest":
+					return State.OpenUserChest(session, readInt(body, "slot"), readBool(body, "open_now"), readBool(body, "is_tutorial"), readInt(body, "chest_count"));
+				case "main/openFreeUserChest":
+					return State.OpenFreeUserChest(session);
+				case "main/purchaseFromStore":
+					return State.PurchaseFromStore(session, readInt(body, "store_id"));
 				case "main/updateNick":
 					return State.UpdateNick(session, readString(body, "nick"));
 				case "leaderboard/getLeaderboard":
@@ -286,6 +294,12 @@ namespace GameServer
 			if (value.ValueKind == JsonValueKind.String && int.TryParse(value.GetString(), out parsed))
 				return parsed;
 			throw new ApiError(400, "Not a number: " + key);
+		}
+
+		static bool readBool(Dictionary<string, JsonElement> body, string key)
+		{
+			JsonElement value;
+			return body.TryGetValue(key, out value) && value.ValueKind == JsonValueKind.True;
 		}
 
 		static int[] readIntArray(Dictionary<string, JsonElement> body, string key)

@@ -20,6 +20,27 @@ namespace GameServer
 		public bool IsLeader { get { return CardType == StaticDatabase.CardTypeLeader; } }
 	}
 
+	/// <summary>A chest's rewards in one arena: ranges as "min-max", card_prob as "C80,U15,...",
+	/// card_musthave as "R2E1".</summary>
+	public class ChestDetailRow
+	{
+		public int ChestId;
+		public int ArenaLevel;
+		public int CardCount;
+		public string CardProb;
+		public string CardMusthave;
+		public string GemsRange;
+		public string GoldRange;
+	}
+
+	/// <summary>A chest of the chest shop: its store id, price and the chest type it gives.</summary>
+	public class StoreChestRow
+	{
+		public int Id;
+		public int GemsPrice;
+		public int RewardChestType;
+	}
+
 	public class StaticDatabase
 	{
 		public const int CardTypeLeader = 1;
@@ -32,6 +53,10 @@ namespace GameServer
 		public List<KeyValuePair<int, int>> Arenas { get; private set; }
 		/// <summary>Chest type (row id) and its unlock seconds.</summary>
 		public Dictionary<int, int> ChestUnlockTimes { get; private set; }
+		/// <summary>Chest type (row id) and its cooldown seconds.</summary>
+		public Dictionary<int, int> ChestCoolDownTimes { get; private set; }
+		public List<ChestDetailRow> ChestDetails { get; private set; }
+		public List<StoreChestRow> StoreChests { get; private set; }
 
 		/// <summary>Runs every *.sql file of dataDirectory, in name order, into a new file at
 		/// filePath and reads it back.</summary>
@@ -69,6 +94,9 @@ namespace GameServer
 			Heroes = new List<MetaHeroRow>();
 			Arenas = new List<KeyValuePair<int, int>>();
 			ChestUnlockTimes = new Dictionary<int, int>();
+			ChestCoolDownTimes = new Dictionary<int, int>();
+			ChestDetails = new List<ChestDetailRow>();
+			StoreChests = new List<StoreChestRow>();
 			using (var connection = new SqliteConnection("Data Source=" + FilePath + ";Mode=ReadOnly;Pooling=False"))
 			{
 				connection.Open();
@@ -88,6 +116,23 @@ namespace GameServer
 					Arenas.Add(new KeyValuePair<int, int>(Convert.ToInt32(row[0]), Convert.ToInt32(row[1])));
 				foreach (var row in query(connection, "SELECT id, time_to_unlock FROM Chest"))
 					ChestUnlockTimes[Convert.ToInt32(row[0])] = Convert.ToInt32(row[1]);
+				foreach (var row in query(connection, "SELECT id, cool_down_time FROM Chest"))
+					ChestCoolDownTimes[Convert.ToInt32(row[0])] = Convert.ToInt32(row[1]);
+				foreach (var row in query(connection, "SELECT chest_id, arena_level, card_count, card_prob, card_musthave, gems_range, gold_range FROM ChestDetail"))
+				{
+					ChestDetails.Add(new ChestDetailRow
+					{
+						ChestId = Convert.ToInt32(row[0]),
+						ArenaLevel = Convert.ToInt32(row[1]),
+						CardCount = Convert.ToInt32(row[2]),
+						CardProb = Convert.ToString(row[3]),
+						CardMusthave = Convert.ToString(row[4]),
+						GemsRange = Convert.ToString(row[5]),
+						GoldRange = Convert.ToString(row[6]),
+					});
+				}
+				foreach (var row in query(connection, "SELECT id, gems_price, reward_chest_type FROM StoreChest"))
+					StoreChests.Add(new StoreChestRow { Id = Convert.ToInt32(row[0]), GemsPrice = Convert.ToInt32(row[1]), RewardChestType = Convert.ToInt32(row[2]) });
 			}
 		}
 
