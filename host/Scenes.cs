@@ -34,7 +34,14 @@ namespace Host
 				new SceneObject("MainMenuCanvas", "UnityEngine.Canvas", "UnityEngine.EventSystems.EventTrigger") { Tag = "MessagesCanvas" },
 				new SceneObject("MainMenu", "MainMenuSceneManager", "UnityIABPurchaser") { Parent = "MainMenuCanvas" },
 				new SceneObject("TopCurrencyBar", "TopCurrencyBar") { Parent = "MainMenuCanvas" },
-				new SceneObject("LoadingView", "LoadingView") { Parent = "MainMenuCanvas" },
+				new SceneObject("LoadingView", "LoadingView") { Parent = "MainMenuCanvas", Fill = go =>
+				{
+					// The status line sits on the loading panel, hidden until loading starts.
+					GameObject panel = Child(go, "loadingPanel");
+					Set(Get(go, "LoadingView"), "loadingPanel", panel);
+					Set(Get(go, "LoadingView"), "statusText", Get(Label(panel, "statusText", string.Empty), "UnityEngine.UI.Text"));
+					panel.SetActive(false);
+				} },
 				new SceneObject("LoadingTips", "LoadingTips") { Parent = "MainMenuCanvas" },
 				new SceneObject("PageScroll", "UnityEngine.UI.ScrollRect", "UnityEngine.UI.Extensions.ScrollConflictManager") { Parent = "MainMenuCanvas" },
 				new SceneObject("StorePanel", "StoreScrollManager", "InappManager") { Parent = "PageScroll" },
@@ -131,6 +138,11 @@ namespace Host
 				GameObject mainBtn = Child(go, "mainBtn", "UnityEngine.UI.Button", "UnityEngine.UI.Image");
 				Set(refs, "mainBtn", mainBtn);
 				Set(refs, "buttonText", Get(Label(mainBtn, "buttonText", string.Empty), "UnityEngine.UI.Text"));
+				// The unlock button shows only when the popup offers to start unlocking.
+				GameObject unlockNowBtn = Child(go, "unlockNowBtn", "UnityEngine.UI.Button", "UnityEngine.UI.Image");
+				Label(unlockNowBtn, "label", "Start Unlock");
+				Set(refs, "unlockNowBtn", unlockNowBtn);
+				unlockNowBtn.SetActive(false);
 				Set(Get(go, "UnlockChestPopup"), "references", refs);
 				Set(Get(go, "ChestUnlockInfoEvents"), "popupController", Get(go, "UnlockChestPopup"));
 			} } } },

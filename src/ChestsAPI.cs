@@ -113,6 +113,7 @@ public class ChestsAPI
             if (APIResponseManager.IsValidResponse(response)) {
 
                 AnalyticsUtil.ChestStateUpdated(chestSlot.chestType, AnalyticsChestState.Open);
+                chestsManager.StopUpdateChestCoroutine();
                 ParseGenericOpenChest(response, chestSlot.slotType, chestAnim);
                 chestsManager.ResetToEmptySlot(chestSlot.slotType, true);
             } else {

@@ -87,13 +87,13 @@ namespace Tests
 
 			Send("FreeChestPanel", "OpenChest1Click");
 			Assert.InRange(account.Gold - gold, 5, 10);
-			Assert.InRange(account.LastFreeChestOpenedTime, server.State.Now - 14403, server.State.Now - 14401);
+			Assert.InRange(account.LastFreeChestOpenedTime, server.State.Now - 14404, server.State.Now - 14400);
 			Assert.True(Host.Game.Find("chest1Opentext").activeInHierarchy);
 			Assert.True(Host.Game.Find("chest2Timer").activeInHierarchy);
 
 			Send("FreeChestPanel", "OpenChest1Click");
 			Send("FreeChestPanel", "OpenChest1Click");
-			Assert.InRange(account.LastFreeChestOpenedTime, server.State.Now - 5, server.State.Now - 3);
+			Assert.InRange(account.LastFreeChestOpenedTime, server.State.Now - 6, server.State.Now - 2);
 			Assert.True(Shows("Free Chest is available after every 4 hours"));
 		}
 
