@@ -217,7 +217,9 @@ INSERT INTO MetaSkill (id, skill_function_id, parameters, mana_required, title, 
 INSERT INTO MetaSkill (id, skill_function_id, parameters, mana_required, title, description) VALUES (10, 10, '2', 12, 'Add Moves', 'Adds {0} moves.');
 INSERT INTO MetaSkill (id, skill_function_id, parameters, mana_required, title, description) VALUES (11, 11, '100', 14, 'Steal HP', 'Steals {0} HP from the opponent.');
 
--- Chest types. id is the ChestType value. time_to_unlock and cool_down_time are in seconds.
+-- Chest types. id is the ChestType value. time_to_unlock and cool_down_time are in seconds. gem_cost is the
+-- chest's price in gems; a battle chest's is what opening it still locked costs (M3Utils.GetGemsCost of its
+-- unlock time at the default 0.01 gems a second).
 CREATE TABLE Chest (
 	id INTEGER PRIMARY KEY,
 	name TEXT NOT NULL,
@@ -228,10 +230,10 @@ CREATE TABLE Chest (
 );
 INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (1, 'Free', 0, 14400, 0, 0);
 INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (2, 'Star', 0, 86400, 0, 0);
-INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (3, 'Wooden', 900, 0, 0, 6);
-INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (4, 'Silver', 10800, 0, 0, 18);
-INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (5, 'Gold', 28800, 0, 0, 48);
-INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (6, 'Emerald', 43200, 0, 0, 72);
+INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (3, 'Wooden', 900, 0, 0, 9);
+INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (4, 'Silver', 10800, 0, 0, 108);
+INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (5, 'Gold', 28800, 0, 0, 288);
+INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (6, 'Emerald', 43200, 0, 0, 432);
 INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (7, 'Super', 0, 0, 0, 100);
 INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (8, 'Mega', 0, 0, 0, 250);
 INSERT INTO Chest (id, name, time_to_unlock, cool_down_time, gold_cost, gem_cost) VALUES (9, 'Dream', 0, 0, 0, 500);
