@@ -83,7 +83,7 @@ namespace Tests
 			Player.Run(1);
 			Assert.Contains(Host.Game.Tree(), line => line.Contains("Internet Disconnected"));
 
-			Host.Game.Server = GameServer.Server.Start(new System.Uri(server.BaseUrl).Port, () => 1700000000 + Player.Time, new GameServer.Options());
+			Host.Game.Server = GameServer.Server.Start(new System.Uri(server.BaseUrl).Port, () => 1700000000.0 + Player.Time, new GameServer.Options());
 			Thread.Sleep(1100);
 			Player.Run(3);
 			Assert.Contains(Host.Game.Tree(), line => line.Contains("Internet Connected"));
