@@ -61,6 +61,8 @@ namespace Host
 			if (text != null && text.text.Length > 0) line += " \"" + text.text.Replace("\n", "\\n") + "\"";
 			InputField input = go.GetComponent<InputField>();
 			if (input != null) line += " [" + input.text + "]";
+			Image image = go.GetComponent<Image>();
+			if (image != null && image.enabled && image.sprite != null) line += " <" + image.sprite.name + ">";
 			lines.Add(line);
 			foreach (Transform child in go.transform)
 				if (child.gameObject.activeSelf) Walk(child.gameObject, depth + 1, lines);

@@ -73,6 +73,32 @@ namespace Host
 					}
 				} },
 			} },
+			{ "BattleField", new[] {
+				new SceneObject("Main Camera", "UnityEngine.Camera") { Tag = "MainCamera" },
+				new SceneObject("BattleCanvas", "UnityEngine.Canvas") { Tag = "MessagesCanvas" },
+				new SceneObject("CardField") { Parent = "BattleCanvas", Tag = "CardField" },
+				new SceneObject("Brigade1", "HeroBrigade") { Parent = "CardField", Tag = "Brigade1" },
+				new SceneObject("Brigade2", "HeroBrigade") { Parent = "CardField", Tag = "Brigade2" },
+				new SceneObject("LeaderManaBar") { Parent = "CardField", Tag = "LeaderManaBar" },
+				new SceneObject("Minion1ManaBar") { Parent = "CardField", Tag = "Minion1ManaBar" },
+				new SceneObject("Minion2ManaBar") { Parent = "CardField", Tag = "Minion2ManaBar" },
+				new SceneObject("Minion3ManaBar") { Parent = "CardField", Tag = "Minion3ManaBar" },
+				new SceneObject("HpPlayer1") { Parent = "CardField", Tag = "HpPlayer1" },
+				new SceneObject("JewelHint", "JewelHint") { Parent = "BattleCanvas" },
+				new SceneObject("BattleField", "BattleField") { Parent = "BattleCanvas", Tag = "BattleField", Fill = go =>
+				{
+					// The cells go on the gem board; the jewels and a special's break effect are prefabs.
+					Component field = Get(go, "BattleField");
+					Set(field, "messagesCanvas", go.transform.parent.gameObject);
+					Set(field, "battleFieldParent", Child(go, "GemField"));
+					Set(field, "manaFlyContainer", Child(go, "ManaFlyContainer"));
+					Set(field, "comboAEPField", Child(go, "ComboAEPField"));
+					Set(field, "brigade1", Get(GameObject.FindGameObjectWithTag("Brigade1"), "HeroBrigade"));
+					Set(field, "jewelPrefab", Resources.Load<GameObject>("Prefabs/BattleFieldJewel"));
+					Set(field, "comboAEP", Resources.Load<GameObject>("Prefabs/ComboAEP"));
+				} },
+				new SceneObject("BoardState", "UnityEngine.UI.Text", "BoardStateDebug") { Parent = "BattleCanvas" },
+			} },
 		};
 
 		/// <summary>Prefab name (its Resources path): its objects, the first one the root.</summary>
@@ -85,6 +111,39 @@ namespace Host
 			{ "Prefabs/MessageFlyBy", new[] { new SceneObject("MessageFlyBy", "MessageFlyBy") } },
 			{ "Prefabs/LeaderboardPopup", new[] { new SceneObject("LeaderboardPopup", "LeaderboardPopup", "LeaderboardPopupReferences") } },
 			{ "Prefabs/LeaderboardCell", new[] { new SceneObject("LeaderboardCell", "LeaderboardCell") } },
+			{ "Prefabs/BattleFieldJewel", new[] { new SceneObject("Jewel", "BattleFieldJewel") { Fill = go =>
+			{
+				// The faces, the break frames and the sprite sets, indexed Attack, Health, Fire, Water, Earth, none.
+				Component jewel = Get(go, "BattleFieldJewel");
+				GameObject face = Child(go, "jewelFace", "BattleFieldJewelFace");
+				Set(Get(face, "BattleFieldJewelFace"), "glint", Child(face, "glint", "UnityEngine.UI.Image", "BattleFieldJewelGlintMove"));
+				GameObject second = Child(go, "secondFace", "BattleFieldJewelFace");
+				Set(Get(second, "BattleFieldJewelFace"), "isSecondFace", true);
+				Set(jewel, "jewelFace", face.GetComponent(Find("BattleFieldJewelFace")));
+				Set(jewel, "secondFace", second.GetComponent(Find("BattleFieldJewelFace")));
+				Set(jewel, "upgradeIcon", Child(go, "upgradeIcon", "BattleFieldJewelUpgradeIcon").GetComponent(Find("BattleFieldJewelUpgradeIcon")));
+				foreach (string set in new[] { "normal", "frost", "rock" })
+					Set(jewel, set + "Jewels", new[] { "Attack", "Health", "Fire", "Water", "Earth", "none" }.Select(type => new Sprite { name = set + " " + type }).ToArray());
+				foreach (string list in new[] { "fireBreakAnimationList", "earthBreakAnimationList", "waterBreakAnimationList", "healthBreakAnimationList", "attackBreakAnimationList" })
+					Set(jewel, list, Sprites(list, 4));
+				Set(jewel, "jewelBreakTrail", Resources.Load<GameObject>("Prefabs/JewelManaFly"));
+			} } } },
+			{ "Prefabs/JewelManaFly", new[] { new SceneObject("JewelManaFly", "JewelManaFly") { Fill = go => Set(Get(go, "JewelManaFly"), "speed", 1200f) } } },
+			{ "Prefabs/ComboAEP", new[] { new SceneObject("ComboAEP", "ComboAEP") { Fill = go =>
+			{
+				// Each effect's timeline is switched on by the break type.
+				Component combo = Get(go, "ComboAEP");
+				foreach (string timeline in new[] { "diagonalAnimantion", "rowAnimantion", "columnAnimantion", "explodeAnimantion" })
+				{
+					GameObject child = Child(go, timeline, "CustomAnimationTimeline");
+					child.SetActive(false);
+					Set(combo, timeline, child.GetComponent(Find("CustomAnimationTimeline")));
+				}
+				Component bomb = Child(go, "bombComboAEP", "BombComboAEP").GetComponent(Find("BombComboAEP"));
+				foreach (string frames in new[] { "earth", "water", "attack", "health", "fire" })
+					Set(bomb, frames, Sprites(frames, 1));
+				Set(combo, "bombComboAEP", bomb);
+			} } } },
 		};
 
 		static Type Find(string typeName)
@@ -95,6 +154,12 @@ namespace Host
 		static Component Get(GameObject go, string typeName) { return go.GetComponent(Find(typeName)); }
 
 		static void Set(Component c, string field, object value) { c.GetType().GetField(field).SetValue(c, value); }
+
+		/// <summary>A sprite array of count blank sprites, named for the art they stand for.</summary>
+		static Sprite[] Sprites(string name, int count)
+		{
+			return Enumerable.Range(0, count).Select(i => new Sprite { name = name + i }).ToArray();
+		}
 
 		static GameObject Child(GameObject parent, string name, params string[] components)
 		{

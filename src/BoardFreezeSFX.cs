@@ -4,10 +4,7 @@ using UnityEngine.UI;
 
 using CharacterAnimState = CardHero.CharacterAnimState;
 
-public class BoardFreezeSFX : MonoBehaviour {
-
-	public static float Time_Frost_In = 0.4f;
-	public static float Time_Frost_Out = 1.4f;
+public partial class BoardFreezeSFX : MonoBehaviour {
 
 	private BattleField _battleField;
 	private CardField _cardField;

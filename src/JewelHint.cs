@@ -35,7 +35,6 @@ public class JewelHint : MonoBehaviour
     public void StopTimer()
     {
         CancelInvoke("EnableHint");
-        CancelInvoke("_punchMatchingJewels");
 
         // DOKill(true) completes the punch tweens so the jewels return to their normal scale.
         if (j1 != null)
@@ -46,6 +45,9 @@ public class JewelHint : MonoBehaviour
 
         if (j3 != null)
             j3.DOKill(true);
+
+        // After the kills: completing the last punch schedules the next round.
+        CancelInvoke("_punchMatchingJewels");
 
         HintButton.gameObject.SetActive(false);
     }
@@ -67,9 +69,9 @@ public class JewelHint : MonoBehaviour
             int tR = int.Parse(js[4]);
             int tC = int.Parse(js[5]);
 
-            j1 = battleField.getCell(fR, sC).transform;
-            j2 = battleField.getCell(fC, tR).transform;
-            j3 = battleField.getCell(sR, tC).transform;
+            j1 = battleField.getCell(fR, fC).transform;
+            j2 = battleField.getCell(sR, sC).transform;
+            j3 = battleField.getCell(tR, tC).transform;
 
             PunchMatchingJewels(0);
         }

@@ -13,6 +13,8 @@ namespace Events
 
 		public event EventHandler InternetDisconnectedHandler;
 		public event EventHandler InternetReconnectedHandler;
+		public event EventHandler GameStartEventHandler;
+		public event EventHandler<JewelBreakEventArgs> JewelBreakEventHandler;
 
 		public static EventManager Instance
 		{
@@ -40,10 +42,24 @@ namespace Events
 				InternetReconnectedHandler(this, EventArgs.Empty);
 		}
 
+		public void GameStartEvent()
+		{
+			if (GameStartEventHandler != null)
+				GameStartEventHandler(this, EventArgs.Empty);
+		}
+
+		public void JewelBreakEvent(JewelType type)
+		{
+			if (JewelBreakEventHandler != null)
+				JewelBreakEventHandler(this, new JewelBreakEventArgs(type));
+		}
+
 		public void Clear()
 		{
 			InternetDisconnectedHandler = null;
 			InternetReconnectedHandler = null;
+			GameStartEventHandler = null;
+			JewelBreakEventHandler = null;
 		}
 	}
 }

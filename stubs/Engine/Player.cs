@@ -80,7 +80,7 @@ namespace EngineStandIn
 					pending.Clear();
 					made.AddRange(batch);
 					building++;
-					foreach (Component c in batch) FillPlaceholders(c);
+					foreach (Component c in batch) if (!c.destroyed) FillPlaceholders(c);
 					building--;
 				}
 				foreach (Component c in made) Wake(c);
