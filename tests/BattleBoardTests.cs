@@ -53,7 +53,7 @@ namespace Tests
 		static readonly string[] NoMove = { "AHFWEAHF", "FWEAHFWE", "EAHFWEAH", "HFWEAHFW", "WEAHFWEA" };
 
 		[Fact]
-		public void NewPlayersTutorialBattleBoardBreaksAMatchAndRefills()
+		public void NewPlayersTutorialBattleBoardBreaksAMatchRefillsAndCascades()
 		{
 			Fresh.Game(5);
 			Host.Game.Find("Pyra").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
@@ -64,15 +64,16 @@ namespace Tests
 			int broken = 0;
 			Events.EventManager.Instance.JewelBreakEventHandler += (s, e) => broken++;
 
-			// The Fire jewel at 3,2 goes down between two and ends the row "F F F" at 4,0-2.
-			Arrange(board, NoMove[0], NoMove[1], NoMove[2], "HFFEAHFW", "FFAHFWEA");
+			// The Fire jewel at 3,2 goes down and ends the row "F F F" at 4,0-2; the Attack jewels
+			// that fall into row 4 then line up with the one at 4,3.
+			Arrange(board, NoMove[0], NoMove[1], NoMove[2], "HAFEAHFW", "FFAAFWEA");
 			Swap(board, 3, 2, 4, 2);
 			RunUntil(() => board.state == BattleField.BattleFieldState.Breaking);
 			Assert.Equal(new[] { 0, 1, 2 }, Enumerable.Range(0, 8).Where(c => Breaking(board, 4, c)));
 			Assert.Equal(3, Enumerable.Range(0, 40).Count(i => Breaking(board, i / 8, i % 8)));
 
 			RunUntil(() => board.state == BattleField.BattleFieldState.Idle);
-			Assert.True(broken >= 3);
+			Assert.True(broken >= 6);
 			for (int i = 0; i < 40; i++)
 			{
 				BattleFieldCell cell = board.getCell(i / 8, i % 8);
