@@ -38,8 +38,12 @@ namespace Host
 				new SceneObject("LoadingTips", "LoadingTips") { Parent = "MainMenuCanvas" },
 				new SceneObject("PageScroll", "UnityEngine.UI.ScrollRect", "UnityEngine.UI.Extensions.ScrollConflictManager") { Parent = "MainMenuCanvas" },
 				new SceneObject("StorePanel", "StoreScrollManager", "InappManager") { Parent = "PageScroll" },
-				new SceneObject("CardShop", "CardShopController", "CardShopReference") { Parent = "StorePanel",
-					Fill = go => Elements(go, "CardShopReference", "cards", 6, "CardShopCardReference") },
+				new SceneObject("CardShop", "CardShopController", "CardShopReference") { Parent = "StorePanel", Fill = go =>
+				{
+					// Each slot's progress bar is an image the card colours.
+					foreach (GameObject card in Elements(go, "CardShopReference", "cards", 6, "CardShopCardReference"))
+						Set(Get(card, "CardShopCardReference"), "slider", Child(card, "slider", "UnityEngine.UI.Image").transform);
+				} },
 				new SceneObject("ChestShop", "ChestShopController", "ChestShopReferences") { Parent = "StorePanel",
 					Fill = go => Elements(go, "ChestShopReferences", "item", 3, "ChestShopItemReference") },
 				new SceneObject("GoldShop", "GoldShopController", "GoldShopReference") { Parent = "StorePanel",
@@ -59,6 +63,18 @@ namespace Host
 					// Four slots in slot order; each slot's picture flies the chest in.
 					foreach (GameObject slot in Elements(go, "ChestPanelReferences", "chests", 4, "ChestSlotReference"))
 						Set(Get(slot, "ChestSlotReference"), "image", Child(slot, "image", "UnityEngine.UI.Image", "FlyChestAnimation").GetComponent<UnityEngine.UI.Image>());
+				} },
+				new SceneObject("Arena", "ArenaController", "ArenaReferences", "ArenaEvents") { Parent = "BattlePanel" },
+				new SceneObject("ArenaScroll", "ArenaScrollController", "ArenaScrollReferences", "ArenaScrollEvents") { Parent = "MainMenuCanvas", Fill = go =>
+				{
+					// The ladder panel; its content's first child is the top of the list, the arenas follow.
+					Component references = Get(go, "ArenaScrollReferences");
+					GameObject panel = Child(go, "ArenaLadder");
+					GameObject content = Child(panel, "ArenaLadderContent");
+					Child(content, "ArenaLadderTop");
+					Set(references, "parentObject", panel);
+					Set(references, "scrollContent", content);
+					Set(references, "tutorialBubble", Child(panel, "ArenaLevelUpBubble", "ArenaLevelUpBubble").GetComponent(Find("ArenaLevelUpBubble")));
 				} },
 				new SceneObject("RankPanel") { Parent = "PageScroll" },
 				new SceneObject("BottomBar", "BottomBar") { Parent = "MainMenuCanvas", Fill = go =>
@@ -85,6 +101,14 @@ namespace Host
 			{ "Prefabs/MessageFlyBy", new[] { new SceneObject("MessageFlyBy", "MessageFlyBy") } },
 			{ "Prefabs/LeaderboardPopup", new[] { new SceneObject("LeaderboardPopup", "LeaderboardPopup", "LeaderboardPopupReferences") } },
 			{ "Prefabs/LeaderboardCell", new[] { new SceneObject("LeaderboardCell", "LeaderboardCell") } },
+			{ "Prefabs/PurchaseCardPopup", new[] { new SceneObject("PurchaseCardPopup", "PurchaseCardPopup", "PurchaseCardPopupReference", "PurchaseCardEvent") {
+				Fill = go => Set(Get(go, "PurchaseCardPopup"), "reference", Get(go, "PurchaseCardPopupReference")) } } },
+			{ "ArenaDetailCell", new[] { new SceneObject("ArenaDetailCell", "ArenaScrollCellController", "ArenaScrollCellReferences") { Fill = go =>
+				{
+					Set(Get(go, "ArenaScrollCellController"), "references", Get(go, "ArenaScrollCellReferences"));
+					Set(Get(go, "ArenaScrollCellReferences"), "cardsParent", Child(go, "cards").transform);
+				} } } },
+			{ "arenaScrollCard", new[] { new SceneObject("arenaScrollCard", "CardItemReference", "ArenaCardCellEvent") } },
 		};
 
 		static Type Find(string typeName)

@@ -260,14 +260,36 @@ public class APIResponseManager
 	#endregion
 
 	#region Store
+	/// <summary>
+	/// The day's card offers keyed by hero id as a string, each with the shop's prices for its rarity
+	/// and the cards bought today; level and cards owned are the player's cached ones (the card shop
+	/// reads them again from the cache).
+	/// </summary>
 	public static Dictionary<string, StoreHero> ParseGetStoreHeroOffersResponse(Dictionary<string, object> response)
 	{
-		throw new NotImplementedException("issue H");
+		Dictionary<string, StoreHero> offers = new Dictionary<string, StoreHero>();
+		foreach (object obj in getPayloadArray(response, "hero_offers"))
+		{
+			Dictionary<string, object> offer = (Dictionary<string, object>)obj;
+			int heroId = Convert.ToInt32(offer["hero_id"]);
+			UserHero userHero = M3GameCache.GetUserHeroByHeroId(heroId);
+			offers[heroId.ToString()] = new StoreHero(heroId, Convert.ToInt32(offer["store_id"]), DBManager.getMetaHeroById(heroId),
+				userHero == null ? 1 : userHero.Level, userHero == null ? 0 : userHero.Count, Convert.ToInt32(offer["cost"]),
+				Convert.ToInt32(offer["multiplier"]), Convert.ToInt32(offer["purchased"]), Convert.ToInt32(offer["purchase_limit"]),
+				0, string.Empty);
+		}
+		return offers;
 	}
 
+	/// <summary>
+	/// Seconds until the offers change, at the next UTC day; 0 when absent.
+	/// </summary>
 	public static int ParseDateStoreHeroOffersResponse(Dictionary<string, object> response)
 	{
-		throw new NotImplementedException("issue H");
+		Dictionary<string, object> payload = getPayload(response);
+		if (payload == null || !payload.ContainsKey("date"))
+			return 0;
+		return Convert.ToInt32(payload["date"]);
 	}
 	#endregion
 

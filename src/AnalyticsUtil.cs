@@ -66,10 +66,15 @@ public class AnalyticsUtil {
     }
 
     /// <summary>
-    /// The price of an in-app product as the store lists it, in cents.
+    /// The price of an in-app product as the store lists it, in cents; 0 while the store is not
+    /// ready or does not list the product.
     /// </summary>
     public static int GetItemPriceInCents(string productId) {
-        throw new NotImplementedException("issue H");
+        if (!UnityIABPurchaser.IsInitialized()) {
+            return 0;
+        }
+        UnityEngine.Purchasing.Product product = UnityIABPurchaser.StoreController.products.WithID(productId);
+        return product == null ? 0 : (int)Math.Round(product.metadata.localizedPrice * 100);
     }
 
     #region Private Methods

@@ -158,7 +158,7 @@ public class CardShopController : MonoBehaviour
 		InitHeores (storeHeroDic);
 	}
 
-	void SetCard (int index, StoreHero hero)
+	public void SetCard (int index, StoreHero hero)
 	{
 		reference.cards [index].heroId = hero.HeroId;
 		reference.cards [index].cardName.text = hero.HeroName;
@@ -219,9 +219,9 @@ public class CardShopController : MonoBehaviour
 			return;
 		}
 
-		UpdatePurchaseCardPopup (currentHero);
-
-		reference.purchaseCardPopup.gameObject.SetActive (true);
+		PurchaseCardPopup popup = (PurchaseCardPopup)BasePopup.Create ("PurchaseCardPopup", M3Utils.Instance.GetMainCanvasContainer ());
+		popup.Init (this, currentHero, currentSelectedHeroNumUI);
+		popup.Show ();
 	}
 
 	void UpdatePurchaseCardPopup (StoreHero hero)

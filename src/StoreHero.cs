@@ -1,14 +1,16 @@
-using System;
-
 /// <summary>
 /// One hero card on offer in the card shop: the hero, the player's level and owned count for it,
 /// the shop's price settings for its rarity and how many the player bought of the daily limit.
+/// The first card of the day costs Cost and each card bought raises the next one's price by
+/// Multiplier; a bought card gives experience by its rarity (Common 1 ... Legendary 5).
 /// </summary>
 public class StoreHero
 {
 	private int _heroId;
 	private int _storeId;
 	private int _purchaseLimit;
+	private int _cost;
+	private int _multiplier;
 	private string _nextLevelRequiredCardsFormatted;
 
 	public MetaHero metaHero;
@@ -23,6 +25,8 @@ public class StoreHero
 		this.OwnedCount = ownedCount;
 		this.Purchased = purchased;
 		this._purchaseLimit = purchaseLimit;
+		this._cost = cost;
+		this._multiplier = multiplier;
 		this.NextLevelRequiredCards = nextLevelRequiredCards;
 		this._nextLevelRequiredCardsFormatted = nextLevelRequiredCardsFormatted;
 	}
@@ -47,21 +51,27 @@ public class StoreHero
 
 	public int GetNextCardPrice()
 	{
-		throw new NotImplementedException("issue H");
+		return this._cost + this._multiplier * this.Purchased;
 	}
 
+	/// <summary>
+	/// The price of all cards left, each at the price it would have bought one by one.
+	/// </summary>
 	public int GetMultiCardPrice()
 	{
-		throw new NotImplementedException("issue H");
+		int price = 0;
+		for (int bought = this.Purchased; bought < this._purchaseLimit; bought++)
+			price += this._cost + this._multiplier * bought;
+		return price;
 	}
 
 	public int GetNextCardExperience()
 	{
-		throw new NotImplementedException("issue H");
+		return (int)this.Rarity;
 	}
 
 	public int GetMultiCardExperience()
 	{
-		throw new NotImplementedException("issue H");
+		return (int)this.Rarity * this.GetCardsLeft();
 	}
 }

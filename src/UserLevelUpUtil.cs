@@ -1,6 +1,5 @@
 using ObvaTix;
 using UnityEngine;
-using UnityEngine.Assertions;
 
 
 public class UserLevelUpUtil {

@@ -2,7 +2,8 @@
 // a frame later with the products the configuration names; the store lists no prices unless a
 // test or the host gives them (StandInBilling.LocalizedPrices). Nothing is ever paid: a purchase
 // fails with PaymentDeclined a frame later, unless a test's own call has set
-// StandInBilling.NextPurchaseSucceeds, which lets exactly the next purchase through.
+// StandInBilling.NextPurchaseSucceeds, which lets exactly the next purchase through; its receipt is
+// signed so the server stand-in can tell it from a made-up one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -77,6 +78,16 @@ namespace UnityEngine.Purchasing
 	public partial class ProductMetadata
 	{
 		public string localizedPriceString { get; internal set; } = string.Empty;
+		/// <summary>The number in localizedPriceString ("$1.99" gives 1.99), 0 when it shows none.</summary>
+		public decimal localizedPrice
+		{
+			get
+			{
+				string number = new string(localizedPriceString.Where(c => char.IsDigit(c) || c == '.').ToArray());
+				decimal price;
+				return decimal.TryParse(number, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out price) ? price : 0m;
+			}
+		}
 	}
 
 	public partial class Product
@@ -143,7 +154,7 @@ namespace UnityEngine.Purchasing
 				{
 					{ "Store", "StandInBilling" },
 					{ "TransactionID", product.transactionID },
-					{ "Payload", string.Empty },
+					{ "Payload", StandInBilling.Sign(product.transactionID, product.definition.id) },
 				});
 				listener.ProcessPurchase(new PurchaseEventArgs { purchasedProduct = product });
 			});
@@ -176,5 +187,16 @@ namespace UnityEngine.Purchasing
 		}
 
 		internal static void Later(Action answer) { answers.Enqueue(answer); }
+
+		/// <summary>The receipt's payload: the billing service's signature of the transaction and
+		/// product. The server stand-in (GameServer Store.cs) checks it with the same key, so it
+		/// credits no receipt this stand-in did not issue.</summary>
+		internal static string Sign(string transactionId, string productId)
+		{
+			using (var hmac = new System.Security.Cryptography.HMACSHA256(System.Text.Encoding.UTF8.GetBytes(ReceiptKey)))
+				return Convert.ToHexString(hmac.ComputeHash(System.Text.Encoding.UTF8.GetBytes(transactionId + "|" + productId))).ToLowerInvariant();
+		}
+
+		const string ReceiptKey = "stand-in billing receipt key";
 	}
 }

@@ -44,7 +44,7 @@ namespace GameServer
 		public int ArenaLevel;
 	}
 
-	public class Account
+	public partial class Account
 	{
 		public string Id;
 		public string Username;
@@ -73,7 +73,7 @@ namespace GameServer
 		public List<UserChest> Chests = new List<UserChest>();
 	}
 
-	public class GameState
+	public partial class GameState
 	{
 		readonly Options options;
 		readonly StaticDatabase db;

@@ -192,6 +192,12 @@ namespace GameServer
 					return State.UpdateBattleDeck(session, readInt(body, "position"), readIntArray(body, "hero_ids"));
 				case "main/updateNick":
 					return State.UpdateNick(session, readString(body, "nick"));
+				case "main/getHeroOffers":
+					return State.GetHeroOffers(session);
+				case "main/purchaseFromStore":
+					return State.PurchaseFromStore(session, readInt(body, "store_id"), readInt(body, "hero_id"), readInt(body, "hero_count"));
+				case "main/inappVerifyAndReward":
+					return State.InappVerifyAndReward(session, readString(body, "transaction_id"), readString(body, "product_id"), readString(body, "receipt"));
 				case "leaderboard/getLeaderboard":
 					return State.GetLeaderboard(session, readString(body, "names"));
 				case "auth/createSession":

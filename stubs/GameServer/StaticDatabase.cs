@@ -20,7 +20,7 @@ namespace GameServer
 		public bool IsLeader { get { return CardType == StaticDatabase.CardTypeLeader; } }
 	}
 
-	public class StaticDatabase
+	public partial class StaticDatabase
 	{
 		public const int CardTypeLeader = 1;
 
