@@ -73,6 +73,8 @@ public class CardShopController : MonoBehaviour
 		// date is only logged here.
 		Debug.Log (TimeSpan.FromSeconds (date).Days + " hours " + TimeSpan.FromSeconds (date).Hours + " mins " + TimeSpan.FromSeconds (date).Minutes);
 
+		// A new day's offers replace the kept ones, with the day's purchased counts.
+		storeHeroDic.Clear ();
 		InitHeores (heroDic);
 	}
 
