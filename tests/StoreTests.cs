@@ -82,7 +82,10 @@ namespace Tests
 		[Fact]
 		public void UnpaidGemPurchaseFailsAndAPaidOneIsCreditedOnceByTheServer()
 		{
+			StandInBilling.LocalizedPrices[StoreConfig.PRODUCT_ID_INAPP5] = "$4.99";
 			GameServer.Account account = Fresh.MainMenu().State.Accounts.Single();
+			Assert.Equal("$4.99", Object.FindObjectOfType<GemShopController>().references.items[1].cost.text);
+			Assert.Equal(499, AnalyticsUtil.GetItemPriceInCents(StoreConfig.PRODUCT_ID_INAPP5));
 			int gems = account.Gems;
 			Send("GemShop", "GemItemClicked", "One");
 			Assert.Equal(gems, account.Gems);

@@ -1,7 +1,7 @@
 // Stands in for Unity IAP (UnityEngine.Purchasing): the billing service. Initialization succeeds
 // a frame later with the products the configuration names; the store lists no prices unless a
-// test or the host gives them (StandInBilling.LocalizedPrices). Nothing is ever paid: a purchase
-// fails with PaymentDeclined a frame later, unless a test's own call has set
+// test or the host gives them (StandInBilling.LocalizedPrices, read when asked). Nothing is ever
+// paid: a purchase fails with PaymentDeclined a frame later, unless a test's own call has set
 // StandInBilling.NextPurchaseSucceeds, which lets exactly the next purchase through; its receipt is
 // signed so the server stand-in can tell it from a made-up one.
 using System;
@@ -77,7 +77,9 @@ namespace UnityEngine.Purchasing
 
 	public partial class ProductMetadata
 	{
-		public string localizedPriceString { get; internal set; } = string.Empty;
+		internal string productId;
+		/// <summary>The price StandInBilling.LocalizedPrices lists now for the product.</summary>
+		public string localizedPriceString { get { return StandInBilling.PriceOf(productId); } }
 		/// <summary>The number in localizedPriceString ("$1.99" gives 1.99), 0 when it shows none.</summary>
 		public decimal localizedPrice
 		{
@@ -121,7 +123,7 @@ namespace UnityEngine.Purchasing
 			{
 				definition = d,
 				availableToPurchase = true,
-				metadata = new ProductMetadata { localizedPriceString = StandInBilling.PriceOf(d.id) },
+				metadata = new ProductMetadata { productId = d.id },
 			}).ToArray();
 			StandInBilling.Later(() => listener.OnInitialized(store, store));
 		}
