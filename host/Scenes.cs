@@ -46,8 +46,12 @@ namespace Host
 				new SceneObject("LoadingTips", "LoadingTips") { Parent = "MainMenuCanvas" },
 				new SceneObject("PageScroll", "UnityEngine.UI.ScrollRect", "UnityEngine.UI.Extensions.ScrollConflictManager") { Parent = "MainMenuCanvas" },
 				new SceneObject("StorePanel", "StoreScrollManager", "InappManager") { Parent = "PageScroll" },
-				new SceneObject("CardShop", "CardShopController", "CardShopReference") { Parent = "StorePanel",
-					Fill = go => Elements(go, "CardShopReference", "cards", 6, "CardShopCardReference") },
+				new SceneObject("CardShop", "CardShopController", "CardShopReference") { Parent = "StorePanel", Fill = go =>
+				{
+					// Each slot's progress bar is an image the card colours.
+					foreach (GameObject card in Elements(go, "CardShopReference", "cards", 6, "CardShopCardReference"))
+						Set(Get(card, "CardShopCardReference"), "slider", Child(card, "slider", "UnityEngine.UI.Image").transform);
+				} },
 				new SceneObject("ChestShop", "ChestShopController", "ChestShopReferences") { Parent = "StorePanel",
 					Fill = go => Elements(go, "ChestShopReferences", "item", 3, "ChestShopItemReference") },
 				new SceneObject("GoldShop", "GoldShopController", "GoldShopReference") { Parent = "StorePanel",
@@ -104,6 +108,18 @@ namespace Host
 					Set(refs, "starsCountLbl", Get(Label(sliding, "starsCountLbl", string.Empty), "UnityEngine.UI.Text"));
 				} },
 				new SceneObject("LocalNotifications", "LocalNotificationController") { Parent = "MainMenuCanvas" },
+				new SceneObject("Arena", "ArenaController", "ArenaReferences", "ArenaEvents") { Parent = "BattlePanel" },
+				new SceneObject("ArenaScroll", "ArenaScrollController", "ArenaScrollReferences", "ArenaScrollEvents") { Parent = "MainMenuCanvas", Fill = go =>
+				{
+					// The ladder panel; its content's first child is the top of the list, the arenas follow.
+					Component references = Get(go, "ArenaScrollReferences");
+					GameObject panel = Child(go, "ArenaLadder");
+					GameObject content = Child(panel, "ArenaLadderContent");
+					Child(content, "ArenaLadderTop");
+					Set(references, "parentObject", panel);
+					Set(references, "scrollContent", content);
+					Set(references, "tutorialBubble", Child(panel, "ArenaLevelUpBubble", "ArenaLevelUpBubble").GetComponent(Find("ArenaLevelUpBubble")));
+				} },
 				new SceneObject("RankPanel") { Parent = "PageScroll" },
 				new SceneObject("BottomBar", "BottomBar") { Parent = "MainMenuCanvas", Fill = go =>
 				{
@@ -229,6 +245,14 @@ namespace Host
 					Set(bomb, frames, Sprites(frames, 1));
 				Set(combo, "bombComboAEP", bomb);
 			} } } },
+			{ "Prefabs/PurchaseCardPopup", new[] { new SceneObject("PurchaseCardPopup", "PurchaseCardPopup", "PurchaseCardPopupReference", "PurchaseCardEvent") {
+				Fill = go => Set(Get(go, "PurchaseCardPopup"), "reference", Get(go, "PurchaseCardPopupReference")) } } },
+			{ "ArenaDetailCell", new[] { new SceneObject("ArenaDetailCell", "ArenaScrollCellController", "ArenaScrollCellReferences") { Fill = go =>
+				{
+					Set(Get(go, "ArenaScrollCellController"), "references", Get(go, "ArenaScrollCellReferences"));
+					Set(Get(go, "ArenaScrollCellReferences"), "cardsParent", Child(go, "cards").transform);
+				} } } },
+			{ "arenaScrollCard", new[] { new SceneObject("arenaScrollCard", "CardItemReference", "ArenaCardCellEvent") } },
 		};
 
 		/// <summary>The link-device popup's views, hidden until shown, each holding its own labels; the

@@ -73,6 +73,8 @@ public class CardShopController : MonoBehaviour
 		// date is only logged here.
 		Debug.Log (TimeSpan.FromSeconds (date).Days + " hours " + TimeSpan.FromSeconds (date).Hours + " mins " + TimeSpan.FromSeconds (date).Minutes);
 
+		// A new day's offers replace the kept ones, with the day's purchased counts.
+		storeHeroDic.Clear ();
 		InitHeores (heroDic);
 	}
 
@@ -158,7 +160,7 @@ public class CardShopController : MonoBehaviour
 		InitHeores (storeHeroDic);
 	}
 
-	void SetCard (int index, StoreHero hero)
+	public void SetCard (int index, StoreHero hero)
 	{
 		reference.cards [index].heroId = hero.HeroId;
 		reference.cards [index].cardName.text = hero.HeroName;
@@ -219,9 +221,9 @@ public class CardShopController : MonoBehaviour
 			return;
 		}
 
-		UpdatePurchaseCardPopup (currentHero);
-
-		reference.purchaseCardPopup.gameObject.SetActive (true);
+		PurchaseCardPopup popup = (PurchaseCardPopup)BasePopup.Create ("PurchaseCardPopup", M3Utils.Instance.GetMainCanvasContainer ());
+		popup.Init (this, currentHero, currentSelectedHeroNumUI);
+		popup.Show ();
 	}
 
 	void UpdatePurchaseCardPopup (StoreHero hero)

@@ -201,10 +201,14 @@ namespace GameServer
 					return State.OpenUserChest(session, readInt(body, "slot"), readBool(body, "open_now"), readBool(body, "is_tutorial"), readInt(body, "chest_count"));
 				case "main/openFreeUserChest":
 					return State.OpenFreeUserChest(session);
-				case "main/purchaseFromStore":
-					return State.PurchaseFromStore(session, readInt(body, "store_id"));
 				case "main/updateNick":
 					return State.UpdateNick(session, readString(body, "nick"));
+				case "main/getHeroOffers":
+					return State.GetHeroOffers(session);
+				case "main/purchaseFromStore":
+					return State.PurchaseFromStore(session, readInt(body, "store_id"), readInt(body, "hero_id"), readInt(body, "hero_count"));
+				case "main/inappVerifyAndReward":
+					return State.InappVerifyAndReward(session, readString(body, "transaction_id"), readString(body, "product_id"), readString(body, "receipt"));
 				case "leaderboard/getLeaderboard":
 					return State.GetLeaderboard(session, readString(body, "names"));
 				case "auth/createSession":

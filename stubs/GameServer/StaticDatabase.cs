@@ -50,7 +50,7 @@ namespace GameServer
 		public int RewardChestType;
 	}
 
-	public class StaticDatabase
+	public partial class StaticDatabase
 	{
 		public const int CardTypeLeader = 1;
 
