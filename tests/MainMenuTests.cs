@@ -85,7 +85,8 @@ namespace Tests
 
 			Host.Game.Server = GameServer.Server.Start(new System.Uri(server.BaseUrl).Port, () => 1700000000.0 + Player.Time, new GameServer.Options());
 			Thread.Sleep(1100);
-			Player.Run(3);
+			// The next check runs 2 s after the failed one; its notice lasts 2 s.
+			Player.Run(2);
 			Assert.Contains(Host.Game.Tree(), line => line.Contains("Internet Connected"));
 		}
 	}
