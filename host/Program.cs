@@ -14,6 +14,8 @@ namespace Host
 	public static class Game
 	{
 		public static GameServer.Server Server;
+		/// <summary>The chat service's stand-in, started in-process with a server whose chat is on.</summary>
+		public static ChatServer.ChatService Chat;
 
 		/// <summary>Starts the server stand-in in-process on the simulated clock (unless GAME_SERVER_URL
 		/// names a running one), points the game's server URL at it, joins the tables to the engine
@@ -26,6 +28,12 @@ namespace Host
 				Server = GameServer.Server.Start(0, () => 1700000000 + Player.Time, options);
 				Server.RequestLogged += line => Player.Output("[server] " + line);
 				url = Server.BaseUrl;
+				if (Equals(options.Config["is_chat_enabled"], true))
+				{
+					Chat = ChatServer.ChatService.Start(0);
+					Chat.RequestLogged += line => Player.Output("[chat] " + line);
+					WWW.UrlMap = ChatServer.ChatService.ClientUrl + "=" + Chat.BaseUrl.TrimEnd('/') + ";" + WWW.UrlMap;
+				}
 			}
 			WWW.UrlMap = M3Constants.SERVER_BASE_URL + "=" + url + ";" + WWW.UrlMap;
 			Player.SceneBuilder = Scenes.BuildScene;
@@ -37,6 +45,8 @@ namespace Host
 		{
 			if (Server != null) Server.Stop();
 			Server = null;
+			if (Chat != null) Chat.Stop();
+			Chat = null;
 		}
 
 		public static GameObject Find(string name)
@@ -124,7 +134,8 @@ namespace Host
 
 	public static class Program
 	{
-		/// <summary>Options: --maintenance, --force-update, --pre-maintenance (the server stand-in's gates).</summary>
+		/// <summary>Options: --maintenance, --force-update, --pre-maintenance (the server stand-in's gates),
+		/// --chat (chat on, with the chat service's stand-in).</summary>
 		public static void Main(string[] args)
 		{
 			var options = new GameServer.Options
@@ -133,6 +144,7 @@ namespace Host
 				ForceUpdate = args.Contains("--force-update"),
 				PreMaintenance = args.Contains("--pre-maintenance"),
 			};
+			if (args.Contains("--chat")) options.Config["is_chat_enabled"] = true;
 			// A server started here is new and knows no session of an earlier run: start from empty prefs.
 			if (Environment.GetEnvironmentVariable("GAME_SERVER_URL") == null)
 			{

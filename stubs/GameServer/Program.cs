@@ -1,6 +1,7 @@
 // Stands in for the game's server, run on its own (two players): the real clock, flags for the
 // gates. Usage: dotnet run --project stubs/GameServer -- [--port N] [--data DIR] [--maintenance]
-//   [--force-update] [--min-version V] [--pre-maintenance] [--location NAME]
+//   [--force-update] [--min-version V] [--pre-maintenance] [--location NAME] [--chat]
+// --chat: chat is on (is_chat_enabled); start the chat service's stand-in too (stubs/ChatServer).
 using System;
 using System.Threading;
 
@@ -23,9 +24,10 @@ namespace GameServer
 					case "--min-version": options.MinVersion = args[++i]; break;
 					case "--pre-maintenance": options.PreMaintenance = true; break;
 					case "--location": options.DefaultLocation = args[++i]; break;
+					case "--chat": options.Config["is_chat_enabled"] = true; break;
 					default:
 						Console.Error.WriteLine("unknown option " + args[i]);
-						Console.Error.WriteLine("options: --port N, --data DIR, --maintenance, --force-update, --min-version V, --pre-maintenance, --location NAME");
+						Console.Error.WriteLine("options: --port N, --data DIR, --maintenance, --force-update, --min-version V, --pre-maintenance, --location NAME, --chat");
 						return 2;
 				}
 			}
