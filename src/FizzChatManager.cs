@@ -1,4 +1,7 @@
 using System;
+using FizzUI.Core;
+using PELRERO;
+using PELRERO.Constants;
 
 /// <summary>
 /// Entry points of the in-game chat: connecting the player at the end of loading, and opening the
@@ -8,16 +11,22 @@ using System;
 public class FizzChatManager {
 
     /// <summary>
-    /// With chat switched off on the server, nothing is connected and loading goes on.
+    /// With chat switched off on the server, nothing is connected and loading goes on. Otherwise the
+    /// player's device signs in to the chat service with the app's keys, the socket opens, and the
+    /// chat screen's root is made so the main menu can follow its closing.
     /// </summary>
     public static void InitializeFizz() {
         if (!ServerConfigurableValues.Instance.IsChatEnabled) {
             return;
         }
-        throw new NotImplementedException("issue M");
+        FIZZUISDK.Create();
+        FIZZ.Initialize(FIZZConstants.APP_ID, FIZZConstants.APP_SECRET, UserPreferenceManager.GetUserId());
     }
 
+    /// <summary>
+    /// Opens the chat screen with the player's rooms.
+    /// </summary>
     public static void LaunchFizzChat() {
-        throw new NotImplementedException("issue M");
+        FIZZUISDK.Create().Open();
     }
 }

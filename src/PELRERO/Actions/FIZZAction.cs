@@ -1,5 +1,4 @@
 using System;
-using PELRERO.Interface;
 using FIZZJSON;
 using PELRERO.Managers;
 

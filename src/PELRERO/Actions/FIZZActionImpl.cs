@@ -1,6 +1,5 @@
 using System;
 using PELRERO.FIZZEnum;
-using PELRERO.Interface;
 using PELRERO.Managers;
 using FIZZJSON;
 using PELRERO.Utils;

@@ -187,7 +187,7 @@ namespace PELRERO.Managers {
             queue.Remove (request);
 
             foreach (FIZZHttpRequestObject obj in queue) {
-                if (obj.State == FIZZ_REQUEST_STATE.STATE_INIT) {
+                if (obj.State == FIZZ_REQUEST_STATE.STATE_PENDING) {
                     SendWWWRequest (obj);
                     break;
                 }

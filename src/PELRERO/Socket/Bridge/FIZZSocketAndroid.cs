@@ -1,5 +1,4 @@
 using System;
-using PELRERO.Default;
 using PELRERO.Models;
 using UnityEngine;
 using PELRERO.Socket.Bridge;
