@@ -39,50 +39,5 @@ public static class FIZZPOnJoinRoomRequestReflection {
   #endregion
 
 }
-#region Messages
-/// <summary>
-///RPC命令: \n
-///请求者: 前端 \n
-///呼叫者: PVP/PVE \n
-///接收者: 前端 \n
-///参数: \n
-///传已确认邀请加入房间的用户信息
-/// </summary>
-[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-public sealed partial class FIZZOnJoinRoomRequestP : pb::IMessage {
-  /// <summary>
-  /// The parser creates each new message through this factory, so the message type needs a public
-  /// parameterless constructor.
-  /// </summary>
-  private static readonly pb::MessageParser<FIZZOnJoinRoomRequestP> _parser = new pb::MessageParser<FIZZOnJoinRoomRequestP>(() => new FIZZOnJoinRoomRequestP());
-  private pb::UnknownFieldSet _unknownFields;
-
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public static pbr::MessageDescriptor Descriptor {
-    // Index 0 holds, because this schema declares exactly one message type.
-    get { return global::FIZZPOnJoinRoomRequestReflection.Descriptor.MessageTypes[0]; }
-  }
-
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  pbr::MessageDescriptor pb::IMessage.Descriptor {
-    get { return Descriptor; }
-  }
-
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public static pb::MessageParser<FIZZOnJoinRoomRequestP> Parser { get { return _parser; } }
-
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public int CalculateSize() {
-    int size = 0;
-    return size;
-  }
-
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public pb::UnknownFieldSet UnknownFields {
-    get { return _unknownFields; }
-  }
-}
-
-#endregion
 
 #endregion Designer generated code

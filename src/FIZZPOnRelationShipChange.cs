@@ -40,50 +40,5 @@ public static class FIZZPOnRelationShipChangeReflection {
   #endregion
 
 }
-#region Messages
-/// <summary>
-///RPC命令: \n
-///请求者: PVE \n
-///呼叫者: PVP/前端 \n
-///接收者: 前端 \n
-///参数: \n
-///组队关系变更：具体操作说明见字段
-/// </summary>
-[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-public sealed partial class FIZZOnRelationShipChangeP : pb::IMessage {
-  /// <summary>
-  /// The same parser instance is shared by all callers, and each parse gets a new empty message
-  /// from this factory.
-  /// </summary>
-  private static readonly pb::MessageParser<FIZZOnRelationShipChangeP> _parser = new pb::MessageParser<FIZZOnRelationShipChangeP>(() => new FIZZOnRelationShipChangeP());
-  private pb::UnknownFieldSet _unknownFields;
-
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public static pbr::MessageDescriptor Descriptor {
-    // The schema has only this one message, so it is always at index 0 of MessageTypes.
-    get { return global::FIZZPOnRelationShipChangeReflection.Descriptor.MessageTypes[0]; }
-  }
-
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  pbr::MessageDescriptor pb::IMessage.Descriptor {
-    get { return Descriptor; }
-  }
-
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public static pb::MessageParser<FIZZOnRelationShipChangeP> Parser { get { return _parser; } }
-
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public int CalculateSize() {
-    int size = 0;
-    return size;
-  }
-
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public pb::UnknownFieldSet UnknownFields {
-    get { return _unknownFields; }
-  }
-}
-
-#endregion
 
 #endregion Designer generated code

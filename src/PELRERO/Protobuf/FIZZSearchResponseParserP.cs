@@ -1,5 +1,5 @@
 using PELRERO.Data;
-using SOLTENOR;
+using FIZZJSON;
 using System;
 using PELRERO.Utils;
 using Google.Protobuf.Collections;

@@ -1,6 +1,6 @@
 using Google.Protobuf;
 using Google.Protobuf.Collections;
-using SOLTENOR;
+using FIZZJSON;
 using PELRERO.Data;
 using System;
 using PELRERO.Utils;
