@@ -4,32 +4,32 @@ using PELRERO.Utils;
 
 namespace PELRERO.Actions
 {
-	/// <summary>A text message a player sent to a room; its text is the extension field "message".</summary>
-	public class FIZZChatMessageAction : FIZZActionImpl
+	/// <summary>An action carrying one string in an extension field of its own name.</summary>
+	public abstract class FIZZTextAction : FIZZActionImpl
 	{
-		public string Message { get; internal set; }
+		protected string m_text;
 
-		internal FIZZChatMessageAction(int internalFizzId, JSONClass actionDict, JSONClass extDict) : base(internalFizzId)
+		protected abstract string FieldName { get; }
+
+		protected FIZZTextAction(int internalFizzId, JSONClass actionDict, JSONClass extDict) : base(internalFizzId)
 		{
 			Init(actionDict, extDict);
-			string message;
-			FIZZUtil.ParseKey<string>(m_extensionFields, "message", out message, ClassName);
-			Message = message;
+			FIZZUtil.ParseKey<string>(m_extensionFields, FieldName, out m_text, ClassName);
 		}
 
-		/// <summary>A message of this user's, to be sent to a room.</summary>
-		internal FIZZChatMessageAction(int internalFizzId, string message, string roomId) : base(internalFizzId)
+		/// <summary>An action of this user's, to be sent to a room.</summary>
+		protected FIZZTextAction(int internalFizzId, FIZZActionType type, string text, string roomId) : base(internalFizzId)
 		{
 			Init(GetActionDefaultProperties(roomId, internalFizzId), null);
-			SetSelfActionDefaultProperties(FIZZActionType.ActionChatMessage);
+			SetSelfActionDefaultProperties(type);
 			m_isSelfAction = true;
-			Message = message;
+			m_text = text;
 		}
 
 		public override JSONClass ActionDictionary()
 		{
 			JSONClass dict = base.ActionDictionary();
-			dict["extensions"][0]["fields"].Add("message", Message);
+			dict["extensions"][0]["fields"].Add(FieldName, m_text);
 			return dict;
 		}
 
@@ -39,38 +39,23 @@ namespace PELRERO.Actions
 		}
 	}
 
-	/// <summary>A custom action: a string the game sends to a room (its commands and readable messages),
-	/// kept in the extension field "data".</summary>
-	public class FIZZCustomAction : FIZZActionImpl
+	/// <summary>A text message a player sent to a room.</summary>
+	public class FIZZChatMessageAction : FIZZTextAction
 	{
-		public string Data { get; internal set; }
+		public string Message { get { return m_text; } }
+		protected override string FieldName { get { return "message"; } }
 
-		internal FIZZCustomAction(int internalFizzId, JSONClass actionDict, JSONClass extDict) : base(internalFizzId)
-		{
-			Init(actionDict, extDict);
-			string data;
-			FIZZUtil.ParseKey<string>(m_extensionFields, "data", out data, ClassName);
-			Data = data;
-		}
+		internal FIZZChatMessageAction(int internalFizzId, JSONClass actionDict, JSONClass extDict) : base(internalFizzId, actionDict, extDict) { }
+		internal FIZZChatMessageAction(int internalFizzId, string message, string roomId) : base(internalFizzId, FIZZActionType.ActionChatMessage, message, roomId) { }
+	}
 
-		internal FIZZCustomAction(int internalFizzId, string data, string roomId) : base(internalFizzId)
-		{
-			Init(GetActionDefaultProperties(roomId, internalFizzId), null);
-			SetSelfActionDefaultProperties(FIZZActionType.ActionCustom);
-			m_isSelfAction = true;
-			Data = data;
-		}
+	/// <summary>A custom action: a string the game sends to a room (its commands and readable messages).</summary>
+	public class FIZZCustomAction : FIZZTextAction
+	{
+		public string Data { get { return m_text; } }
+		protected override string FieldName { get { return "data"; } }
 
-		public override JSONClass ActionDictionary()
-		{
-			JSONClass dict = base.ActionDictionary();
-			dict["extensions"][0]["fields"].Add("data", Data);
-			return dict;
-		}
-
-		internal FIZZError Validate()
-		{
-			return ValidateActionRequest();
-		}
+		internal FIZZCustomAction(int internalFizzId, JSONClass actionDict, JSONClass extDict) : base(internalFizzId, actionDict, extDict) { }
+		internal FIZZCustomAction(int internalFizzId, string data, string roomId) : base(internalFizzId, FIZZActionType.ActionCustom, data, roomId) { }
 	}
 }

@@ -93,9 +93,7 @@ namespace PELRERO
 		public static FIZZError CreateCustomActionSendRequest(string data, string roomId, out FIZZActionRequest request, out FIZZCustomAction model)
 		{
 			model = new FIZZCustomAction(InternalFizzId, data, roomId);
-			FIZZError error = model.Validate();
-			request = error == null ? new FIZZActionRequest { Action = model } : null;
-			return error;
+			return CreateSendRequest(model, out request);
 		}
 
 		public static void ProcessCustomActionSendRequest(FIZZActionRequest request, Action<FIZZActionRequest, FIZZCustomAction, FIZZError> callback)
@@ -106,14 +104,20 @@ namespace PELRERO
 		public static FIZZError CreateChatMessageSendRequest(string message, string roomId, out FIZZActionRequest request, out FIZZChatMessageAction model)
 		{
 			model = new FIZZChatMessageAction(InternalFizzId, message, roomId);
-			FIZZError error = model.Validate();
-			request = error == null ? new FIZZActionRequest { Action = model } : null;
-			return error;
+			return CreateSendRequest(model, out request);
 		}
 
 		public static void ProcessChatMessageSendRequest(FIZZActionRequest request, Action<FIZZActionRequest, FIZZChatMessageAction, FIZZError> callback)
 		{
 			SendAction(request, error => callback(request, request == null ? null : (FIZZChatMessageAction)request.Action, error));
+		}
+
+		/// <summary>A request to send the action; none when the action has no room.</summary>
+		static FIZZError CreateSendRequest(FIZZTextAction model, out FIZZActionRequest request)
+		{
+			FIZZError error = model.Validate();
+			request = error == null ? new FIZZActionRequest { Action = model } : null;
+			return error;
 		}
 
 		/// <summary>Sends an action to its room; it comes back to every member, this user too, through
@@ -150,13 +154,14 @@ namespace PELRERO
 			{
 				if (error == null)
 				{
+					List<FIZZAction> history = new List<FIZZAction>();
 					foreach (JSONNode node in answer["actions"].Childs)
 					{
 						FIZZActionImpl action = Manager.CreateAction(node as JSONClass);
 						if (action != null)
-							room.AddAction(action);
+							history.Add(action);
 					}
-					room.IsHistoryFetched = true;
+					room.SetHistory(history);
 				}
 				callback(room, error);
 				if (error == null)

@@ -44,5 +44,15 @@ namespace PELRERO
 			Actions.Add(action);
 			return true;
 		}
+
+		/// <summary>The room's earlier actions come first; those that arrived since and are not among them follow.</summary>
+		internal void SetHistory(List<FIZZAction> history)
+		{
+			List<FIZZAction> since = Actions.Where(a => !history.Any(h => h.ActionId == a.ActionId)).ToList();
+			Actions.Clear();
+			Actions.AddRange(history);
+			Actions.AddRange(since);
+			IsHistoryFetched = true;
+		}
 	}
 }

@@ -33,7 +33,7 @@ namespace PELRERO.Managers
 		public FIZZManager(int internalFizzId)
 		{
 			this.internalFizzId = internalFizzId;
-			SocketManager = new FIZZSocketManager(this, internalFizzId);
+			SocketManager = new FIZZSocketManager(this);
 		}
 
 		public string GetUserId() { return userId; }

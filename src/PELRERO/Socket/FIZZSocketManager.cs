@@ -14,12 +14,10 @@ namespace PELRERO.Socket
 	internal class FIZZSocketManager
 	{
 		readonly FIZZManager manager;
-		readonly int internalFizzId;
 
-		public FIZZSocketManager(FIZZManager manager, int internalFizzId)
+		public FIZZSocketManager(FIZZManager manager)
 		{
 			this.manager = manager;
-			this.internalFizzId = internalFizzId;
 		}
 
 		public void HandleSocketEventCallback(string eventName, string eventData, bool isNullResponse)
