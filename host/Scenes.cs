@@ -121,9 +121,46 @@ namespace Host
 			{ "BattleField", new[] {
 				new SceneObject("Main Camera", "UnityEngine.Camera") { Tag = "MainCamera" },
 				new SceneObject("BattleCanvas", "UnityEngine.Canvas") { Tag = "MessagesCanvas" },
-				new SceneObject("CardField") { Parent = "BattleCanvas", Tag = "CardField" },
-				new SceneObject("Brigade1", "HeroBrigade") { Parent = "CardField", Tag = "Brigade1" },
-				new SceneObject("Brigade2", "HeroBrigade") { Parent = "CardField", Tag = "Brigade2" },
+				new SceneObject("CardField", "CardField") { Parent = "BattleCanvas", Tag = "CardField" },
+				new SceneObject("Brigade1", "HeroBrigade") { Parent = "CardField", Tag = "Brigade1", Fill = go => Cards(go, "") },
+				new SceneObject("Brigade2", "HeroBrigade") { Parent = "CardField", Tag = "Brigade2", Fill = go =>
+				{
+					Cards(go, "O");
+					// The card field's two sides, its arena backgrounds and its lights.
+					Component field = Get(go.transform.parent.gameObject, "CardField");
+					Set(field, "player1Brigade", Get(GameObject.FindGameObjectWithTag("Brigade1"), "HeroBrigade"));
+					Set(field, "player2Brigade", Get(go, "HeroBrigade"));
+					Set(field, "battleBackgrounds", Sprites("arenaBackground", 3));
+					Set(field, "cardFieldBackground", Child(go.transform.parent.gameObject, "cardFieldBackground", "UnityEngine.UI.Image"));
+					Component lights = Child(go.transform.parent.gameObject, "lightFromTop", "LightFromTop").GetComponent(Find("LightFromTop"));
+					Set(lights, "ownlights", new List<UnityEngine.UI.Image>());
+					Set(lights, "opponentLights", new List<UnityEngine.UI.Image>());
+					Set(field, "lightFromTop", lights);
+				} },
+				new SceneObject("ManaBars", "BattleSwordsIcon") { Parent = "CardField", Fill = go =>
+				{
+					// A mana bar per card, named as its card (the opponent's start with "O").
+					foreach (string card in new[] { "Leader", "Minion1", "Minion2", "Minion3", "OLeader", "OMinion1", "OMinion2", "OMinion3" })
+					{
+						GameObject filler = Child(Child(go, card, "CardHeroManaView"), "Filler");
+						Child(filler, "HeroName", "UnityEngine.UI.Text");
+						foreach (string image in new[] { "ManaBarBg", "ManaBarFill", "ManaBarBgGlow", "FactionIcon" })
+							Child(filler, image, "UnityEngine.UI.Image");
+					}
+				} },
+				new SceneObject("HPBar1", "BattleHPBar") { Parent = "CardField", Fill = go => Set(Get(go, "BattleHPBar"), "HPFlyByPrefab", Resources.Load<GameObject>("Prefabs/HPFlyBy")) },
+				new SceneObject("HPBar2", "BattleHPBar") { Parent = "CardField", Fill = go =>
+				{
+					Set(Get(go, "BattleHPBar"), "playerType", PlayerType.Remote);
+					Set(Get(go, "BattleHPBar"), "HPFlyByPrefab", Resources.Load<GameObject>("Prefabs/HPFlyBy"));
+				} },
+				new SceneObject("P1PowerUps") { Parent = "CardField", Fill = PowerUps },
+				new SceneObject("P2PowerUps") { Parent = "CardField", Fill = PowerUps },
+				new SceneObject("TurnsBGP1") { Parent = "CardField", Fill = go => Label(go, "moves", string.Empty) },
+				new SceneObject("TurnsBGP2") { Parent = "CardField", Fill = go => Label(go, "moves", string.Empty) },
+				new SceneObject("BattleTimer", "UnityEngine.UI.Image", "BattleTimer") { Parent = "BattleCanvas" },
+				new SceneObject("SkillMessage", "SkillMessage") { Parent = "BattleCanvas", Tag = "SkillMessage" },
+				new SceneObject("ManaFullTextContainer") { Parent = "BattleCanvas", Tag = "ManaFullTextContainer" },
 				new SceneObject("LeaderManaBar") { Parent = "CardField", Tag = "LeaderManaBar" },
 				new SceneObject("Minion1ManaBar") { Parent = "CardField", Tag = "Minion1ManaBar" },
 				new SceneObject("Minion2ManaBar") { Parent = "CardField", Tag = "Minion2ManaBar" },
@@ -213,6 +250,13 @@ namespace Host
 					Set(jewel, list, Sprites(list, 4));
 				Set(jewel, "jewelBreakTrail", Resources.Load<GameObject>("Prefabs/JewelManaFly"));
 			} } } },
+			{ "Prefabs/JewelBreakValue", new[] { new SceneObject("JewelBreakValue", "JewelBreakValue") } },
+			{ "Prefabs/HPFlyBy", new[] { new SceneObject("HPFlyBy", "HPFlyByScript") } },
+			{ "Prefabs/ManaFullMessage", new[] { new SceneObject("ManaFullMessage") { Fill = go => Label(go, "text", "Mana Full") } } },
+			{ "Prefabs/VersusCanvas", new[] { new SceneObject("VersusCanvas", "UnityEngine.Canvas", "VersusScreen") } },
+			{ "Prefabs/GameOverWon", GameOver("GameOverAnimationVictory") },
+			{ "Prefabs/GameOverLost", GameOver("GameOverAnimationDefeat") },
+			{ "Prefabs/GameOverDraw", GameOver("GameOverAnimationDraw") },
 			{ "Prefabs/JewelManaFly", new[] { new SceneObject("JewelManaFly", "JewelManaFly") { Fill = go => Set(Get(go, "JewelManaFly"), "speed", 1200f) } } },
 			{ "Prefabs/ComboAEP", new[] { new SceneObject("ComboAEP", "ComboAEP") { Fill = go =>
 			{
@@ -230,6 +274,38 @@ namespace Host
 				Set(combo, "bombComboAEP", bomb);
 			} } } },
 		};
+
+		/// <summary>An end-of-battle screen: its timeline, the reward labels and the continue button.</summary>
+		static SceneObject[] GameOver(string screen)
+		{
+			return new[] { new SceneObject(screen, screen) { Fill = go =>
+			{
+				Component gameOver = Get(go, screen);
+				Set(gameOver, "timeline", Child(go, "timeline", "CustomAnimationTimeline").GetComponent(Find("CustomAnimationTimeline")));
+				Set(gameOver, "continueBtn", Child(go, "continueBtn", "UnityEngine.UI.Button", "UnityEngine.UI.Image").GetComponent<UnityEngine.UI.Button>());
+			} } };
+		}
+
+		/// <summary>A brigade's four cards (leader first), each a CardHero with its view.</summary>
+		static void Cards(GameObject brigade, string prefix)
+		{
+			var heros = new List<CardHero>();
+			foreach (string card in new[] { "Leader", "Minion1", "Minion2", "Minion3" })
+				heros.Add(Child(brigade, prefix + card, "CardHero", "CardHeroView").GetComponent<CardHero>());
+			Set(Get(brigade, "HeroBrigade"), "heros", heros);
+		}
+
+		/// <summary>A side's attack and defence badges, each with its count and icon.</summary>
+		static void PowerUps(GameObject side)
+		{
+			foreach (PowerUpIconType type in new[] { PowerUpIconType.Attack, PowerUpIconType.Defense })
+			{
+				GameObject view = Child(side, type + "PowerUp", "UnityEngine.CanvasGroup", "PowerUpView");
+				Set(Get(view, "PowerUpView"), "powerUpType", type);
+				Label(view, "count", "0");
+				Set(Get(Child(view, "icon", "PowerUpIcon"), "PowerUpIcon"), "powerUpType", type);
+			}
+		}
 
 		/// <summary>The link-device popup's views, hidden until shown, each holding its own labels; the
 		/// PIN field's edit events go to LinkDevicePopupEvents, as the prefab binds them.</summary>

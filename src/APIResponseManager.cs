@@ -235,6 +235,20 @@ public class APIResponseManager
 	}
 	#endregion
 
+	#region Battle
+	/// <summary>
+	/// A battle's reward: the winner's trophies, gold, gems and chest ("win_reward", empty for a
+	/// loss or a draw) and the trophies a loss took ("lose_reward").
+	/// </summary>
+	public static BattleRewardResponse ParseBattleResult(Dictionary<string, object> response)
+	{
+		Dictionary<string, object> payload = getPayload(response);
+		Dictionary<string, object> win = getPayloadEntry(response, "win_reward") ?? new Dictionary<string, object>();
+		int lose = payload.ContainsKey("lose_reward") ? Convert.ToInt32(payload["lose_reward"]) : 0;
+		return new BattleRewardResponse(BattleWinReward.Parse(win), lose);
+	}
+	#endregion
+
 	#region Chests
 	/// <summary>
 	/// The gold, gems and heroes a chest gave, from the payload's "reward" entry.

@@ -53,6 +53,13 @@ public class BattleField : MonoBehaviour
 	/// <summary>The local player's side (tag "Brigade1"); the board reads its leader jewel.</summary>
 	public HeroBrigade brigade1;
 
+	/// <summary>The local player and the opponent (the AI, or the other player in a Photon room).</summary>
+	public BattleUser player1;
+
+	public BattleUser player2;
+
+	public BattleTimer BattleTimerRef;
+
 	public GameObject messagesCanvas;
 
 	/// <summary>The gem board: the cells are its children, centred on it.</summary>
@@ -171,6 +178,7 @@ public class BattleField : MonoBehaviour
 	/// </summary>
 	void startGame()
 	{
+		setUpPlayers();
 		isGameActive = true;
 		EventManager.Instance.GameStartEvent();
 		jewelHint.StartTimer();
@@ -260,7 +268,7 @@ public class BattleField : MonoBehaviour
 	/// </summary>
 	public void jewelTouched(BattleFieldCell cell)
 	{
-		if (!isGameActive || isGameEnd || state != BattleFieldState.Idle)
+		if (!isGameActive || isGameEnd || state != BattleFieldState.Idle || player1.BoardMoves <= 0)
 			return;
 		cell.jewel.touchJewel();
 		if (touchedCell != null && Math.Abs(touchedCell.pos.row - cell.pos.row) + Math.Abs(touchedCell.pos.col - cell.pos.col) == 1)
@@ -320,6 +328,9 @@ public class BattleField : MonoBehaviour
 		}
 		else if (markMatches())
 		{
+			player1.BoardMoves--;
+			player1.battleUserUpdated();
+			StartCoroutine(punchPlayerMovesLabel("TurnsBGP1"));
 			breakMatches();
 		}
 		else
@@ -368,6 +379,10 @@ public class BattleField : MonoBehaviour
 			if ((cell.jewel.state & JewelState.JewelWillBeUpgraded) != 0)
 				cell.jewel.upgradeJewel();
 		}
+		// The local player's score: the attack the broken jewels deliver and the HP they heal.
+		brigade1.calculateAttackValueFromBreakingJewels(breaking);
+		brigade1.applyHealFromBreakingJewels(breaking);
+		brigade1.procPreTypeSkills();
 		breakingJewels = breaking.Select(cell => cell.jewel).ToList();
 		animationsRunning = breakingJewels.Count;
 		foreach (BattleFieldJewel jewel in breakingJewels)
@@ -501,9 +516,192 @@ public class BattleField : MonoBehaviour
 		throw new NotImplementedException("issue K");
 	}
 
+	/// <summary>
+	/// Before the start event: the two players, their brigades, the versus screen's opponent and the
+	/// battle timer. With no Photon room the opponent is the AI, in the offline room the timer keeps
+	/// its end time under.
+	/// </summary>
+	void setUpPlayers()
+	{
+		cardField = GameObject.FindGameObjectWithTag("CardField").GetComponent<CardField>();
+		UserProfile profile = UserProfile.GetUserProfile();
+		player1 = new BattleUser(profile.UserId, true, false) { nick = profile.Nick, battleDeck = M3GameCache.GetDefaultBattleDeck() };
+		M3MatchMaker.IS_AI_MATCH = PhotonNetwork.room == null;
+		if (M3MatchMaker.IS_AI_MATCH)
+		{
+			PhotonNetwork.offlineMode = true;
+			PhotonNetwork.CreateRoom(null, new RoomOptions(), null);
+			player2 = createAIPlayer(player1.battleDeck, profile.ArenaLevel);
+		}
+		else
+		{
+			// The other player's deck and values come with its Photon properties.
+			PhotonPlayer other = PhotonNetwork.otherPlayers[0];
+			player2 = new BattleUser(other.UserId, false, false) { nick = other.NickName };
+			player2.ApplyNetValues(other.CustomProperties);
+		}
+		cardField.player1Brigade.SetBrigadeData(player1, cardField.player2Brigade);
+		cardField.player2Brigade.SetBrigadeData(player2, cardField.player1Brigade);
+		cardField.ChangeBackground(profile.ArenaLevel);
+		EventManager.Instance.GameEndEventHandler += OnGameEnd;
+		EventManager.Instance.BattleUserUpdateEventHandler += OnBattleUserUpdate;
+
+		VersusScreen versus = VersusScreen.Instance;
+		versus.SetOpponentName(player2.nick);
+		versus.SetOpponentLeaderId(player2.battleDeck.LeaderMeta.Id);
+		versus.EndAnimation();
+
+		BattleTimerRef.StartTimer(ServerConfigurableValues.Instance.BattleTimeInSeconds);
+		int grant = ServerConfigurableValues.Instance.GrantMovesTimeInSeconds;
+		if (grant > 0)
+			InvokeRepeating("grantMoves", grant, grant);
+		OnBattleUserUpdate(this, EventArgs.Empty);
+	}
+
+	/// <summary>
+	/// The AI's deck: a leader and heroes of the player's arena at random, at the levels of the
+	/// player's cards, so the sides are even.
+	/// </summary>
+	static BattleUser createAIPlayer(BattleDeck playerDeck, int arenaLevel)
+	{
+		List<MetaHero> heroes = DBManager.getAllCharacters();
+		List<MetaHero> leaders = heroes.Where(h => h.IsLeader).ToList();
+		List<MetaHero> others = heroes.Where(h => !h.IsLeader && h.ArenaLevel <= arenaLevel).OrderBy(h => UnityEngine.Random.value).ToList();
+		int count = playerDeck.userHeros.Length;
+		var ids = new int[count];
+		var levels = new int[count];
+		ids[0] = leaders[UnityEngine.Random.Range(0, leaders.Count)].Id;
+		for (int i = 0; i < count; i++)
+		{
+			if (i > 0)
+				ids[i] = others[(i - 1) % others.Count].Id;
+			levels[i] = playerDeck.userHeros[i].Level;
+		}
+		MetaHero leader = heroes.First(h => h.Id == ids[0]);
+		var ai = new BattleUser("AI", false, true) { nick = leader.Name, arrHeroIds = ids, arrHeroLevels = levels };
+		ai.battleDeck = HeroBrigade.GetBattleDeck(ai.id, ids, levels);
+		return ai;
+	}
+
+	/// <summary>Each side gets a move every GrantMovesTimeInSeconds.</summary>
+	void grantMoves()
+	{
+		player1.AddMovesToPlayer(1);
+		player2.AddMovesToPlayer(1);
+	}
+
+	void OnBattleUserUpdate(object sender, EventArgs args)
+	{
+		GameObject.Find("TurnsBGP1").GetComponentInChildren<UnityEngine.UI.Text>().text = player1.BoardMoves.ToString();
+		GameObject.Find("TurnsBGP2").GetComponentInChildren<UnityEngine.UI.Text>().text = player2.BoardMoves.ToString();
+	}
+
+	/// <summary>Photon: the other player's values changed.</summary>
+	void OnPhotonPlayerPropertiesChanged(object[] playerAndUpdatedProps)
+	{
+		var other = (PhotonPlayer)playerAndUpdatedProps[0];
+		if (other != PhotonNetwork.player && player2 != null)
+			player2.ApplyNetValues(other.CustomProperties);
+	}
+
+	public void AddMoves(int amount, BattleUser user)
+	{
+		brigadeOf(user).AddMovesToPlayer(amount);
+	}
+
+	/// <summary>The opponent of the thief loses the moves.</summary>
+	public void StealMoves(int amount, BattleUser thief)
+	{
+		brigadeOf(thief).opponentBrigade.StealMovesFromPlayer(amount);
+	}
+
+	/// <summary>The opponent of the thief loses the share of its mana.</summary>
+	public void StealMana(float share, BattleUser thief)
+	{
+		brigadeOf(thief).opponentBrigade.StealManaFromPlayer(share);
+	}
+
+	HeroBrigade brigadeOf(BattleUser user)
+	{
+		return user == player1 ? cardField.player1Brigade : cardField.player2Brigade;
+	}
+
+	/// <summary>
+	/// HP 0, time over or no moves left: the higher HP wins, equal HP is a draw. The heroes play
+	/// victory or defeat, the end screen shows, and the result goes to the server.
+	/// </summary>
+	void OnGameEnd(object sender, EventArgs args)
+	{
+		if (isGameEnd)
+			return;
+		isGameEnd = true;
+		isGameActive = false;
+		CancelInvoke("grantMoves");
+		jewelHint.StopTimer();
+		BattleTimerRef.StopTimer();
+		EventManager.Instance.GameEndEventHandler -= OnGameEnd;
+		EventManager.Instance.BattleUserUpdateEventHandler -= OnBattleUserUpdate;
+		if (player1.HP > player2.HP)
+		{
+			state = BattleFieldState.Won;
+			cardField.player1Brigade.VictoryAnimation();
+			cardField.player2Brigade.DefeatAnimation();
+		}
+		else if (player1.HP < player2.HP)
+		{
+			state = BattleFieldState.Lost;
+			cardField.player1Brigade.DefeatAnimation();
+			cardField.player2Brigade.VictoryAnimation();
+		}
+		else
+		{
+			state = BattleFieldState.Draw;
+		}
+		player1.Release();
+		player2.Release();
+		M3MatchMaker.EraseRoomNameAndTime();
+		Debug.Log("Battle over: " + state + " (HP " + player1.HP + " to " + player2.HP + ")");
+
+		GameObject screen = Instantiate(Resources.Load<GameObject>("Prefabs/GameOver" + state), messagesCanvas.transform, false);
+		gameOverAnimation = screen.GetComponent<GameOverAnimation>();
+		gameOverAnimation.continueCallback = backToMainMenu;
+		gameOverAnimation.Play();
+
+		string winnerId = state == BattleFieldState.Won ? player1.id : state == BattleFieldState.Lost ? player2.id : M3Constants.KEY_MATCH_DRAW;
+		WebAPIManager.BattleResult(winnerId, player2.id, M3GameCache.GetBattleChestType(), OnBattleResult);
+	}
+
+	/// <summary>The server's reward: the player's new values, the chests and the end screen's numbers.</summary>
+	void OnBattleResult(Dictionary<string, object> response)
+	{
+		if (!APIResponseManager.IsValidResponse(response))
+		{
+			Debug.LogError("Battle result not taken: " + APIResponseManager.ParseErrorResponse(response));
+			return;
+		}
+		BattleRewardResponse reward = APIResponseManager.ParseBattleResult(response);
+		UserProfile.SetUserProfile(APIResponseManager.ParseUserProfileResponse(response));
+		M3GameCache.SetUserChestDic(APIResponseManager.ParseUserChests(response));
+		M3GameCache.SetBattleChestType(ChestType.NONE);
+		M3GameCache.SetLeaderboardReloadFlag(true);
+		BattleWinReward win = reward.UserWinReward;
+		gameOverAnimation.ShowReward(win.Trophies - reward.UserLoseReward, win.Gold, win.Gems, win.ChestType);
+	}
+
+	void backToMainMenu()
+	{
+		PhotonNetwork.offlineMode = false;
+		UnityEngine.SceneManagement.SceneManager.LoadScene("MainMenu");
+	}
+
+	CardField cardField;
+
+	GameOverAnimation gameOverAnimation;
+
 	public IEnumerator punchPlayerMovesLabel(string labelName)
 	{
-		throw new NotImplementedException("issue J");
+		iTween.PunchScale(GameObject.Find(labelName), Vector3.one * 0.5f, 0.5f);
+		yield return new WaitForSeconds(0.5f);
 	}
 
 	#endregion

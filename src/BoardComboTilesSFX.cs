@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 using CharacterAnimState = CardHero.CharacterAnimState;
 
-public class BoardComboTilesSFX : MonoBehaviour {
+public partial class BoardComboTilesSFX : MonoBehaviour {
 
 	private BattleField _battleField;
 	private CardField _cardField;

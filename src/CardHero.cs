@@ -203,7 +203,7 @@ public class CardHero : MonoBehaviour
     /// </summary>
     public void HeroTapped()
     {
-        if (playerType == PlayerType.Player)
+        if (playerType == PlayerType.Local)
         {
             // When skills fire automatically, tapping only plays a feedback animation.
             if (!battleField.skillsAutoProc)

@@ -144,6 +144,7 @@ public class CardHeroManaView : MonoBehaviour
         // Not until now will OnUserUpdate act, so events that arrive earlier cannot touch
         // unassigned images.
         ready = true;
+        StartCoroutine(showManaBar());
         fillerFg.fillAmount = 0;
         manaFinalPercentage = card.getManaPercentage();
         isDirty = true;
@@ -170,11 +171,11 @@ public class CardHeroManaView : MonoBehaviour
             heroName.DOFade(1f, 1f);
             yield return new WaitForSeconds(1f);
             heroName.DOFade(0f, 2f);
-            iTween.MoveBy(heroName.gameObject, new Vector3((card.playerType == PlayerType.Player) ? -20f : 20f, 0f,0f), 2f);
+            iTween.MoveBy(heroName.gameObject, new Vector3((card.playerType == PlayerType.Local) ? -20f : 20f, 0f,0f), 2f);
             yield return new WaitForSeconds(2f);
             // Moves the name back by the same 20 units at once, so repeated shows start from the
             // same spot.
-            iTween.MoveBy(heroName.gameObject, new Vector3((card.playerType == PlayerType.Player) ? 20f : -20f, 0f, 0f), 0f);
+            iTween.MoveBy(heroName.gameObject, new Vector3((card.playerType == PlayerType.Local) ? 20f : -20f, 0f, 0f), 0f);
             nameShown = false;
 		}
     }

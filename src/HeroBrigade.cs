@@ -268,13 +268,13 @@ public partial class HeroBrigade : MonoBehaviour
         }
 
         if (TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstBattle) &&
-            BattleFieldTutorial.tutorialStep == BattleFieldTutorial.Step.Match3JewelsAttackMove)
+            BattleFieldTutorial.tutorialStep == BattleFieldTutorial.TutorialStep.Match3JewelsAttackMove)
         {
             BattleFieldTutorial.GemBoardBlock();
             BattleFieldTutorialReference.Instance.nextStepAfterTime(2f);
         }
         else if (TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstBattle) &&
-                 BattleFieldTutorial.tutorialStep == BattleFieldTutorial.Step.Match3JewelsLeaderMove)
+                 BattleFieldTutorial.tutorialStep == BattleFieldTutorial.TutorialStep.Match3JewelsLeaderMove)
         {
             BattleFieldTutorial.GemBoardBlock();
             BattleFieldTutorialReference.Instance.nextStepAfterTime(2f);
@@ -345,7 +345,7 @@ public partial class HeroBrigade : MonoBehaviour
         int amountPerJewel = ServerConfigurableValues.Instance.HealthTileValue;
 
         if (TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstBattle) &&
-            BattleFieldTutorial.tutorialStep == BattleFieldTutorial.Step.Match3JewelsHealthMove)
+            BattleFieldTutorial.tutorialStep == BattleFieldTutorial.TutorialStep.Match3JewelsHealthMove)
         {
             BattleFieldTutorial.GemBoardBlock();
             BattleFieldTutorialReference.Instance.nextStepAfterTime(2f);
@@ -572,7 +572,7 @@ public partial class HeroBrigade : MonoBehaviour
         yield return new WaitWhile(() => !battleField.isGameActive);
         
         // With timed move grants off (0 seconds), the AI stops once it runs out of moves.
-        while (aiActive && (battleField.state < BattleFieldState.Won) && (ServerConfigurableValues.Instance.GrantMovesTimeInSeconds > 0 || player.BoardMoves > 0))
+        while (aiActive && (battleField.state < BattleField.BattleFieldState.Won) && (ServerConfigurableValues.Instance.GrantMovesTimeInSeconds > 0 || player.BoardMoves > 0))
         {
             int actionUpperLimit = 2;
             // Range on ints excludes the maximum, so this gives 0 (stand still) or 1 (break
@@ -717,7 +717,7 @@ public partial class HeroBrigade : MonoBehaviour
                                 yield return new WaitForSecondsRealtime(3);
                             }
 
-                            if (battleField.state >= BattleFieldState.Won) break;
+                            if (battleField.state >= BattleField.BattleFieldState.Won) break;
 
                             bool didheal = card.TryToProcHealSkill();
                             if (didheal)
@@ -726,7 +726,7 @@ public partial class HeroBrigade : MonoBehaviour
                                 yield return new WaitForSecondsRealtime(3);
                             }
 
-                            if (battleField.state >= BattleFieldState.Won) break;
+                            if (battleField.state >= BattleField.BattleFieldState.Won) break;
 
                             bool diddefend = card.TryToProcDefenseSkill();
                             if (diddefend)
@@ -735,7 +735,7 @@ public partial class HeroBrigade : MonoBehaviour
                                 yield return new WaitForSecondsRealtime(3);
                             }
 
-                            if (battleField.state >= BattleFieldState.Won) break;
+                            if (battleField.state >= BattleField.BattleFieldState.Won) break;
                         }
                     }
 

@@ -19,6 +19,7 @@ public class M3GameCache {
 	private static string KEY_SERVER_TIME = "KEY_SERVER_TIME";
 	private static string KEY_GAME_START_TIME = "KEY_GAME_START_TIME";
 	private static string KEY_RELOAD_LEADERBOARD = "RELOAD_LEADERBOARD";
+	private static string KEY_FRIENDLY_BATTLE = "FRIENDLY_BATTLE";
     private static Dictionary<string, object> sharedSceneData = new Dictionary<string, object>();
 	/// <summary>
 	/// Replacing the dictionary through this setter also drops every value cached before.
@@ -282,6 +283,17 @@ public class M3GameCache {
 		}
 		
 		return ChestType.NONE;
+	}
+
+	/// <summary>Whether the battle being started is a friendly one (no trophies at stake).</summary>
+	public static void SetIsFriendlyBattle(bool isFriendlyBattle)
+	{
+		sharedSceneData[KEY_FRIENDLY_BATTLE] = isFriendlyBattle;
+	}
+
+	public static bool GetIsFriendlyBattle()
+	{
+		return sharedSceneData.ContainsKey(KEY_FRIENDLY_BATTLE) && (bool)sharedSceneData[KEY_FRIENDLY_BATTLE];
 	}
 
 	public static void SetLeaderboardReloadFlag(bool isReloadRequired)

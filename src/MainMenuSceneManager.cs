@@ -396,6 +396,13 @@ public class MainMenuSceneManager : MonoBehaviour {
     goingForAIMatch = false;
   }
 
+  /// <summary>
+  /// The versus screen's intro has played: the battle scene loads.
+  /// </summary>
+  public void LoadBattleFieldScene() {
+    SceneManager.LoadSceneAsync("BattleField");
+  }
+
   public void TryToJoinWithAIBot() {
     // The flag is cleared first so a second disconnect or invoke cannot load the battle scene
     // twice.

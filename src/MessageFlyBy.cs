@@ -24,6 +24,18 @@ public class MessageFlyBy : MonoBehaviour {
         return flyBy;
     }
 
+    /// <summary>A notice over the card field (a combo, the time left).</summary>
+    public static MessageFlyBy createConsecutiveComboMessage(string message, Transform parent, Vector2 position) {
+        return create(message, parent, position);
+    }
+
+    /// <summary>The "mana full" notice over the board, in the faction's colour.</summary>
+    public static MessageFlyBy createManaFullFlyBy(string message, Transform parent, Vector2 position, Color color) {
+        MessageFlyBy flyBy = create(message, parent, position);
+        flyBy.messageText.color = color;
+        return flyBy;
+    }
+
     void flyBy(RectTransform tf) {
         Sequence sequence = DOTween.Sequence();
         sequence.Append(tf.DOAnchorPos(tf.anchoredPosition + new Vector2(0f, RISE), RISE_TIME));

@@ -91,6 +91,14 @@ public class ServerConfigurableValues
 	/// Seconds between granted board moves; 0 turns granting off, so a side out of moves stops.
 	/// </summary>
 	public int GrantMovesTimeInSeconds { get; private set; } = 0;
+	/// <summary>
+	/// Board moves each side starts a battle with.
+	/// </summary>
+	public int BattleMoves { get; private set; } = 30;
+	/// <summary>
+	/// Length of a battle.
+	/// </summary>
+	public int BattleTimeInSeconds { get; private set; } = 180;
 	#endregion
 
 	/// <summary>
@@ -129,6 +137,8 @@ public class ServerConfigurableValues
 		WaterTileValue = readInt(config, "water_tile_value", WaterTileValue);
 		FireTileValue = readInt(config, "fire_tile_value", FireTileValue);
 		GrantMovesTimeInSeconds = readInt(config, "grant_moves_time_in_seconds", GrantMovesTimeInSeconds);
+		BattleMoves = readInt(config, "battle_moves", BattleMoves);
+		BattleTimeInSeconds = readInt(config, "battle_time_in_seconds", BattleTimeInSeconds);
 	}
 
 	/// <summary>

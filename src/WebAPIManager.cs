@@ -32,6 +32,7 @@ public class WebAPIManager
 	const string API_PURCHASE_FROM_STORE = "purchaseFromStore";
 	const string API_GET_HERO_OFFERS = "getHeroOffers";
 	const string API_INAPP_VERIFY_AND_REWARD = "inappVerifyAndReward";
+	const string API_BATTLE_RESULT = "battleResult";
 	#endregion
 
 	static JSONRequestObject sendRequest(string baseUrl, string api, Dictionary<string, object> parameters, Action<Dictionary<string, object>> callback)
@@ -185,6 +186,21 @@ public class WebAPIManager
 		Dictionary<string, object> parameters = new Dictionary<string, object>();
 		parameters["pin"] = pin;
 		sendRequest(APIContextManager.URL_AUTH, API_LINK_NEW_DEVICE, parameters, callback);
+	}
+	#endregion
+
+	#region Battle
+	/// <summary>
+	/// The end of a battle: the winner's user id, or M3Constants.KEY_MATCH_DRAW; chestType is the
+	/// chest the battle was set to give (ChestType.NONE: the server draws one).
+	/// </summary>
+	public static void BattleResult(string winnerId, string opponentId, ChestType chestType, Action<Dictionary<string, object>> callback)
+	{
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		parameters["winner_id"] = winnerId;
+		parameters["opponent_id"] = opponentId;
+		parameters["chest_type"] = (int)chestType;
+		sendRequest(APIContextManager.URL_MAIN, API_BATTLE_RESULT, parameters, callback);
 	}
 	#endregion
 

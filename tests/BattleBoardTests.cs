@@ -11,12 +11,10 @@ namespace Tests
 	{
 		static readonly JewelType[] Types = { JewelType.Attack, JewelType.Health, JewelType.Fire, JewelType.Water, JewelType.Earth };
 
-		/// <summary>The host's battle scene on its own: the board with no players.</summary>
+		/// <summary>The host's battle scene for a returning player (against the AI).</summary>
 		static BattleField Board()
 		{
-			Fresh.Prefs();
-			Player.SceneBuilder = Host.Scenes.BuildScene;
-			Player.PrefabBuilder = Host.Scenes.BuildPrefab;
+			Fresh.MainMenu();
 			Player.LoadSceneNow("BattleField");
 			Player.Run(0.2f);
 			return UnityEngine.Object.FindObjectOfType<BattleField>();

@@ -15,6 +15,11 @@ namespace Events
 		public event EventHandler InternetReconnectedHandler;
 		public event EventHandler GameStartEventHandler;
 		public event EventHandler<JewelBreakEventArgs> JewelBreakEventHandler;
+		public event EventHandler GameEndEventHandler;
+		public event EventHandler BattleUserUpdateEventHandler;
+		public event EventHandler HPGainEventHandler;
+		public event EventHandler<ManaUseEventArgs> ManaUseEventHandler;
+		public event EventHandler<CharacterAnimationEventArgs> CharacterAnimationEventHandler;
 
 		public static EventManager Instance
 		{
@@ -54,12 +59,48 @@ namespace Events
 				JewelBreakEventHandler(this, new JewelBreakEventArgs(type));
 		}
 
+		public void GameEndEvent()
+		{
+			if (GameEndEventHandler != null)
+				GameEndEventHandler(this, EventArgs.Empty);
+		}
+
+		public void BattleUserUpdateEvent()
+		{
+			if (BattleUserUpdateEventHandler != null)
+				BattleUserUpdateEventHandler(this, EventArgs.Empty);
+		}
+
+		public void HPGainEvent()
+		{
+			if (HPGainEventHandler != null)
+				HPGainEventHandler(this, EventArgs.Empty);
+		}
+
+		public void ManaUseEvent(JewelType type, int amount, BattleUser user)
+		{
+			if (ManaUseEventHandler != null)
+				ManaUseEventHandler(this, new ManaUseEventArgs(type, amount, user));
+		}
+
+		/// <summary>A hero's animation reached a named point (start, hit, skill, end).</summary>
+		public void CharacterAnimationEvent(CardHero hero, string eventName, string animationName)
+		{
+			if (CharacterAnimationEventHandler != null)
+				CharacterAnimationEventHandler(hero, new CharacterAnimationEventArgs(animationName, eventName));
+		}
+
 		public void Clear()
 		{
 			InternetDisconnectedHandler = null;
 			InternetReconnectedHandler = null;
 			GameStartEventHandler = null;
 			JewelBreakEventHandler = null;
+			GameEndEventHandler = null;
+			BattleUserUpdateEventHandler = null;
+			HPGainEventHandler = null;
+			ManaUseEventHandler = null;
+			CharacterAnimationEventHandler = null;
 		}
 	}
 }

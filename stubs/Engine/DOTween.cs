@@ -199,6 +199,8 @@ namespace DG.Tweening
 		public static T SetId<T>(this T t, object id) where T : Tween { return t; }
 		public static T SetRelative<T>(this T t) where T : Tween { return t; }
 		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
+		/// <summary>The steps of a looping tween are not told apart: called once, at its end.</summary>
+		public static T OnStepComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete += action; return t; }
 		public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { t.onUpdate = action; return t; }
 		public static Sequence Append(this Sequence s, Tween t) { return s.Append(t); }
 	}

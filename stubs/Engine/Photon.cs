@@ -110,6 +110,14 @@ public partial class PhotonPlayer
 {
 	public bool IsMasterClient { get; internal set; }
 	public ExitGames.Client.Photon.Hashtable CustomProperties { get; } = new ExitGames.Client.Photon.Hashtable();
+	public string UserId { get; internal set; }
+	public string NickName { get { return PhotonNetwork.playerName; } }
+
+	/// <summary>Merges the properties; the other clients would be told, and there are none.</summary>
+	public void SetCustomProperties(ExitGames.Client.Photon.Hashtable propertiesToSet)
+	{
+		foreach (var entry in propertiesToSet) CustomProperties[entry.Key] = entry.Value;
+	}
 }
 
 /// <summary>The connection's tuning values; held, as there is no connection to tune.</summary>
@@ -146,7 +154,18 @@ public static partial class PhotonNetwork
 	public static AuthenticationValues AuthValues { get; set; }
 	public static bool autoJoinLobby { get; set; } = true;
 	public static bool automaticallySyncScene { get; set; }
-	public static bool offlineMode { get; set; }
+	/// <summary>Offline, a room is made at once and nobody else can join; leaving offline mode
+	/// disconnects, as PUN does.</summary>
+	public static bool offlineMode
+	{
+		get { return offline; }
+		set
+		{
+			if (offline && !value) { room = null; player.IsMasterClient = false; state = State.Disconnected; }
+			offline = value;
+		}
+	}
+	static bool offline;
 	public static int sendRate { get; set; } = 20;
 	public static int QuickResends { get; set; }
 	public static string playerName { get; set; } = string.Empty;
@@ -231,8 +250,15 @@ public static partial class PhotonNetwork
 	/// <summary>Creates the room (a new unique name when none is given) and joins it as its master client.</summary>
 	public static bool CreateRoom(string roomName, RoomOptions roomOptions, TypedLobby typedLobby)
 	{
-		if (!ReadyForRoom("CreateRoom")) return false;
 		RoomOptions options = roomOptions ?? new RoomOptions();
+		if (offline)
+		{
+			state = State.InRoom;
+			room = new Room { Name = roomName ?? Guid.NewGuid().ToString(), IsOpen = options.IsOpen, IsVisible = options.IsVisible };
+			player.IsMasterClient = true;
+			return true;
+		}
+		if (!ReadyForRoom("CreateRoom")) return false;
 		joinFrom = state;
 		state = State.Joining;
 		Later(() =>

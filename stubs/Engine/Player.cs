@@ -123,6 +123,9 @@ namespace EngineStandIn
 				if (type == typeof(UnityEngine.UI.Button)) go.AddComponent<UnityEngine.UI.Image>();
 				return made;
 			}
+			// An object the engine cannot make (no parameterless constructor, as the game's BattleUser)
+			// is never a serialized asset: the field stays null.
+			if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
 			var asset = (UnityEngine.Object)Activator.CreateInstance(type, true);
 			asset.name = name;
 			return asset;

@@ -173,6 +173,8 @@ namespace UnityEngine
 		public static Object Load(string path, Type type)
 		{
 			if (type == typeof(GameObject) || type == typeof(Object)) return Player.PrefabAsset(path);
+			// A component type: the prefab's root component of that type (instantiating it builds the prefab).
+			if (typeof(Component).IsAssignableFrom(type)) return Player.PrefabAsset(path).AddComponent(type);
 			if (type == typeof(TextAsset))
 			{
 				string file = FindFile(path);

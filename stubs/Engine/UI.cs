@@ -67,6 +67,7 @@ namespace UnityEngine.UI
 		public bool raycastTarget { get; set; } = true;
 		public RectTransform rectTransform { get { return (RectTransform)transform; } }
 		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { color = new Color(color.r, color.g, color.b, alpha); }
+		public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { color = useAlpha ? targetColor : new Color(targetColor.r, targetColor.g, targetColor.b, color.a); }
 		public virtual void SetAllDirty() { }
 		public virtual void SetVerticesDirty() { }
 	}
@@ -90,6 +91,8 @@ namespace UnityEngine.UI
 	{
 		public enum Type { Simple, Sliced, Tiled, Filled }
 		public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+		public enum Origin360 { Bottom, Right, Top, Left }
+		public int fillOrigin { get; set; }
 		public Sprite sprite { get; set; }
 		public Sprite overrideSprite { get { return sprite; } set { sprite = value; } }
 		public float fillAmount { get; set; } = 1f;

@@ -382,7 +382,7 @@ namespace GameServer
 		#endregion
 
 		#region Chests
-		const int FreeChestType = 1, StarSlot = 6;
+		const int FreeChestType = 1, StarChestType = 2, StarSlot = 6;
 		const string CardRarityLetters = "CUREL";
 
 		/// <summary>The chest in a slot of the player's; refuses an empty slot.</summary>
@@ -480,6 +480,71 @@ namespace GameServer
 				throw new ApiError(402, "Not enough gems");
 			account.Gems -= item.GemsPrice;
 			return openChest(account, item.RewardChestType);
+		}
+
+		/// <summary>The end of a battle (winnerId: the winner's user id, or "DRAW"). A win gives
+		/// BattleWinTrophies, the gold and gems of the arena's free chest row, a chest in the first free
+		/// slot (the chest the battle was set to give, else one of the chests that unlock over time) and
+		/// a star towards the star chest, which fills slot 6 when the stars reach star_chest_max_count;
+		/// a loss takes BattleLoseTrophies, no lower than 0.</summary>
+		public Dictionary<string, object> BattleResult(string sessionId, string winnerId, int chestType)
+		{
+			Account account = AccountForSession(sessionId);
+			int arena = db.ArenaForTrophies(account.Trophies);
+			account.TotalBattles++;
+			var winReward = new Dictionary<string, object>();
+			int lost = 0;
+			if (winnerId == account.Id)
+			{
+				account.Wins++;
+				int trophies = randomIn(options.BattleWinTrophies);
+				ChestDetailRow row = db.ChestDetails.First(d => d.ChestId == FreeChestType && d.ArenaLevel == arena);
+				int gold = randomIn(row.GoldRange), gems = randomIn(row.GemsRange);
+				account.Trophies += trophies;
+				account.MaxTrophies = Math.Max(account.MaxTrophies, account.Trophies);
+				account.Gold += gold;
+				account.Gems += gems;
+				winReward["trophies"] = trophies;
+				winReward["gold"] = gold;
+				winReward["gems"] = gems;
+				int slot = Enumerable.Range(1, 4).FirstOrDefault(n => account.Chests.All(c => c.Slot != n));
+				if (slot != 0)
+				{
+					if (chestType <= 0)
+					{
+						List<int> timed = db.ChestUnlockTimes.Where(e => e.Value > 0).Select(e => e.Key).OrderBy(t => t).ToList();
+						chestType = timed[random.Next(timed.Count)];
+					}
+					winReward["user_chests"] = addChest(account, chestType, slot, arena);
+				}
+				int maxStars = Convert.ToInt32(options.Config["star_chest_max_count"]);
+				bool starCooling = Now - account.LastStarChestReceivedTime < db.ChestCoolDownTimes[StarChestType];
+				if (account.Chests.All(c => c.Slot != StarSlot) && !starCooling && account.BattleStars < maxStars)
+				{
+					account.BattleStars++;
+					if (account.BattleStars >= maxStars)
+						addChest(account, StarChestType, StarSlot, arena);
+				}
+			}
+			else if (winnerId != "DRAW")
+			{
+				lost = Math.Min(account.Trophies, randomIn(options.BattleLoseTrophies));
+				account.Trophies -= lost;
+			}
+			return new Dictionary<string, object>
+			{
+				{ "win_reward", winReward },
+				{ "lose_reward", lost },
+				{ "user_profile", ProfileJson(account) },
+				{ "user_chests", ChestsJson(account) },
+			};
+		}
+
+		/// <summary>A locked chest of the type in the slot; its JSON shape.</summary>
+		Dictionary<string, object> addChest(Account account, int chestType, int slot, int arena)
+		{
+			account.Chests.Add(new UserChest { Id = nextRowId++, ChestType = chestType, Slot = slot, ArenaLevel = arena, CreatedTs = Now, ModifiedTs = Now });
+			return ChestsJson(account).Cast<Dictionary<string, object>>().First(c => (int)c["slot"] == slot);
 		}
 
 		int randomIn(string range)

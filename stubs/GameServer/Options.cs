@@ -38,6 +38,9 @@ namespace GameServer
 		public int LeaderboardSize = 50;
 		/// <summary>Seconds a link-device PIN stays valid.</summary>
 		public int PinLifetime = 120;
+		/// <summary>Trophies a battle won gives and a battle lost takes, 'min-max'.</summary>
+		public string BattleWinTrophies = "25-35";
+		public string BattleLoseTrophies = "10-20";
 
 		/// <summary>The game settings sent in the meta info under "config" (ServerConfigurableValues).</summary>
 		public Dictionary<string, object> Config = new Dictionary<string, object>
@@ -73,6 +76,8 @@ namespace GameServer
 			{ "water_tile_value", 5 },
 			{ "fire_tile_value", 5 },
 			{ "grant_moves_time_in_seconds", 0 },
+			{ "battle_moves", 30 },
+			{ "battle_time_in_seconds", 180 },
 		};
 	}
 }

@@ -203,6 +203,8 @@ namespace GameServer
 					return State.OpenFreeUserChest(session);
 				case "main/purchaseFromStore":
 					return State.PurchaseFromStore(session, readInt(body, "store_id"));
+				case "main/battleResult":
+					return State.BattleResult(session, readString(body, "winner_id"), readInt(body, "chest_type"));
 				case "main/updateNick":
 					return State.UpdateNick(session, readString(body, "nick"));
 				case "leaderboard/getLeaderboard":
