@@ -64,13 +64,16 @@ namespace Tests
 			brigade.applyHealFromBreakingJewels(Cells(field, H, H, H, H, H, H));
 			Assert.Equal(field.player1.MaxHP, field.player1.HP);
 
-			// A shield of 50% halves the next hit (65 to 32, rounded down).
+			// A 20% boost for two turns raises the attack (65 to 78), a 50% shield halves it (39);
+			// the boost's badge shows the turn left.
 			int before = field.player2.HP;
+			field.player1.attackModifier.addModifier(0.2f, 2);
 			field.player2.defenseModifier.addModifier(0.5f, 1);
 			brigade.procPreTypeSkills();
-			Player.Run(0.3f);
-			Assert.Equal(before - 32, field.player2.HP);
+			Player.Run(0.6f);
+			Assert.Equal(before - 39, field.player2.HP);
 			Assert.Equal(0, field.player2.defenseModifierTurnCount);
+			Assert.Equal("1", Host.Game.Find("AttackPowerUp").transform.Find("count").GetComponent<UnityEngine.UI.Text>().text);
 		}
 
 		public static IEnumerable<object[]> Ends()
