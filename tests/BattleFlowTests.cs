@@ -44,9 +44,21 @@ namespace Tests
 			Assert.True(field.isGameActive);
 			Assert.True(field.player2.isAIPlayer);
 			Player.Run(20f);
+			// The bar follows the AI leader's strike, a little after the hit is counted.
+			Brigade(2).StopAI();
+			Player.Run(3f);
 			Assert.True(field.player1.HP < field.player1.MaxHP);
 			Assert.Equal(field.player1.HP + "/" + field.player1.MaxHP, Host.Game.Find("HPBar1").GetComponent<BattleHPBar>().hpValueLabel.text);
 			Assert.True(field.player2.BoardMoves < 30);
+
+			// Broken jewels give mana (the leader's Fire also charges Pyra), spent on ManaUseEvent.
+			for (int i = 0; i < 6; i++)
+				Events.EventManager.Instance.JewelBreakEvent(JewelType.Fire);
+			field.player1.SimulateManaUse(JewelType.Fire, 2);
+			Assert.Equal(4f, field.player1.getMana(JewelType.Fire));
+			field.player1.battleUserUpdated();
+			Player.Run(1f);
+			Assert.Equal(6f / 30f, Brigade(1).leaderCard.manaView.fillerFg.fillAmount, 3);
 		}
 
 		[Fact]
