@@ -688,6 +688,21 @@ public class BattleField : MonoBehaviour
 		gameOverAnimation.ShowReward(win.Trophies - reward.UserLoseReward, win.Gold, win.Gems, win.ChestType);
 	}
 
+	/// <summary>A battle left before its end stops listening too.</summary>
+	void OnDestroy()
+	{
+		if (EventManager.Instance)
+		{
+			EventManager.Instance.GameEndEventHandler -= OnGameEnd;
+			EventManager.Instance.BattleUserUpdateEventHandler -= OnBattleUserUpdate;
+		}
+		if (player1 != null)
+		{
+			player1.Release();
+			player2.Release();
+		}
+	}
+
 	void backToMainMenu()
 	{
 		PhotonNetwork.offlineMode = false;
