@@ -535,27 +535,35 @@ public class BattleField : MonoBehaviour
 		}
 		else
 		{
-			// The other player's deck and values come with its Photon properties.
+			// The other player's deck and values come with its Photon properties, and this
+			// player's go to it.
 			PhotonPlayer other = PhotonNetwork.otherPlayers[0];
 			player2 = new BattleUser(other.UserId, false, false) { nick = other.NickName };
+			PhotonNetwork.player.SetCustomProperties(player1.NetValues());
 			player2.ApplyNetValues(other.CustomProperties);
 		}
 		cardField.player1Brigade.SetBrigadeData(player1, cardField.player2Brigade);
-		cardField.player2Brigade.SetBrigadeData(player2, cardField.player1Brigade);
+		if (player2.ValuesSyncedOverNet)
+			setOpponentBrigade();
 		cardField.ChangeBackground(profile.ArenaLevel);
 		EventManager.Instance.GameEndEventHandler += OnGameEnd;
 		EventManager.Instance.BattleUserUpdateEventHandler += OnBattleUserUpdate;
-
-		VersusScreen versus = VersusScreen.Instance;
-		versus.SetOpponentName(player2.nick);
-		versus.SetOpponentLeaderId(player2.battleDeck.LeaderMeta.Id);
-		versus.EndAnimation();
 
 		BattleTimerRef.StartTimer(ServerConfigurableValues.Instance.BattleTimeInSeconds);
 		int grant = ServerConfigurableValues.Instance.GrantMovesTimeInSeconds;
 		if (grant > 0)
 			InvokeRepeating("grantMoves", grant, grant);
 		OnBattleUserUpdate(this, EventArgs.Empty);
+	}
+
+	/// <summary>The opponent's cards, once its deck is known; the versus screen shows who it is and ends.</summary>
+	void setOpponentBrigade()
+	{
+		cardField.player2Brigade.SetBrigadeData(player2, cardField.player1Brigade);
+		VersusScreen versus = VersusScreen.Instance;
+		versus.SetOpponentName(player2.nick);
+		versus.SetOpponentLeaderId(player2.battleDeck.LeaderMeta.Id);
+		versus.EndAnimation();
 	}
 
 	/// <summary>
@@ -600,8 +608,12 @@ public class BattleField : MonoBehaviour
 	void OnPhotonPlayerPropertiesChanged(object[] playerAndUpdatedProps)
 	{
 		var other = (PhotonPlayer)playerAndUpdatedProps[0];
-		if (other != PhotonNetwork.player && player2 != null)
-			player2.ApplyNetValues(other.CustomProperties);
+		if (other == PhotonNetwork.player || player2 == null)
+			return;
+		bool first = !player2.ValuesSyncedOverNet;
+		player2.ApplyNetValues(other.CustomProperties);
+		if (first && player2.ValuesSyncedOverNet)
+			setOpponentBrigade();
 	}
 
 	public void AddMoves(int amount, BattleUser user)

@@ -59,6 +59,12 @@ namespace Tests
 			field.player1.battleUserUpdated();
 			Player.Run(1f);
 			Assert.Equal(6f / 30f, Brigade(1).leaderCard.manaView.fillerFg.fillAmount, 3);
+
+			// Back from the background, the AI catches up: three attack tiles at least.
+			int delivered = field.player2.AttackDelivered;
+			Brigade(2).minimizeApplication();
+			Brigade(2).maximizeApplication();
+			Assert.InRange(field.player2.AttackDelivered - delivered, 30, field.player1.HP);
 		}
 
 		[Fact]
