@@ -207,6 +207,8 @@ namespace GameServer
 					return State.GetHeroOffers(session);
 				case "main/purchaseFromStore":
 					return State.PurchaseFromStore(session, readInt(body, "store_id"), readInt(body, "hero_id"), readInt(body, "hero_count"));
+				case "main/battleResult":
+					return State.BattleResult(session, readString(body, "winner_id"), readInt(body, "chest_type"));
 				case "main/inappVerifyAndReward":
 					return State.InappVerifyAndReward(session, readString(body, "transaction_id"), readString(body, "product_id"), readString(body, "receipt"));
 				case "leaderboard/getLeaderboard":
