@@ -32,6 +32,7 @@ namespace Host
 				{
 					Chat = ChatServer.ChatService.Start(0);
 					Chat.RequestLogged += line => Player.Output("[chat] " + line);
+					options.ChatUrl = Chat.BaseUrl;
 					WWW.UrlMap = ChatServer.ChatService.ClientUrl + "=" + Chat.BaseUrl.TrimEnd('/') + ";" + WWW.UrlMap;
 				}
 			}

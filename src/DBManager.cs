@@ -273,4 +273,14 @@ public static class DBManager
 		}
 		return items;
 	}
+
+	/// <summary>
+	/// The guild rules: the one GuildSettings row.
+	/// </summary>
+	public static GuildSettings GetGuildSettings()
+	{
+		DataRow row = ExecuteQuery("SELECT creation_cost, required_trophies, name_length_min, name_length_max, desc_length, members_max_limit FROM GuildSettings")[0];
+		return new GuildSettings(Convert.ToInt32(row["creation_cost"]), Convert.ToInt32(row["required_trophies"]), Convert.ToInt32(row["name_length_min"]),
+			Convert.ToInt32(row["name_length_max"]), Convert.ToInt32(row["desc_length"]), Convert.ToInt32(row["members_max_limit"]));
+	}
 }

@@ -24,6 +24,10 @@ public class GuildChatController : MonoBehaviour
 		shopUI.chatView = panel.GetComponent<FizzUI.Components.UIChatView>();
 		shopUI.chatView.EnableFetchHistory = true;
 		shopUI.chatView.EnableActionMessages = true;
+		FIZZRoom room = FIZZ.GetRoom(guildFizzRoomId);
+		if (room != null) {
+			shopUI.chatView.SetData(room);
+		}
 
 		return shopUI;
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using EnhancedUI.EnhancedScroller;
-using Privafen.Common.Responses.Data;
 
 public class GuildSearchCell : EnhancedScrollerCellView
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using EnhancedUI.EnhancedScroller;
 using System.Collections.Generic;
-using Privafen.Common.Responses.Data;
 
 public class GuildSearchScroll : MonoBehaviour, IEnhancedScrollerDelegate
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 
 public class GuildUtils : MonoBehaviour

@@ -21,7 +21,7 @@ public class JoinRequestCell : EnhancedScrollerCellView
         // The avatar key must exist in the hero table or this lookup throws.
         var heroXMLData = DBManager.GetAllHeroes()[key];
         var spriteKey = heroXMLData.AnimationId;
-        M3Utils.Instance.SetHeroThumbImage(reference.emblem, spriteKey);
+        M3Utils.Instance.SetHeroImageSprite(reference.emblem, spriteKey);
         // A player with a Facebook id gets the profile picture, with the hero thumbnail as
         // placeholder until it loads.
         if (!string.IsNullOrEmpty(this.request.FbId))

@@ -58,7 +58,7 @@ public class JoinRequestPopup : BasePopup
         myGuildController.SetGuild(profile.Guild);
         myGuildController.SetScroll((GuildConstants.GuildUICreation)profile.GetRole());
         // The accepted player is messaged directly so their client can pick up the new guild.
-        M3FriendlyBattleController.SendMessageToUser (member.FizzId, "……GUILD REQUEST ACCEPT");
+        M3FriendlyBattleController.SendMessageToUser (member.FizzId, M3FriendlyBattleController.COMMAND_GUILD_ACCEPT);
     }
 
     void FailAccept()

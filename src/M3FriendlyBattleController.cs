@@ -1,13 +1,10 @@
 using System;
 using UnityEngine;
-using AssemblyCSharp;
 using PELRERO;
 using PELRERO.Requests;
 using PELRERO.Actions;
 using PELRERO.Events;
-using PELRERO.Entities;
 using ObvaTix;
-using ObvaTix.Config;
 using FizzUI.Core;
 /// <summary>
 /// Runs the friendly battle handshake over chat messages. The challenger opens a hidden two-player

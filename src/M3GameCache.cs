@@ -284,6 +284,19 @@ public class M3GameCache {
 		return ChestType.NONE;
 	}
 
+	/// <summary>
+	/// The kind of friendly battle being set up (M3FriendlyBattleController.FriendlyBattleType); NONE when none.
+	/// </summary>
+	public static void SetFriendlyBattleType(M3FriendlyBattleController.FriendlyBattleType type)
+	{
+		sharedSceneData["FRIENDLY_BATTLE_TYPE"] = type;
+	}
+
+	public static bool GetIsFriendlyBattle()
+	{
+		return sharedSceneData.ContainsKey("FRIENDLY_BATTLE_TYPE") && (M3FriendlyBattleController.FriendlyBattleType)sharedSceneData["FRIENDLY_BATTLE_TYPE"] != M3FriendlyBattleController.FriendlyBattleType.NONE;
+	}
+
 	public static void SetLeaderboardReloadFlag(bool isReloadRequired)
 	{
 		sharedSceneData[KEY_RELOAD_LEADERBOARD] = isReloadRequired;

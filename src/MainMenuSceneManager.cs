@@ -434,6 +434,13 @@ public class MainMenuSceneManager : MonoBehaviour {
     SoundManager.PlaySoundUI("General_Taps");
   }
 
+  /// <summary>
+  /// Loads the battle scene once a friendly battle's players are paired (VersusScreen).
+  /// </summary>
+  public void LoadBattleFieldScene() {
+    throw new System.NotImplementedException("issue L");
+  }
+
   public void OnFizzClosed() {
     OnBattlePressed(null);
   }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Privafen.Common.Responses.Data;
 using EnhancedUI.EnhancedScroller;
 
 /// <summary>

@@ -25,6 +25,7 @@ public class UserProfile
 	int _lastStarChestReceivedTime;
 	float _aiAttackFrequency;
 	bool _isFBConnected;
+	GuildData _guild;
 
 	public UserProfile()
 	{
@@ -52,6 +53,7 @@ public class UserProfile
 		_lastStarChestReceivedTime = other._lastStarChestReceivedTime;
 		_aiAttackFrequency = other._aiAttackFrequency;
 		_isFBConnected = other._isFBConnected;
+		_guild = other._guild;
 	}
 
 	public static UserProfile GetUserProfile()
@@ -93,6 +95,41 @@ public class UserProfile
 	/// </summary>
 	public float AIAttackFrequency { get { return _aiAttackFrequency; } }
 	public bool IsFBConnected { get { return _isFBConnected; } }
+	/// <summary>
+	/// The player's guild, null when in none.
+	/// </summary>
+	public GuildData Guild { get { return _guild; } }
+	#endregion
+
+	#region Guild
+	public void SetGuild(GuildData guild)
+	{
+		_guild = guild;
+	}
+
+	/// <summary>
+	/// The player's GuildConstants.Role in its guild as a number, 0 (None) when in no guild.
+	/// </summary>
+	public int GetRole()
+	{
+		if (_guild == null || !_guild.Members.ContainsKey(_userId))
+			return (int)GuildConstants.Role.None;
+		return (int)_guild.Members[_userId].Role;
+	}
+
+	/// <summary>
+	/// Whether the player may found a guild: in none yet, with the trophies and the gems the settings ask.
+	/// </summary>
+	public GuildConstants.Validation CanCreateGuild(GuildSettings settings)
+	{
+		if (_guild != null)
+			return GuildConstants.Validation.AlreadyInGuild;
+		if (_trophies < settings.RequiredTrophies)
+			return GuildConstants.Validation.NotEnoughLevel;
+		if (_gems < settings.CreationCost)
+			return GuildConstants.Validation.NotEnoughGems;
+		return GuildConstants.Validation.OK;
+	}
 	#endregion
 
 	#region Local changes
@@ -153,6 +190,7 @@ public class UserProfile
 		_lastStarChestReceivedTime = 0;
 		_aiAttackFrequency = 1.2f;
 		_isFBConnected = false;
+		_guild = null;
 	}
 	#endregion
 
@@ -194,6 +232,8 @@ public class UserProfile
 			profile._aiAttackFrequency = Convert.ToSingle(dict["ai_attack_frequency"]);
 		if (dict.ContainsKey("is_fb_connected"))
 			profile._isFBConnected = Convert.ToBoolean(dict["is_fb_connected"]);
+		if (dict.ContainsKey("guild") && dict["guild"] is Dictionary<string, object>)
+			profile._guild = new GuildData((Dictionary<string, object>)dict["guild"]);
 		return profile;
 	}
 }

@@ -57,7 +57,7 @@ public class VersusScreen : MonoBehaviour {
 
         //set profile picture 
         if (userProfile != null) {
-            M3Utils.Instance.SetHeroThumbImage(player1DP, M3GameCache.GetDefaultBattleDeck().LeaderMeta.AnimationId);
+            M3Utils.Instance.SetHeroImageSprite(player1DP, M3GameCache.GetDefaultBattleDeck().LeaderMeta.AnimationId);
         }
 
         if (mainMenuSceneManager == null) {

@@ -249,4 +249,85 @@ public class WebAPIManager
 		return sendRequest(APIContextManager.URL_MAIN, API_INAPP_VERIFY_AND_REWARD, parameters, callback);
 	}
 	#endregion
+	#region Guilds
+	/// <summary>
+	/// The guild calls; fizzId is the player's chat user, whom the guild's chat room takes in.
+	/// </summary>
+	public static void CreateGuild(string name, string desc, int guildType, int emblemId, int requiredTrophies, string fizzId, Action<Dictionary<string, object>> callback)
+	{
+		Dictionary<string, object> parameters = guildParameters(name, desc, guildType, emblemId, requiredTrophies);
+		parameters["fizz_id"] = fizzId;
+		sendRequest(APIContextManager.URL_MAIN, "createGuild", parameters, callback);
+	}
+
+	public static void UpdateGuild(string name, string desc, int guildType, int emblemId, int requiredTrophies, Action<Dictionary<string, object>> callback)
+	{
+		sendRequest(APIContextManager.URL_MAIN, "updateGuild", guildParameters(name, desc, guildType, emblemId, requiredTrophies), callback);
+	}
+
+	static Dictionary<string, object> guildParameters(string name, string desc, int guildType, int emblemId, int requiredTrophies)
+	{
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		parameters["name"] = name;
+		parameters["desc"] = desc;
+		parameters["guild_type"] = guildType;
+		parameters["emblem_id"] = emblemId;
+		parameters["required_trophies"] = requiredTrophies;
+		return parameters;
+	}
+
+	public static void SearchGuild(string name, Action<Dictionary<string, object>> callback)
+	{
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		parameters["name"] = name;
+		sendRequest(APIContextManager.URL_MAIN, "searchGuild", parameters, callback);
+	}
+
+	public static void GetTopGuilds(Action<Dictionary<string, object>> callback)
+	{
+		sendRequest(APIContextManager.URL_MAIN, "getTopGuilds", null, callback);
+	}
+
+	public static void GetGuildInfo(int guildId, Action<Dictionary<string, object>> callback)
+	{
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		parameters["guild_id"] = guildId;
+		sendRequest(APIContextManager.URL_MAIN, "getGuildInfo", parameters, callback);
+	}
+
+	/// <summary>
+	/// Joins an open guild, or asks to join a closed one.
+	/// </summary>
+	public static void JoinGuild(int guildId, string fizzId, Action<Dictionary<string, object>> callback)
+	{
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		parameters["guild_id"] = guildId;
+		parameters["fizz_id"] = fizzId;
+		sendRequest(APIContextManager.URL_MAIN, "joinGuild", parameters, callback);
+	}
+
+	public static void LeaveGuild(Action<Dictionary<string, object>> callback)
+	{
+		sendRequest(APIContextManager.URL_MAIN, "leaveGuild", null, callback);
+	}
+
+	public static void DeleteGuild(Action<Dictionary<string, object>> callback)
+	{
+		sendRequest(APIContextManager.URL_MAIN, "deleteGuild", null, callback);
+	}
+
+	public static void AcceptGuild(int[] requestIds, Action<Dictionary<string, object>> callback)
+	{
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		parameters["request_ids"] = requestIds;
+		sendRequest(APIContextManager.URL_MAIN, "acceptGuild", parameters, callback);
+	}
+
+	public static void RejectGuild(int[] requestIds, Action<Dictionary<string, object>> callback)
+	{
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		parameters["request_ids"] = requestIds;
+		sendRequest(APIContextManager.URL_MAIN, "rejectGuild", parameters, callback);
+	}
+	#endregion
 }

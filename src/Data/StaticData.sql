@@ -401,3 +401,16 @@ INSERT INTO StoreInapp (id, product_id, description, reward_gems) VALUES (33, 'c
 INSERT INTO StoreInapp (id, product_id, description, reward_gems) VALUES (34, 'com.match3.inapp30', 'Box of Gems', 2500);
 INSERT INTO StoreInapp (id, product_id, description, reward_gems) VALUES (35, 'com.match3.inapp50', 'Chest of Gems', 6500);
 INSERT INTO StoreInapp (id, product_id, description, reward_gems) VALUES (36, 'com.match3.inapp100', 'Vault of Gems', 14000);
+
+-- Guild rules (one row): the gems creating a guild costs and the trophies it needs, the name's
+-- length range, the description's length, and how many members a guild holds.
+CREATE TABLE GuildSettings (
+	id INTEGER PRIMARY KEY,
+	creation_cost INTEGER NOT NULL,
+	required_trophies INTEGER NOT NULL,
+	name_length_min INTEGER NOT NULL,
+	name_length_max INTEGER NOT NULL,
+	desc_length INTEGER NOT NULL,
+	members_max_limit INTEGER NOT NULL
+);
+INSERT INTO GuildSettings (id, creation_cost, required_trophies, name_length_min, name_length_max, desc_length, members_max_limit) VALUES (1, 40, 0, 3, 15, 100, 50);

@@ -15,6 +15,7 @@ namespace Events
 		public event EventHandler InternetReconnectedHandler;
 		public event EventHandler GameStartEventHandler;
 		public event EventHandler<JewelBreakEventArgs> JewelBreakEventHandler;
+		public event EventHandler<GuildEventArguments> GuildListRefreshCommandEventHandler;
 
 		public static EventManager Instance
 		{
@@ -54,12 +55,22 @@ namespace Events
 				JewelBreakEventHandler(this, new JewelBreakEventArgs(type));
 		}
 
+		/// <summary>
+		/// A guild refresh came over chat, in the given room.
+		/// </summary>
+		public void GuildListRefreshCommandEvent(string fizzRoomId)
+		{
+			if (GuildListRefreshCommandEventHandler != null)
+				GuildListRefreshCommandEventHandler(this, new GuildEventArguments(fizzRoomId));
+		}
+
 		public void Clear()
 		{
 			InternetDisconnectedHandler = null;
 			InternetReconnectedHandler = null;
 			GameStartEventHandler = null;
 			JewelBreakEventHandler = null;
+			GuildListRefreshCommandEventHandler = null;
 		}
 	}
 }

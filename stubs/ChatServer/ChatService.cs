@@ -1,8 +1,9 @@
 // Stands in for the chat service the chat library (src/PELRERO) talks to: HTTP on 127.0.0.1.
 // "api/sdk/v0.5/create_anonymous_user" signs a device in (same device, same chat user); the socket
 // is carried over "socket/connect", "socket/emit" (an event with its acknowledgement) and
-// "socket/poll" (the events pushed to the user since the last poll). Users, rooms and messages are
-// kept in memory.
+// "socket/poll" (the events pushed to the user since the last poll). The game's server makes its
+// rooms (a guild's) and puts app users in and out of them under "api/rooms/". Users, rooms and
+// messages are kept in memory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -127,6 +128,13 @@ namespace ChatServer
 			switch (path)
 			{
 				case "api/sdk/v0.5/create_anonymous_user": return createAnonymousUser(body);
+				case "api/rooms/create": return serverCreateRoom(body);
+				case "api/rooms/join": return serverRoomMember(body, true);
+				case "api/rooms/leave": return serverRoomMember(body, false);
+				case "api/rooms/delete":
+					// The room is kept, emptied, so room ids stay unique.
+					foreach (Room r in rooms.Where(r => r.RoomId == (string)body["roomID"])) r.Members.Clear();
+					return new JsonObject { ["errorCode"] = 0 };
 				case "socket/connect":
 				case "socket/poll":
 				case "socket/disconnect":
@@ -194,6 +202,45 @@ namespace ChatServer
 				["user_id"] = user.AppUserId,
 				["nick"] = user.Nick,
 			};
+		}
+
+		/// <summary>The chat user of an app user (the game's user id), made if it has not signed in yet.</summary>
+		User appUser(string appUserId)
+		{
+			User user = users.FirstOrDefault(u => u.AppUserId == appUserId);
+			if (user == null)
+			{
+				user = new User { FizzId = (users.Count + 1).ToString(), AppUserId = appUserId, Nick = "Guest" + (users.Count + 1) };
+				users.Add(user);
+			}
+			return user;
+		}
+
+		/// <summary>A game room made by the game's server (a guild's) for the app users named; each is told of it.</summary>
+		JsonObject serverCreateRoom(JsonObject body)
+		{
+			var room = new Room { RoomId = "room" + (rooms.Count + 1), Name = (string)body["name"] ?? string.Empty, Type = 11 };
+			rooms.Add(room);
+			foreach (JsonNode id in (JsonArray)body["users"] ?? new JsonArray())
+				serverRoomMember(new JsonObject { ["roomID"] = room.RoomId, ["user"] = (string)id }, true);
+			return new JsonObject { ["errorCode"] = 0, ["roomID"] = room.RoomId };
+		}
+
+		/// <summary>The game's server puts an app user in a room (who is told of it) or takes one out.</summary>
+		JsonObject serverRoomMember(JsonObject body, bool join)
+		{
+			Room room = rooms.FirstOrDefault(r => r.RoomId == (string)body["roomID"]);
+			if (room == null)
+				return error(701, "room not found");
+			User user = appUser((string)body["user"]);
+			if (!join)
+				room.Members.Remove(user);
+			else if (!room.Members.Contains(user))
+			{
+				room.Members.Add(user);
+				push(user, "onJoinRoom", new JsonObject { ["room"] = roomJson(room) });
+			}
+			return new JsonObject { ["errorCode"] = 0 };
 		}
 
 		static JsonObject roomJson(Room room)

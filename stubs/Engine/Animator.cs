@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.Animator: nothing is animated; the animator holds the integer
-// parameters the game sets, by their hashed names.
+// (and bool) parameters the game sets, by their hashed names.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -20,5 +20,7 @@ namespace UnityEngine
 		}
 
 		public void SetInteger(int id, int value) { integers[id] = value; }
+		public void SetInteger(string name, int value) { integers[StringToHash(name)] = value; }
+		public void SetBool(string name, bool value) { integers[StringToHash(name)] = value ? 1 : 0; }
 	}
 }

@@ -151,7 +151,7 @@ namespace UnityEngine.UI
 		public Text textComponent { get; set; }
 		public Graphic placeholder { get; set; }
 		public bool isFocused { get; set; }
-		public string text { get { return text_; } set { string v = value ?? string.Empty; if (v != text_) { text_ = v; onValueChanged.Invoke(v); } } }
+		public string text { get { return text_; } set { string v = value ?? string.Empty; if (v != text_) { text_ = v; if (textComponent != null) textComponent.text = v; onValueChanged.Invoke(v); } } }
 		public void ActivateInputField() { isFocused = true; }
 		public void DeactivateInputField() { isFocused = false; }
 	}

@@ -610,6 +610,7 @@ namespace GameServer
 				{ "ai_attack_frequency", account.AIAttackFrequency },
 				{ "is_fb_connected", !string.IsNullOrEmpty(account.FacebookId) },
 				{ "leader_id", account.LeaderId },
+				{ "guild", profileGuild(account) },
 			};
 		}
 

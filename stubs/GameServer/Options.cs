@@ -26,6 +26,10 @@ namespace GameServer
 		public bool PreMaintenance;
 		public string PreMaintenanceMessage = "The game will go down for maintenance soon.";
 
+		/// <summary>The chat service's stand-in ("http://127.0.0.1:PORT/"), where guilds get their chat
+		/// rooms; none when null.</summary>
+		public string ChatUrl;
+
 		/// <summary>Location of a new account (the local leaderboard's name).</summary>
 		public string DefaultLocation = "United_States";
 		public int StartGold = 100;

@@ -1,7 +1,9 @@
 // Stands in for the game's server, run on its own (two players): the real clock, flags for the
 // gates. Usage: dotnet run --project stubs/GameServer -- [--port N] [--data DIR] [--maintenance]
 //   [--force-update] [--min-version V] [--pre-maintenance] [--location NAME] [--start-cards N] [--chat]
+//   [--chat-url URL]
 // --chat: chat is on (is_chat_enabled); start the chat service's stand-in too (stubs/ChatServer).
+// --chat-url: that chat stand-in's address, where guilds get their chat rooms.
 using System;
 using System.Threading;
 
@@ -26,9 +28,10 @@ namespace GameServer
 					case "--location": options.DefaultLocation = args[++i]; break;
 					case "--start-cards": options.StartCards = int.Parse(args[++i]); break;
 					case "--chat": options.Config["is_chat_enabled"] = true; break;
+					case "--chat-url": options.ChatUrl = args[++i]; break;
 					default:
 						Console.Error.WriteLine("unknown option " + args[i]);
-						Console.Error.WriteLine("options: --port N, --data DIR, --maintenance, --force-update, --min-version V, --pre-maintenance, --location NAME, --start-cards N, --chat");
+						Console.Error.WriteLine("options: --port N, --data DIR, --maintenance, --force-update, --min-version V, --pre-maintenance, --location NAME, --start-cards N, --chat, --chat-url URL");
 						return 2;
 				}
 			}

@@ -209,6 +209,26 @@ namespace GameServer
 					return State.PurchaseFromStore(session, readInt(body, "store_id"), readInt(body, "hero_id"), readInt(body, "hero_count"));
 				case "main/inappVerifyAndReward":
 					return State.InappVerifyAndReward(session, readString(body, "transaction_id"), readString(body, "product_id"), readString(body, "receipt"));
+				case "main/createGuild":
+					return State.CreateGuild(session, readString(body, "name"), readString(body, "desc"), readInt(body, "guild_type"), readInt(body, "emblem_id"), readInt(body, "required_trophies"), readString(body, "fizz_id"));
+				case "main/updateGuild":
+					return State.UpdateGuild(session, readString(body, "name"), readString(body, "desc"), readInt(body, "guild_type"), readInt(body, "emblem_id"), readInt(body, "required_trophies"));
+				case "main/searchGuild":
+					return State.SearchGuild(session, readString(body, "name"));
+				case "main/getTopGuilds":
+					return State.GetTopGuilds(session);
+				case "main/getGuildInfo":
+					return State.GetGuildInfo(session, readInt(body, "guild_id"));
+				case "main/joinGuild":
+					return State.JoinGuild(session, readInt(body, "guild_id"), readString(body, "fizz_id"));
+				case "main/leaveGuild":
+					return State.LeaveGuild(session);
+				case "main/deleteGuild":
+					return State.DeleteGuild(session);
+				case "main/acceptGuild":
+					return State.AcceptGuild(session, readIntArray(body, "request_ids"));
+				case "main/rejectGuild":
+					return State.RejectGuild(session, readIntArray(body, "request_ids"));
 				case "leaderboard/getLeaderboard":
 					return State.GetLeaderboard(session, readString(body, "names"));
 				case "auth/createSession":

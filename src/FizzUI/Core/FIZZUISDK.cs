@@ -13,7 +13,7 @@ namespace FizzUI.Core
     /// The chat screen's root. It exists only once chat is started, so Instance is null while chat
     /// is not started; it is kept across scenes and its screen stays hidden until opened. The screen
     /// lists the player's rooms (a button each, named FizzRoom_ROOMID) and shows the room picked
-    /// in its chat view. onFizzClose runs when the screen closes.
+    /// in its chat view; its guild part is GuildController (prefab "Prefabs/Guild"). onFizzClose runs when the screen closes.
     /// </summary>
     public class FIZZUISDK : MonoBehaviour
     {
@@ -43,7 +43,7 @@ namespace FizzUI.Core
 
         /// <summary>
         /// The chat screen's root, made the first time: the hidden screen with its room list, its
-        /// chat view (messages and input) and its close button.
+        /// chat view (messages and input), its close button and its guild part.
         /// </summary>
         public static FIZZUISDK Create()
         {
@@ -61,6 +61,7 @@ namespace FizzUI.Core
             chatView.messageInput = Child(view.transform, "FizzChatInput").AddComponent<InputField>();
             chatView.EnableFetchHistory = true;
             Button close = Child(screen.transform, "FizzCloseButton").AddComponent<Button>();
+            Instantiate(Resources.Load<GameObject>("Prefabs/Guild"), screen.transform, false);
             screen.SetActive(false);
 
             FIZZUISDK sdk = root.AddComponent<FIZZUISDK>();

@@ -5,7 +5,7 @@ using EnhancedUI.EnhancedScroller;
 /// <summary>
 /// Scroller delegate that lists a guild's members with fixed 220-unit rows.
 /// </summary>
-public class GuildInfoScroll : MonoBehaviour, IEnhancedScrollerDelegate
+public class MyGuildScroll : MonoBehaviour, IEnhancedScrollerDelegate
 {
     private GameObject cachedCell = null;
 
@@ -42,7 +42,7 @@ public class GuildInfoScroll : MonoBehaviour, IEnhancedScrollerDelegate
         return go.GetComponent<GuildInfoCell>();
     }
 
-    public void SetData(Dictionary<string, GuildMember> membersDic)
+    public void SetData(Dictionary<string, GuildMember> membersDic, GuildConstants.GuildUICreation creation, MyGuildController controller)
     {
         // Members are copied out of the dictionary, so row order follows the dictionary's
         // enumeration order.

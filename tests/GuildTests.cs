@@ -1,0 +1,183 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Text;
+using System.Text.Json.Nodes;
+using EngineStandIn;
+using PELRERO;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>Guilds (issue N): a returning player in the main menu with chat on, the guild part of
+	/// the chat screen; the other player is driven through the server stand-in's state and the chat
+	/// service's socket protocol directly, as in ChatTests.</summary>
+	[Collection("game")]
+	public class GuildTests : System.IDisposable
+	{
+		static readonly HttpClient http = new HttpClient();
+
+		/// <summary>Destroys the scene and the chat screen, so their chat views and controllers leave the chat library's static events.</summary>
+		public void Dispose()
+		{
+			Player.LoadSceneNow("none");
+			if (FizzUI.Core.FIZZUISDK.Instance != null) Player.DestroyNow(FizzUI.Core.FIZZUISDK.Instance.gameObject);
+		}
+
+		static GameServer.Server GuildsOpen()
+		{
+			typeof(FIZZ).Assembly.GetType("PELRERO.Managers.FIZZUserManager").GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			var options = new GameServer.Options();
+			options.Config["is_chat_enabled"] = true;
+			GameServer.Server server = Fresh.Game(5, options);
+			server.State.SelectLeader(UserPreferenceManager.GetUserSession(), 13);
+			UserPreferenceManager.SetIsLeaderSelected();
+			BaseTutorialController.SkipTutorial();
+			Fresh.Restart();
+			Player.LoadSceneNow("Loading");
+			Player.Run(5);
+			Host.Game.Send(Host.Game.Find("MainMenu"), "OnFizzPressed", null);
+			Player.Run(1);
+			return server;
+		}
+
+		static JsonObject Post(string path, JsonObject body)
+		{
+			var content = new StringContent(body.ToJsonString(), Encoding.UTF8, "application/json");
+			return (JsonObject)JsonNode.Parse(http.PostAsync(Host.Game.Chat.BaseUrl + path, content).Result.Content.ReadAsStringAsync().Result);
+		}
+
+		static JsonObject Emit(string token, string eventName, JsonObject data)
+		{
+			return Post("socket/emit", new JsonObject { ["token"] = token, ["event"] = eventName, ["data"] = data.ToJsonString() });
+		}
+
+		static JsonObject Action(string roomId, int type, string field, string text)
+		{
+			return new JsonObject { ["roomID"] = roomId, ["extensions"] = new JsonArray(new JsonObject { ["id"] = type, ["fields"] = new JsonObject { [field] = text } }) };
+		}
+
+		/// <summary>The custom actions pushed to the other player since it last looked.</summary>
+		static List<string> CustomActions(string token)
+		{
+			var events = (JsonArray)Post("socket/poll", new JsonObject { ["token"] = token })["events"];
+			return events.Where(e => (string)e["event"] == "onAction").Select(e => JsonNode.Parse((string)e["data"])["extensions"][0]["fields"]["data"])
+				.Where(d => d != null).Select(d => (string)d).ToList();
+		}
+
+		/// <summary>Another player with its leader, signed in to the chat (its game user id is its device).</summary>
+		static (string session, string id, string token, string fizzId, string nick) Other(GameServer.Server server)
+		{
+			var user = (Dictionary<string, object>)server.State.CreateSession("android")["user"];
+			string session = (string)user["session_id"], id = (string)user["id"];
+			server.State.SelectLeader(session, 13);
+			JsonObject chat = Post("api/sdk/v0.5/create_anonymous_user", new JsonObject { ["appId"] = "a", ["appSecret"] = "s", ["deviceId"] = id });
+			Post("socket/connect", new JsonObject { ["token"] = (string)chat["token"] });
+			return (session, id, (string)chat["token"], (string)chat["fizz_id"], (string)chat["nick"]);
+		}
+
+		static void Create(string name, bool closed = false)
+		{
+			Host.Game.Command("click GuildCreateNewButton");
+			Player.Run(1);
+			if (closed) Host.Game.Command("send GuildCreate ClanTypeRight");
+			Host.Game.Command("type GuildNameInput " + name);
+			Host.Game.Command("click GuildCreateButton");
+			Player.Run(2);
+		}
+
+		static bool Shows(string line)
+		{
+			return Host.Game.Tree().Any(l => l.Trim() == line);
+		}
+
+		[Fact]
+		public void CreatingTakesTheGemsAndOpensTheGuildWithItsChat()
+		{
+			GameServer.Server server = GuildsOpen();
+			Create("Dragons");
+
+			UserProfile profile = UserProfile.GetUserProfile();
+			Assert.Equal("Dragons", profile.Guild.Name);
+			Assert.Equal(10, profile.Gems);
+			Assert.Equal(10, server.State.FindAccount(profile.UserId).Gems);
+			Assert.True(Shows("role \"Leader\""));
+			Host.Game.Command("type GuildChatInput hello");
+			Player.Run(1);
+			Assert.True(Shows("ChatCellMessage \"" + FIZZ.GetUserProfile().Nick + ": hello\""));
+			Assert.NotNull(FIZZ.GetRoom(profile.Guild.FizzRoomId));
+		}
+
+		[Theory]
+		[InlineData(" ab ", 50, "The guild name must be 3 to 15 characters long.")]
+		[InlineData("Bad!Name", 50, "The guild name may only hold letters, numbers and spaces.")]
+		[InlineData("Dragons", 39, "You do not have enough gems. Get more in the shop.")]
+		public void CreatingIsRefusedOutsideTheRules(string name, int gems, string message)
+		{
+			GameServer.Server server = GuildsOpen();
+			UserProfile.GetUserProfile().AddGems(gems - UserProfile.GetUserProfile().Gems);
+			Create(name);
+
+			Assert.Null(UserProfile.GetUserProfile().Guild);
+			Assert.Contains(Host.Game.Tree(), l => l.Contains(message));
+			Assert.DoesNotContain(server.State.Accounts, a => a.GuildId != 0);
+		}
+
+		[Fact]
+		public void ASearchFindsAnOpenGuildWhichThePlayerJoinsAndLeaves()
+		{
+			GameServer.Server server = GuildsOpen();
+			var other = Other(server);
+			int id = (int)((Dictionary<string, object>)server.State.CreateGuild(other.session, "Knights", string.Empty, GameServer.GameState.GuildOpen, 0, 0, other.fizzId)["guild"])["id"];
+			server.State.CreateGuild(Other(server).session, "Pirates", string.Empty, GameServer.GameState.GuildOpen, 0, 0, string.Empty);
+
+			Host.Game.Command("type GuildSearchInput kni");
+			Host.Game.Command("click GuildSearchButton");
+			Player.Run(1);
+			Assert.Single(Host.Game.Find("GuildSearchResults").transform.Cast<UnityEngine.Transform>());
+			Host.Game.Find("GuildSearchResults").transform.GetChild(0).GetComponent<GuildCellEvent>().GuildSearchCellClicked();
+			Player.Run(1);
+			Host.Game.Command("click GuildJoinButton");
+			Player.Run(2);
+
+			Assert.Equal(id, UserProfile.GetUserProfile().Guild.Id);
+			Assert.True(Shows("memberName \"" + UserProfile.GetUserProfile().Nick + "\"") && Shows("memberName \"Guest" + other.id + "\""));
+			Assert.Contains(M3FriendlyBattleController.COMMAND_GUILD_LIST_REFRESH, CustomActions(other.token));
+
+			Host.Game.Command("click GuildLeaveButton");
+			Player.Run(2);
+			Assert.Null(UserProfile.GetUserProfile().Guild);
+			Assert.True(Host.Game.Find("NoGuild").activeInHierarchy);
+			Assert.Equal(0, server.State.FindAccount(UserProfile.GetUserProfile().UserId).GuildId);
+		}
+
+		[Fact]
+		public void TheLeaderAcceptsARequestToTheClosedGuildAndBothChatThere()
+		{
+			GameServer.Server server = GuildsOpen();
+			var other = Other(server);
+			Create("Wolves", closed: true);
+			GuildData guild = UserProfile.GetUserProfile().Guild;
+			Assert.Equal(GuildConstants.GuildType.Close, guild.GuildType);
+
+			Assert.True(server.State.JoinGuild(other.session, guild.Id, other.fizzId).ContainsKey("requested"));
+			string privateRoom = (string)Emit(other.token, "createRoom", new JsonObject { ["type"] = 101, ["users"] = new JsonArray(FIZZ.GetUserProfile().FizzId) })["room"]["roomID"];
+			Emit(other.token, "sendAction", Action(privateRoom, 11, "data", M3FriendlyBattleController.COMMAND_GUILD_REQUEST_REFRESH));
+			Player.Run(2);
+			Assert.True(Shows("notificationCount \"1\""));
+
+			Host.Game.Command("click GuildRequestsButton");
+			Player.Run(1);
+			Host.Game.Command("click JoinRequestAccept");
+			Player.Run(2);
+			Assert.Equal(guild.Id, server.State.FindAccount(other.id).GuildId);
+			Assert.Contains(M3FriendlyBattleController.COMMAND_GUILD_ACCEPT, CustomActions(other.token));
+			Assert.True(Shows("memberName \"Guest" + other.id + "\""));
+
+			Emit(other.token, "sendAction", Action(guild.FizzRoomId, 1, "message", "hi"));
+			Player.Run(1);
+			Assert.True(Shows("ChatCellMessage \"" + other.nick + ": hi\""));
+		}
+	}
+}
