@@ -69,6 +69,7 @@ public class MyGuildController : MonoBehaviour
 			guildChat.Populate();
 	}
 
+	/// <summary>The page's details, and the join requests badge, from the guild.</summary>
 	public void SetGuild(GuildData guild)
 	{
 		this.guild = guild;
@@ -80,6 +81,8 @@ public class MyGuildController : MonoBehaviour
 		references.guildTag.text = "#" + guild.Id;
 		references.requiredTophies.text = guild.RequiredTrophies.ToString();
 		GuildUtils.SetEmblem(references.emblemOuter, references.emblemInner, references.emblem, guild.EmblemId);
+		if (joinRequestController != null)
+			joinRequestController.Refresh();
 	}
 
 	public void SetScroll(GuildConstants.GuildUICreation creation)
@@ -90,10 +93,7 @@ public class MyGuildController : MonoBehaviour
 	/// <summary>The page and the join requests badge from the profile's guild.</summary>
 	public void Refresh()
 	{
-		if (UserProfile.GetUserProfile().Guild != null)
-			SetGuild(UserProfile.GetUserProfile().Guild);
-		if (joinRequestController != null)
-			joinRequestController.Refresh();
+		SetGuild(UserProfile.GetUserProfile().Guild ?? guild);
 	}
 
 	/*******************

@@ -18,6 +18,6 @@ public class PhotonEventsHelper : MonoBehaviour
 
 	public void JoinLobby()
 	{
-		throw new NotImplementedException("issue O");
+		throw new NotImplementedException("issue L");
 	}
 }
