@@ -294,97 +294,6 @@ namespace Host
 			} } } },
 		};
 
-		/// <summary>The chat screen's guild part: the no-guild view (search, top guilds, create) and
-		/// the container of the player's own guild page, both hidden until the controller picks one.</summary>
-		static void GuildPanel(GameObject go)
-		{
-			GuildController guild = go.GetComponent<GuildController>();
-			guild.noGuild = Child(go, "NoGuild");
-			guild.myGuildContainer = Child(go, "MyGuildContainer");
-			GameObject search = Child(guild.noGuild, "GuildSearch", "GuildSearchController", "GuildSearchReference", "GuildSearchEvent");
-			GuildSearchController searchController = search.GetComponent<GuildSearchController>();
-			searchController.reference = search.GetComponent<GuildSearchReference>();
-			searchController.reference.searchText = TextInput(search, "GuildSearchInput", "searchText");
-			GameObject noResults = Label(search, "noSearchResults", "No guild found");
-			noResults.SetActive(false);
-			searchController.reference.noSearchResults = noResults.GetComponent<UnityEngine.UI.Text>();
-			searchController.scroll = Child(search, "GuildSearchResults", "GuildSearchScroll", "EnhancedUI.EnhancedScroller.EnhancedScroller").GetComponent<GuildSearchScroll>();
-			searchController.guildController = guild;
-			search.GetComponent<GuildSearchEvent>().controller = searchController;
-			Btn(search, "GuildSearchButton", search.GetComponent<GuildSearchEvent>().SearchGuild);
-			GameObject top = Child(guild.noGuild, "TopGuilds", "TopGuildsController");
-			guild.topGuildsController = top.GetComponent<TopGuildsController>();
-			guild.topGuildsController.scroll = Child(top, "TopGuildsList", "GuildSearchScroll", "EnhancedUI.EnhancedScroller.EnhancedScroller").GetComponent<GuildSearchScroll>();
-			guild.topGuildsController.guildController = guild;
-			Btn(guild.noGuild, "GuildCreateNewButton", guild.ShowCreateGuild);
-			guild.noGuild.SetActive(false);
-			guild.myGuildContainer.SetActive(false);
-		}
-
-		/// <summary>A guild's page: its members and its buttons, as MyGuildReferences links them; the
-		/// join requests button carries its badge.</summary>
-		static void MyGuildPage(GameObject go)
-		{
-			MyGuildController page = go.GetComponent<MyGuildController>();
-			MyGuildReferences references = go.GetComponent<MyGuildReferences>();
-			page.references = references;
-			references.scroll = Child(go, "GuildMembers", "MyGuildScroll", "EnhancedUI.EnhancedScroller.EnhancedScroller").GetComponent<MyGuildScroll>();
-			references.join = Btn(go, "GuildJoinButton", page.Join);
-			references.request = Btn(go, "GuildRequestButton", page.Request);
-			references.leave = Btn(go, "GuildLeaveButton", page.Leave);
-			references.delete = Btn(go, "GuildDeleteButton", page.Delete);
-			references.settingsBtn = Btn(go, "GuildEditButton", page.EditGuild);
-			GameObject requests = Child(go, "GuildRequestsButton", "UnityEngine.UI.Button", "UnityEngine.UI.Image", "JoinRequestController", "JoinRequestReference");
-			JoinRequestController requestsController = requests.GetComponent<JoinRequestController>();
-			requestsController.reference = requests.GetComponent<JoinRequestReference>();
-			requestsController.reference.notificationCount = Child(Child(requests, "badge"), "notificationCount", "UnityEngine.UI.Text").GetComponent<UnityEngine.UI.Text>();
-			requests.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(requestsController.ShowNotifcations);
-			references.joindRequestsBtn = requests;
-			references.friendlyBattleGuild = Child(go, "friendlyBattleGuild");
-			references.friendlyBattleGuild.SetActive(false);
-		}
-
-		/// <summary>The create or edit guild form: name and description fields, the emblem, trophies
-		/// and type pickers, create, update and cancel.</summary>
-		static void GuildCreateForm(GameObject go)
-		{
-			GuildCreateController controller = go.GetComponent<GuildCreateController>();
-			GuildCreateEvent events = go.GetComponent<GuildCreateEvent>();
-			events.controller = controller;
-			GameObject form = Child(go, "GuildCreateView", "GuildCreateView", "GuildCreateReferences");
-			GuildCreateView view = form.GetComponent<GuildCreateView>();
-			view.references = form.GetComponent<GuildCreateReferences>();
-			controller.view = view;
-			view.references.guildName = TextInput(form, "GuildNameInput", "guildName");
-			view.references.description = TextInput(form, "GuildDescInput", "description");
-			view.references.CreateBtn = Btn(form, "GuildCreateButton", events.Create);
-			view.references.UpdateBtn = Btn(form, "GuildUpdateButton", events.UpdateGuild);
-			Btn(go, "GuildCreateCancelButton", events.Cancel);
-			view.emblem = Child(form, "emblemPicker", "GuildCreateEmblem", "GuildCreateEmblemReferences").GetComponent<GuildCreateEmblem>();
-			view.emblem.references = view.emblem.GetComponent<GuildCreateEmblemReferences>();
-			view.trophies = Child(form, "trophiesPicker", "GuildCreateTrophies", "GuildCreateTrophiesReferences").GetComponent<GuildCreateTrophies>();
-			view.trophies.references = view.trophies.GetComponent<GuildCreateTrophiesReferences>();
-			view.guildType = Child(form, "guildTypePicker", "GuildCreateType", "GuildCreateTypeReferences").GetComponent<GuildCreateType>();
-			view.guildType.references = view.guildType.GetComponent<GuildCreateTypeReferences>();
-		}
-
-		/// <summary>A button calling onClick, as the prefab binds it.</summary>
-		static GameObject Btn(GameObject parent, string name, UnityEngine.Events.UnityAction onClick)
-		{
-			GameObject button = Child(parent, name, "UnityEngine.UI.Button", "UnityEngine.UI.Image");
-			button.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(onClick);
-			return button;
-		}
-
-		/// <summary>An input field showing its text on a Text child; returns that Text.</summary>
-		static UnityEngine.UI.Text TextInput(GameObject parent, string name, string textName)
-		{
-			GameObject input = Child(parent, name, "UnityEngine.UI.InputField");
-			UnityEngine.UI.Text text = Child(input, textName, "UnityEngine.UI.Text").GetComponent<UnityEngine.UI.Text>();
-			input.GetComponent<UnityEngine.UI.InputField>().textComponent = text;
-			return text;
-		}
-
 		/// <summary>The link-device popup's views, hidden until shown, each holding its own labels; the
 		/// PIN field's edit events go to LinkDevicePopupEvents, as the prefab binds them.</summary>
 		static void LinkDeviceViews(GameObject go)
@@ -484,6 +393,97 @@ namespace Host
 				root = root ?? go;
 			}
 			return root;
+		}
+
+		/// <summary>The chat screen's guild part: the no-guild view (search, top guilds, create) and
+		/// the container of the player's own guild page, both hidden until the controller picks one.</summary>
+		static void GuildPanel(GameObject go)
+		{
+			GuildController guild = go.GetComponent<GuildController>();
+			guild.noGuild = Child(go, "NoGuild");
+			guild.myGuildContainer = Child(go, "MyGuildContainer");
+			GameObject search = Child(guild.noGuild, "GuildSearch", "GuildSearchController", "GuildSearchReference", "GuildSearchEvent");
+			GuildSearchController searchController = search.GetComponent<GuildSearchController>();
+			searchController.reference = search.GetComponent<GuildSearchReference>();
+			searchController.reference.searchText = TextInput(search, "GuildSearchInput", "searchText");
+			GameObject noResults = Label(search, "noSearchResults", "No guild found");
+			noResults.SetActive(false);
+			searchController.reference.noSearchResults = noResults.GetComponent<UnityEngine.UI.Text>();
+			searchController.scroll = Child(search, "GuildSearchResults", "GuildSearchScroll", "EnhancedUI.EnhancedScroller.EnhancedScroller").GetComponent<GuildSearchScroll>();
+			searchController.guildController = guild;
+			search.GetComponent<GuildSearchEvent>().controller = searchController;
+			Btn(search, "GuildSearchButton", search.GetComponent<GuildSearchEvent>().SearchGuild);
+			GameObject top = Child(guild.noGuild, "TopGuilds", "TopGuildsController");
+			guild.topGuildsController = top.GetComponent<TopGuildsController>();
+			guild.topGuildsController.scroll = Child(top, "TopGuildsList", "GuildSearchScroll", "EnhancedUI.EnhancedScroller.EnhancedScroller").GetComponent<GuildSearchScroll>();
+			guild.topGuildsController.guildController = guild;
+			Btn(guild.noGuild, "GuildCreateNewButton", guild.ShowCreateGuild);
+			guild.noGuild.SetActive(false);
+			guild.myGuildContainer.SetActive(false);
+		}
+
+		/// <summary>A guild's page: its members and its buttons, as MyGuildReferences links them; the
+		/// join requests button carries its badge.</summary>
+		static void MyGuildPage(GameObject go)
+		{
+			MyGuildController page = go.GetComponent<MyGuildController>();
+			MyGuildReferences references = go.GetComponent<MyGuildReferences>();
+			page.references = references;
+			references.scroll = Child(go, "GuildMembers", "MyGuildScroll", "EnhancedUI.EnhancedScroller.EnhancedScroller").GetComponent<MyGuildScroll>();
+			references.join = Btn(go, "GuildJoinButton", page.Join);
+			references.request = Btn(go, "GuildRequestButton", page.Request);
+			references.leave = Btn(go, "GuildLeaveButton", page.Leave);
+			references.delete = Btn(go, "GuildDeleteButton", page.Delete);
+			references.settingsBtn = Btn(go, "GuildEditButton", page.EditGuild);
+			GameObject requests = Child(go, "GuildRequestsButton", "UnityEngine.UI.Button", "UnityEngine.UI.Image", "JoinRequestController", "JoinRequestReference");
+			JoinRequestController requestsController = requests.GetComponent<JoinRequestController>();
+			requestsController.reference = requests.GetComponent<JoinRequestReference>();
+			requestsController.reference.notificationCount = Child(Child(requests, "badge"), "notificationCount", "UnityEngine.UI.Text").GetComponent<UnityEngine.UI.Text>();
+			requests.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(requestsController.ShowNotifcations);
+			references.joindRequestsBtn = requests;
+			references.friendlyBattleGuild = Child(go, "friendlyBattleGuild");
+			references.friendlyBattleGuild.SetActive(false);
+		}
+
+		/// <summary>The create or edit guild form: name and description fields, the emblem, trophies
+		/// and type pickers, create, update and cancel.</summary>
+		static void GuildCreateForm(GameObject go)
+		{
+			GuildCreateController controller = go.GetComponent<GuildCreateController>();
+			GuildCreateEvent events = go.GetComponent<GuildCreateEvent>();
+			events.controller = controller;
+			GameObject form = Child(go, "GuildCreateView", "GuildCreateView", "GuildCreateReferences");
+			GuildCreateView view = form.GetComponent<GuildCreateView>();
+			view.references = form.GetComponent<GuildCreateReferences>();
+			controller.view = view;
+			view.references.guildName = TextInput(form, "GuildNameInput", "guildName");
+			view.references.description = TextInput(form, "GuildDescInput", "description");
+			view.references.CreateBtn = Btn(form, "GuildCreateButton", events.Create);
+			view.references.UpdateBtn = Btn(form, "GuildUpdateButton", events.UpdateGuild);
+			Btn(go, "GuildCreateCancelButton", events.Cancel);
+			view.emblem = Child(form, "emblemPicker", "GuildCreateEmblem", "GuildCreateEmblemReferences").GetComponent<GuildCreateEmblem>();
+			view.emblem.references = view.emblem.GetComponent<GuildCreateEmblemReferences>();
+			view.trophies = Child(form, "trophiesPicker", "GuildCreateTrophies", "GuildCreateTrophiesReferences").GetComponent<GuildCreateTrophies>();
+			view.trophies.references = view.trophies.GetComponent<GuildCreateTrophiesReferences>();
+			view.guildType = Child(form, "guildTypePicker", "GuildCreateType", "GuildCreateTypeReferences").GetComponent<GuildCreateType>();
+			view.guildType.references = view.guildType.GetComponent<GuildCreateTypeReferences>();
+		}
+
+		/// <summary>A button calling onClick, as the prefab binds it.</summary>
+		static GameObject Btn(GameObject parent, string name, UnityEngine.Events.UnityAction onClick)
+		{
+			GameObject button = Child(parent, name, "UnityEngine.UI.Button", "UnityEngine.UI.Image");
+			button.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(onClick);
+			return button;
+		}
+
+		/// <summary>An input field showing its text on a Text child; returns that Text.</summary>
+		static UnityEngine.UI.Text TextInput(GameObject parent, string name, string textName)
+		{
+			GameObject input = Child(parent, name, "UnityEngine.UI.InputField");
+			UnityEngine.UI.Text text = Child(input, textName, "UnityEngine.UI.Text").GetComponent<UnityEngine.UI.Text>();
+			input.GetComponent<UnityEngine.UI.InputField>().textComponent = text;
+			return text;
 		}
 
 		public static bool BuildScene(string name)

@@ -19,6 +19,7 @@ public class M3GameCache {
 	private static string KEY_SERVER_TIME = "KEY_SERVER_TIME";
 	private static string KEY_GAME_START_TIME = "KEY_GAME_START_TIME";
 	private static string KEY_RELOAD_LEADERBOARD = "RELOAD_LEADERBOARD";
+	private static string KEY_FRIENDLY_BATTLE = "FRIENDLY_BATTLE";
     private static Dictionary<string, object> sharedSceneData = new Dictionary<string, object>();
 	/// <summary>
 	/// Replacing the dictionary through this setter also drops every value cached before.
@@ -284,17 +285,15 @@ public class M3GameCache {
 		return ChestType.NONE;
 	}
 
-	/// <summary>
-	/// The kind of friendly battle being set up (M3FriendlyBattleController.FriendlyBattleType); NONE when none.
-	/// </summary>
-	public static void SetFriendlyBattleType(M3FriendlyBattleController.FriendlyBattleType type)
+	/// <summary>Whether the battle being started is a friendly one (no trophies at stake).</summary>
+	public static void SetIsFriendlyBattle(bool isFriendlyBattle)
 	{
-		sharedSceneData["FRIENDLY_BATTLE_TYPE"] = type;
+		sharedSceneData[KEY_FRIENDLY_BATTLE] = isFriendlyBattle;
 	}
 
 	public static bool GetIsFriendlyBattle()
 	{
-		return sharedSceneData.ContainsKey("FRIENDLY_BATTLE_TYPE") && (M3FriendlyBattleController.FriendlyBattleType)sharedSceneData["FRIENDLY_BATTLE_TYPE"] != M3FriendlyBattleController.FriendlyBattleType.NONE;
+		return sharedSceneData.ContainsKey(KEY_FRIENDLY_BATTLE) && (bool)sharedSceneData[KEY_FRIENDLY_BATTLE];
 	}
 
 	public static void SetLeaderboardReloadFlag(bool isReloadRequired)
@@ -321,5 +320,13 @@ public class M3GameCache {
 		sharedSceneData[KEY_SERVER_TIME] = time;
 
 		sharedSceneData[KEY_GAME_START_TIME] = Time.realtimeSinceStartup;
+	}
+
+	/// <summary>
+	/// The kind of friendly battle being set up; NONE makes the next battle not a friendly one.
+	/// </summary>
+	public static void SetFriendlyBattleType(M3FriendlyBattleController.FriendlyBattleType type)
+	{
+		SetIsFriendlyBattle(type != M3FriendlyBattleController.FriendlyBattleType.NONE);
 	}
 }

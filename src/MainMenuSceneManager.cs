@@ -396,6 +396,13 @@ public class MainMenuSceneManager : MonoBehaviour {
     goingForAIMatch = false;
   }
 
+  /// <summary>
+  /// The versus screen's intro has played: the battle scene loads.
+  /// </summary>
+  public void LoadBattleFieldScene() {
+    SceneManager.LoadSceneAsync("BattleField");
+  }
+
   public void TryToJoinWithAIBot() {
     // The flag is cleared first so a second disconnect or invoke cannot load the battle scene
     // twice.
@@ -432,13 +439,6 @@ public class MainMenuSceneManager : MonoBehaviour {
 
   public void PlayButtonTapSound() {
     SoundManager.PlaySoundUI("General_Taps");
-  }
-
-  /// <summary>
-  /// Loads the battle scene once a friendly battle's players are paired (VersusScreen).
-  /// </summary>
-  public void LoadBattleFieldScene() {
-    throw new System.NotImplementedException("issue L");
   }
 
   public void OnFizzClosed() {

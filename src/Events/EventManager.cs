@@ -11,11 +11,11 @@ namespace Events
 	{
 		private static EventManager _instance;
 
+		public event EventHandler<GuildEventArguments> GuildListRefreshCommandEventHandler;
 		public event EventHandler InternetDisconnectedHandler;
 		public event EventHandler InternetReconnectedHandler;
 		public event EventHandler GameStartEventHandler;
 		public event EventHandler<JewelBreakEventArgs> JewelBreakEventHandler;
-		public event EventHandler<GuildEventArguments> GuildListRefreshCommandEventHandler;
 
 		public static EventManager Instance
 		{
@@ -29,6 +29,15 @@ namespace Events
 				}
 				return _instance;
 			}
+		}
+
+		/// <summary>
+		/// A guild refresh came over chat, in the given room.
+		/// </summary>
+		public void GuildListRefreshCommandEvent(string fizzRoomId)
+		{
+			if (GuildListRefreshCommandEventHandler != null)
+				GuildListRefreshCommandEventHandler(this, new GuildEventArguments(fizzRoomId));
 		}
 
 		public void InternetDisconnected()
@@ -55,22 +64,13 @@ namespace Events
 				JewelBreakEventHandler(this, new JewelBreakEventArgs(type));
 		}
 
-		/// <summary>
-		/// A guild refresh came over chat, in the given room.
-		/// </summary>
-		public void GuildListRefreshCommandEvent(string fizzRoomId)
-		{
-			if (GuildListRefreshCommandEventHandler != null)
-				GuildListRefreshCommandEventHandler(this, new GuildEventArguments(fizzRoomId));
-		}
-
 		public void Clear()
 		{
+			GuildListRefreshCommandEventHandler = null;
 			InternetDisconnectedHandler = null;
 			InternetReconnectedHandler = null;
 			GameStartEventHandler = null;
 			JewelBreakEventHandler = null;
-			GuildListRefreshCommandEventHandler = null;
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.Animator: nothing is animated; the animator holds the integer
-// (and bool) parameters the game sets, by their hashed names.
+// parameters the game sets, by their hashed names.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -20,7 +20,24 @@ namespace UnityEngine
 		}
 
 		public void SetInteger(int id, int value) { integers[id] = value; }
-		public void SetInteger(string name, int value) { integers[StringToHash(name)] = value; }
-		public void SetBool(string name, bool value) { integers[StringToHash(name)] = value ? 1 : 0; }
+	}
+}
+
+namespace UnityEngine
+{
+	/// <summary>The other parameters the game sets by name, and the state it plays; held, not animated.</summary>
+	public partial class Animator
+	{
+		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+
+		/// <summary>The last state played or trigger set, for what is shown.</summary>
+		public string currentState;
+
+		public void SetInteger(string name, int value) { parameters[name] = value; }
+		public void SetBool(string name, bool value) { parameters[name] = value; }
+		public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
+		public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
+		public void SetTrigger(string name) { currentState = name; }
+		public void Play(string stateName) { currentState = stateName; }
 	}
 }

@@ -30,8 +30,8 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Player.Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Player.Destroy(obj, t); }
-		public static void DestroyObject(Object obj) { Player.Destroy(obj, 0f); }
 		public static void DestroyImmediate(Object obj) { Player.DestroyNow(obj); }
+		public static void DestroyObject(Object obj) { Player.Destroy(obj, 0f); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
