@@ -321,4 +321,12 @@ public class M3GameCache {
 
 		sharedSceneData[KEY_GAME_START_TIME] = Time.realtimeSinceStartup;
 	}
+
+	/// <summary>
+	/// The kind of friendly battle being set up; NONE makes the next battle not a friendly one.
+	/// </summary>
+	public static void SetFriendlyBattleType(M3FriendlyBattleController.FriendlyBattleType type)
+	{
+		SetIsFriendlyBattle(type != M3FriendlyBattleController.FriendlyBattleType.NONE);
+	}
 }

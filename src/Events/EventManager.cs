@@ -11,6 +11,7 @@ namespace Events
 	{
 		private static EventManager _instance;
 
+		public event EventHandler<GuildEventArguments> GuildListRefreshCommandEventHandler;
 		public event EventHandler InternetDisconnectedHandler;
 		public event EventHandler InternetReconnectedHandler;
 		public event EventHandler GameStartEventHandler;
@@ -33,6 +34,15 @@ namespace Events
 				}
 				return _instance;
 			}
+		}
+
+		/// <summary>
+		/// A guild refresh came over chat, in the given room.
+		/// </summary>
+		public void GuildListRefreshCommandEvent(string fizzRoomId)
+		{
+			if (GuildListRefreshCommandEventHandler != null)
+				GuildListRefreshCommandEventHandler(this, new GuildEventArguments(fizzRoomId));
 		}
 
 		public void InternetDisconnected()
@@ -92,6 +102,7 @@ namespace Events
 
 		public void Clear()
 		{
+			GuildListRefreshCommandEventHandler = null;
 			InternetDisconnectedHandler = null;
 			InternetReconnectedHandler = null;
 			GameStartEventHandler = null;
