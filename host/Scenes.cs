@@ -149,8 +149,9 @@ namespace Host
 					Set(field, "battleBackgrounds", Sprites("arenaBackground", 3));
 					Set(field, "cardFieldBackground", Child(go.transform.parent.gameObject, "cardFieldBackground", "UnityEngine.UI.Image"));
 					Component lights = Child(go.transform.parent.gameObject, "lightFromTop", "LightFromTop").GetComponent(Find("LightFromTop"));
-					Set(lights, "ownlights", new List<UnityEngine.UI.Image>());
-					Set(lights, "opponentLights", new List<UnityEngine.UI.Image>());
+					// A light over each card of each side.
+					foreach (string side in new[] { "ownlights", "opponentLights" })
+						Set(lights, side, Enumerable.Range(0, 4).Select(i => Child(lights.gameObject, side + i, "UnityEngine.UI.Image").GetComponent<UnityEngine.UI.Image>()).ToList());
 					Set(field, "lightFromTop", lights);
 				} },
 				new SceneObject("ManaBars", "BattleSwordsIcon") { Parent = "CardField", Fill = go =>
@@ -176,6 +177,11 @@ namespace Host
 				new SceneObject("TurnsBGP2") { Parent = "CardField", Fill = go => Label(go, "moves", string.Empty) },
 				new SceneObject("BattleTimer", "UnityEngine.UI.Image", "BattleTimer") { Parent = "BattleCanvas" },
 				new SceneObject("SkillMessage", "SkillMessage") { Parent = "BattleCanvas", Tag = "SkillMessage" },
+				// The hero skills' board effects, which follow the heroes' skill animations.
+				new SceneObject("FullScreenFlash", "UnityEngine.UI.Image") { Parent = "BattleCanvas" },
+				new SceneObject("BoardFreeze", "BoardFreezeSFX") { Parent = "BattleCanvas" },
+				new SceneObject("BoardRock", "BoardRockSFX") { Parent = "BattleCanvas" },
+				new SceneObject("BattleFieldSFX", "BattleFieldSFX") { Parent = "BattleCanvas" },
 				new SceneObject("ManaFullTextContainer") { Parent = "BattleCanvas", Tag = "ManaFullTextContainer" },
 				new SceneObject("LeaderManaBar") { Parent = "CardField", Tag = "LeaderManaBar" },
 				new SceneObject("Minion1ManaBar") { Parent = "CardField", Tag = "Minion1ManaBar" },
@@ -315,7 +321,17 @@ namespace Host
 		{
 			var heros = new List<CardHero>();
 			foreach (string card in new[] { "Leader", "Minion1", "Minion2", "Minion3" })
-				heros.Add(Child(brigade, prefix + card, "CardHero", "CardHeroView").GetComponent<CardHero>());
+			{
+				GameObject hero = Child(brigade, prefix + card, "CardHero", "CardHeroView");
+				heros.Add(hero.GetComponent<CardHero>());
+				// The frost and rock of the opponent's board spells, hidden until one hits.
+				foreach (string overlay in new[] { "frost", "rock" })
+				{
+					GameObject look = Child(hero, overlay, "UnityEngine.UI.Image");
+					look.SetActive(false);
+					Set(Get(hero, "CardHeroView"), overlay + "Overlay", look);
+				}
+			}
 			Set(Get(brigade, "HeroBrigade"), "heros", heros);
 		}
 

@@ -263,12 +263,12 @@ public class BattleField : MonoBehaviour
 	#region Swap
 
 	/// <summary>
-	/// A touch on a cell's jewel while the board is still: the first touch picks the jewel, a touch
-	/// on one of its four neighbours swaps the two.
+	/// A touch on a cell's jewel while the board is still (and not stopped by a spell): the first
+	/// touch picks the jewel, a touch on one of its four neighbours swaps the two.
 	/// </summary>
 	public void jewelTouched(BattleFieldCell cell)
 	{
-		if (!isGameActive || isGameEnd || state != BattleFieldState.Idle || player1.BoardMoves <= 0)
+		if (!isGameActive || isGameEnd || state != BattleFieldState.Idle || player1.BoardMoves <= 0 || boardDragSpeed <= 0)
 			return;
 		cell.jewel.touchJewel();
 		if (touchedCell != null && Math.Abs(touchedCell.pos.row - cell.pos.row) + Math.Abs(touchedCell.pos.col - cell.pos.col) == 1)
@@ -506,14 +506,20 @@ public class BattleField : MonoBehaviour
 
 	#region Battle
 
+	/// <summary>
+	/// How fast the swapped jewels move: 1, or the factor of the opponent's board spell (a freeze's
+	/// 0 stops the board) until AlterBoardDragSpeedEnd.
+	/// </summary>
+	public float boardDragSpeed = 1f;
+
 	public void AlterBoardDragSpeed(float speedFactor)
 	{
-		throw new NotImplementedException("issue K");
+		boardDragSpeed = speedFactor;
 	}
 
 	public void AlterBoardDragSpeedEnd()
 	{
-		throw new NotImplementedException("issue K");
+		boardDragSpeed = 1f;
 	}
 
 	/// <summary>

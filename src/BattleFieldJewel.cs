@@ -743,6 +743,12 @@ public class BattleFieldJewel : MonoBehaviour
         {
             tweenTime = 0.35f;
         }
+        // A board spell slows the swap (0.5 takes twice as long); one that stops the board (0)
+        // takes no new touches, and a swap already going finishes.
+        if (this.battleField.boardDragSpeed > 0)
+        {
+            tweenTime /= this.battleField.boardDragSpeed;
+        }
 
         // animate to destination cell
         iTween.MoveTo(this.gameObject, iTween.Hash(

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 using CharacterAnimState = CardHero.CharacterAnimState;
 
-public partial class BoardComboTilesSFX : MonoBehaviour {
+public class BoardComboTilesSFX : MonoBehaviour {
 
 	private BattleField _battleField;
 	private CardField _cardField;

@@ -4,7 +4,10 @@ using UnityEngine.UI;
 
 using CharacterAnimState = CardHero.CharacterAnimState;
 
-public partial class BoardFreezeSFX : MonoBehaviour {
+public class BoardFreezeSFX : MonoBehaviour {
+
+	public static float Time_Frost_In = 0.4f;
+	public static float Time_Frost_Out = 1.4f;
 
 	private BattleField _battleField;
 	private CardField _cardField;

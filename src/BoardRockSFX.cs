@@ -8,7 +8,10 @@ using CharacterAnimState = CardHero.CharacterAnimState;
 /// Same flow as BoardFreezeSFX, but it petrifies, and against the AI it slows the AI instead of
 /// stopping it.
 /// </summary>
-public partial class BoardRockSFX : MonoBehaviour {
+public class BoardRockSFX : MonoBehaviour {
+
+	public static float Time_Rock_In = 0.4f;
+	public static float Time_Rock_Out = 1.4f;
 
 	private BattleField _battleField;
 	private CardField _cardField;

@@ -26,6 +26,11 @@ public class CardHero : MonoBehaviour
     public string skillFunctions;
     public JewelType jewelType { get { return (JewelType)metaHero.faction; } }
 
+    /// <summary>The states of a hero's chibi animation (the board effects name the type; CATL names the animations).</summary>
+    public enum CharacterAnimState
+    {
+    }
+
     public int HP
     {
         get { return _hp; }

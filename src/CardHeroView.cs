@@ -1,12 +1,14 @@
 using System;
 using System.Collections;
 using Events;
+using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
 /// A hero card's look on the card field: its chibi animation (the animator plays the CATL states)
-/// and the overlays of its side's boost and shield. An animation's named points (hit, skill, end)
-/// are raised as EventManager.CharacterAnimationEvent, which the HP bars and the skills follow.
+/// and the overlays of its side's boost and shield and of the opponent's frost and rock. An
+/// animation's named points (start, hit, end) are raised as EventManager.CharacterAnimationEvent,
+/// which the HP bars and the skills (BattleFieldSFX) follow.
 /// </summary>
 public class CardHeroView : MonoBehaviour
 {
@@ -17,6 +19,10 @@ public class CardHeroView : MonoBehaviour
 	public GameObject boostOverlay;
 
 	public GameObject shieldOverlay;
+
+	public GameObject frostOverlay;
+
+	public GameObject rockOverlay;
 
 	/// <summary>The hero's animation set: its MetaHero's animation id.</summary>
 	public void LoadChibiAnimation(MetaHero metaHero)
@@ -50,10 +56,10 @@ public class CardHeroView : MonoBehaviour
 		StartCoroutine(playAction(CATL.Anim_L_Attack, CATL.Event_Hit));
 	}
 
-	/// <summary>The hero casts its skill: the skill's own effect follows the animation's skill point.</summary>
+	/// <summary>The hero casts its skill: the skill's effect (BattleFieldSFX) follows the animation's hit.</summary>
 	public void playSkillAnimation()
 	{
-		StartCoroutine(playAction(CATL.Anim_Skill, CATL.Event_Skill));
+		StartCoroutine(playAction(CATL.Anim_Skill, CATL.Event_Hit));
 	}
 
 	public void playVictoryAnimation()
@@ -79,43 +85,60 @@ public class CardHeroView : MonoBehaviour
 		shieldOverlay.SetActive(player.hasDefenseModifier);
 	}
 
+	/// <summary>The hero runs back onto its spot on the card field (its pod), then idles.</summary>
 	public IEnumerator runTowardsPod()
 	{
-		throw new NotImplementedException("issue K");
+		play(CATL.Anim_Fight_Mode);
+		transform.DOLocalMove(Vector3.zero, ACTION_TIME);
+		yield return new WaitForSeconds(ACTION_TIME);
+		EventManager.Instance.CharacterAnimationEvent(card, CATL.Event_End, CATL.Anim_Fight_Mode);
+		animator.Play(CATL.Anim_Idle);
+	}
+
+	/// <summary>Plays the animation once, raising its start and end, then the hero idles.</summary>
+	IEnumerator playOnce(string animationName)
+	{
+		play(animationName);
+		yield return new WaitForSeconds(ACTION_TIME);
+		EventManager.Instance.CharacterAnimationEvent(card, CATL.Event_End, animationName);
+		animator.Play(CATL.Anim_Idle);
 	}
 
 	public void playGettingHitAnimation()
 	{
-		throw new NotImplementedException("issue K");
+		StartCoroutine(playOnce(CATL.Anim_Getting_Hit));
 	}
 
 	public void playBoostAnimation()
 	{
-		throw new NotImplementedException("issue K");
+		StartCoroutine(playOnce(CATL.Anim_Boost));
 	}
 
+	/// <summary>A tap while the skills fire by themselves: the hero only answers with its fight pose.</summary>
 	public void playHeroTappedAnimation()
 	{
-		throw new NotImplementedException("issue K");
+		StartCoroutine(playOnce(CATL.Anim_Fight_Mode));
 	}
 
+	/// <summary>The opponent's board freeze holds this hero in ice until deFrost.</summary>
 	public void frost()
 	{
-		throw new NotImplementedException("issue K");
+		frostOverlay.SetActive(true);
 	}
 
 	public void deFrost()
 	{
-		throw new NotImplementedException("issue K");
+		frostOverlay.SetActive(false);
 	}
 
+	/// <summary>The opponent's board rock turns this hero to stone until deRock.</summary>
 	public void rock()
 	{
-		throw new NotImplementedException("issue K");
+		rockOverlay.SetActive(true);
 	}
 
 	public void deRock()
 	{
-		throw new NotImplementedException("issue K");
+		rockOverlay.SetActive(false);
 	}
 }

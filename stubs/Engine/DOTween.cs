@@ -1,5 +1,6 @@
 // Stands in for DOTween (DG.Tweening): tweens run over the simulated frames, set their value each
 // frame and call their completion callbacks at the end; sequences place tweens and callbacks in time.
+// As in DOTween's safe mode, a tween whose target is missing is killed with a warning.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,7 +58,16 @@ namespace DG.Tweening
 		internal void Tick()
 		{
 			elapsed += Time.deltaTime;
-			if (Seek(elapsed)) DOTween.running.Remove(this);
+			try
+			{
+				if (Seek(elapsed)) DOTween.running.Remove(this);
+			}
+			catch (NullReferenceException)
+			{
+				// DOTween's safe mode: a tween whose target is missing is killed with a warning.
+				Debug.LogWarning("DOTween: a tween's target is missing or null; the tween is killed");
+				Kill();
+			}
 		}
 
 		public void Kill(bool complete = false)
