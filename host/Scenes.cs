@@ -134,6 +134,8 @@ namespace Host
 				} },
 				new SceneObject("MetaDataVersionChecker", "MetaDataVersionChecker") { Parent = "MainMenuCanvas" },
 				new SceneObject("FriendlyBattle", "M3FriendlyBattleController", "PhotonEventsHelper") { Parent = "MainMenuCanvas" },
+				// The versus screen of a friendly battle waits in the scene, started, until a challenge shows it.
+				new SceneObject("VersusCanvas", "UnityEngine.Canvas", "VersusScreen"),
 			} },
 			{ "BattleField", new[] {
 				new SceneObject("Main Camera", "UnityEngine.Camera") { Tag = "MainCamera" },
@@ -327,8 +329,11 @@ namespace Host
 				go.GetComponent<GuildCellEvent>().searchCell = cell;
 				go.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(go.GetComponent<GuildCellEvent>().GuildSearchCellClicked);
 			} } } },
-			{ "GuildInfoCell", new[] { new SceneObject("GuildInfoCell", "GuildInfoCell", "GuildInfoCellReference") {
-				Fill = go => go.GetComponent<GuildInfoCell>().reference = go.GetComponent<GuildInfoCellReference>() } } },
+			{ "GuildInfoCell", new[] { new SceneObject("GuildInfoCell", "GuildInfoCell", "GuildInfoCellReference", "UnityEngine.UI.Button") { Fill = go =>
+			{
+				go.GetComponent<GuildInfoCell>().reference = go.GetComponent<GuildInfoCellReference>();
+				go.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(go.GetComponent<GuildInfoCell>().GuildMemberCellClicked);
+			} } } },
 			{ "JoinRequestCell", new[] { new SceneObject("JoinRequestCell", "JoinRequestCell", "JoinRequestCellReference") { Fill = go =>
 			{
 				JoinRequestCell cell = go.GetComponent<JoinRequestCell>();
@@ -517,8 +522,7 @@ namespace Host
 			requestsController.reference.notificationCount = Child(Child(requests, "badge"), "notificationCount", "UnityEngine.UI.Text").GetComponent<UnityEngine.UI.Text>();
 			requests.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(requestsController.ShowNotifcations);
 			references.joindRequestsBtn = requests;
-			references.friendlyBattleGuild = Child(go, "friendlyBattleGuild");
-			references.friendlyBattleGuild.SetActive(false);
+			references.friendlyBattleGuild = Btn(go, "friendlyBattleGuild", page.FriendlyBattleGuild);
 		}
 
 		/// <summary>The create or edit guild form: name and description fields, the emblem, trophies

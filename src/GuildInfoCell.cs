@@ -23,8 +23,18 @@ public class GuildInfoCell : EnhancedScrollerCellView
         reference.role.text = GuildConstants.RoleNames[this.member.Role];
     }
 
+    /// <summary>
+    /// A tap on another member of the player's own guild challenges that member to a friendly battle.
+    /// </summary>
     public void GuildMemberCellClicked()
     {
+        UserProfile profile = UserProfile.GetUserProfile();
+        M3FriendlyBattleController friendlyBattle = FindObjectOfType<M3FriendlyBattleController>();
+        if (friendlyBattle == null || profile.Guild == null || !profile.Guild.Members.ContainsKey(member.UserId) || member.UserId == profile.UserId)
+        {
+            return;
+        }
+        friendlyBattle.ChallengeUser(member.FizzId, M3FriendlyBattleController.FriendlyBattleType.GuildPrivate);
     }
 
 }

@@ -309,11 +309,6 @@ public class M3FriendlyBattleController : MonoBehaviour
 
 	private void ChallengeGuild(string guildRoomId)
 	{
-		if (string.IsNullOrEmpty(guildRoomId))
-		{
-			OldUserPopup();
-			return;
-		}
 		if (!fizzConnected)
 		{
 			NotInLobbyPopup();
@@ -380,6 +375,7 @@ public class M3FriendlyBattleController : MonoBehaviour
 		// only by name, and PlayerTtl keeps a dropped player's slot for 5000 ms.
 		RoomOptions options = new RoomOptions() {MaxPlayers = 2, PlayerTtl = 5000, IsVisible = false, IsOpen = true};
 		options.MaxPlayers = 2;
+		photonEventsHelper.SetPlayerProperties();
 		PhotonNetwork.CreateRoom(null, options, null);
 		state = M3FriendlyBattleState.WaitChallengeAccept;
 	}
@@ -438,6 +434,7 @@ public class M3FriendlyBattleController : MonoBehaviour
 		VersusScreen.Instance.StartAnimation();
 		
 		SendMessageViaFizz(COMMAND_CHALLENGE_ACCEPT, _fizzRoom.RoomId);
+		photonEventsHelper.SetPlayerProperties();
 
 		if (!PhotonNetwork.insideLobby)
 		{
@@ -762,7 +759,7 @@ public class M3FriendlyBattleController : MonoBehaviour
         string message = LocalizationManager.Instance.GetString("notConnected");
 
         AlertPopup popup = null;
-        popup = AlertPopup.GetAlertPopup(M3Utils.Instance.GetMainCanvasContainer(), message, title, buttonText,
+        popup = AlertPopup.GetAlertPopup(M3Utils.Instance.GetMainCanvasContainer(), title, message, buttonText,
                                         delegate
                                         {
                                             initialize(0.1f);
@@ -791,7 +788,7 @@ public class M3FriendlyBattleController : MonoBehaviour
         string message = LocalizationManager.Instance.GetString("error");
 
         AlertPopup popup = null;
-        popup = AlertPopup.GetAlertPopup(M3Utils.Instance.GetMainCanvasContainer(), message, title, buttonText,
+        popup = AlertPopup.GetAlertPopup(M3Utils.Instance.GetMainCanvasContainer(), title, message, buttonText,
                                         delegate
                                         {
                                             popup.HideAndDestroy();

@@ -7,8 +7,9 @@ using UnityEngine;
 /// <summary>
 /// A guild's page (prefab "Prefabs/MyGuild"): its details and members, and the buttons the mode
 /// allows. Another guild's info (GuildInfo) offers join for an open guild or a join request for a
-/// closed one to a player in no guild; the player's own guild offers leave and its chat, and to
-/// its leader also edit, delete and the join requests.
+/// closed one to a player in no guild; the player's own guild offers leave, its chat and a friendly
+/// battle challenge to the guild (or, from the member list, to one member), and to its leader also
+/// edit, delete and the join requests.
 /// </summary>
 public class MyGuildController : MonoBehaviour
 {
@@ -43,6 +44,7 @@ public class MyGuildController : MonoBehaviour
 		references.delete.SetActive(leader);
 		references.settingsBtn.SetActive(leader);
 		references.joindRequestsBtn.SetActive(leader);
+		references.friendlyBattleGuild.SetActive(!info);
 
 		if (leader)
 		{
@@ -147,6 +149,14 @@ public class MyGuildController : MonoBehaviour
 	{
 		UserProfile.GetUserProfile().SetGuild(null);
 		guildController.TurnON_My_OR_NoGuild();
+	}
+
+	/// <summary>Challenges the player's guild: the first member to accept plays the friendly battle.</summary>
+	public void FriendlyBattleGuild()
+	{
+		M3FriendlyBattleController friendlyBattle = FindObjectOfType<M3FriendlyBattleController>();
+		if (friendlyBattle != null)
+			friendlyBattle.ChallengeOwnGuild();
 	}
 
 	public void EditGuild()
