@@ -133,6 +133,30 @@ namespace Host
 					}
 				} },
 				new SceneObject("MetaDataVersionChecker", "MetaDataVersionChecker") { Parent = "MainMenuCanvas" },
+				new SceneObject("StartButton", "UnityEngine.UI.Button") { Parent = "BattlePanel", Fill = go =>
+				{
+					// The start button says which training battle it starts; a label beside it too.
+					go.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(((BattlePanel)Get(go.transform.parent.gameObject, "BattlePanel")).onStartPressed);
+					Label(go, "label", "Battle").AddComponent(Find("BattleButtonText"));
+					Label(go.transform.parent.gameObject, "TrainingLabel", "Battle").AddComponent(Find("BattleButtonTutorialText"));
+				} },
+				new SceneObject("MainMenuTutorial", "MainMenuTutorialReference") { Parent = "MainMenuCanvas", Fill = go =>
+				{
+					// The blocker and dimmer, and each step's bubble (and arrow), in the fields the steps read.
+					Component tutorial = Blockers(go, "MainMenuTutorialReference");
+					foreach (var step in new[] {
+						("tapOnChest", "You won a chest! Tap it to open it.", true),
+						("welcomeToHeroView", "New heroes joined your army. Here is your deck.", false),
+						("tapOnUpgrade", "Tap your Fire hero to upgrade it.", true),
+						("tapOnUpgrade2", "Tap Upgrade to make it stronger.", true),
+						("NoteMessage", "Stronger heroes win battles. Time for your second training battle!", false),
+						("tapOnSecondBattle", "Tap Battle to start it.", true) })
+					{
+						GameObject bubble = TutorialStep(go, step.Item1, step.Item2, step.Item3);
+						Set(tutorial, step.Item1, Get(bubble, "TutorialBubbleData"));
+						if (step.Item3) Set(tutorial, step.Item1 + "Arrow", Get(bubble.transform.Find(step.Item1 + "Arrow").gameObject, "TutorialArrow"));
+					}
+				} },
 			} },
 			{ "BattleField", new[] {
 				new SceneObject("Main Camera", "UnityEngine.Camera") { Tag = "MainCamera" },
@@ -196,6 +220,21 @@ namespace Host
 					Set(field, "comboAEP", Resources.Load<GameObject>("Prefabs/ComboAEP"));
 				} },
 				new SceneObject("BoardState", "UnityEngine.UI.Text", "BoardStateDebug") { Parent = "BattleCanvas" },
+				new SceneObject("BattleFieldTutorial", "BattleFieldTutorialReference") { Parent = "BattleCanvas", Fill = go =>
+				{
+					// A bubble per BattleFieldTutorial.TutorialStep, in the enum's order.
+					Component tutorial = Blockers(go, "BattleFieldTutorialReference");
+					Set(tutorial, "steps", new[] {
+						("Step1", "Welcome to your first battle! Break jewels to fight the enemy."),
+						("Match3JewelsAttackMove", "Swap two jewels to line up three swords: they attack the enemy."),
+						("Match3JewelsLeaderMove", "Line up three jewels of your leader's colour: they attack too."),
+						("Match3JewelsHealthMove", "Line up three hearts to heal your army."),
+						("Step9", "Now defeat the enemy before the time runs out!"),
+						("Step10", "Line up jewels of your heroes' colours to charge them."),
+						("Step11", "Your hero is charged: tap it to use its skill!"),
+						("Step15", "Use your heroes' skills and defeat the enemy!") }
+						.Select(step => (TutorialBubbleData)Get(TutorialStep(go, step.Item1, step.Item2, false), "TutorialBubbleData")).ToArray());
+				} },
 			} },
 		};
 
@@ -317,6 +356,31 @@ namespace Host
 			foreach (string card in new[] { "Leader", "Minion1", "Minion2", "Minion3" })
 				heros.Add(Child(brigade, prefix + card, "CardHero", "CardHeroView").GetComponent<CardHero>());
 			Set(Get(brigade, "HeroBrigade"), "heros", heros);
+		}
+
+		/// <summary>A tutorial's blocker and dimmer (full-screen images), set on its reference.</summary>
+		static Component Blockers(GameObject go, string reference)
+		{
+			Component tutorial = Get(go, reference);
+			Set(tutorial, "blocker", Child(go, "Blocker", "UnityEngine.UI.Image"));
+			Set(tutorial, "dimmer", Child(go, "Dimmer", "UnityEngine.UI.Image"));
+			return tutorial;
+		}
+
+		/// <summary>A tutorial step: the bubble typing its text (a tap on it goes on: `send NAMEBubble
+		/// Tapped`), the NPC beside it and, when asked, the arrow NAMEArrow.</summary>
+		static GameObject TutorialStep(GameObject parent, string name, string text, bool arrow)
+		{
+			GameObject step = Child(parent, name, "TutorialBubbleData");
+			Child(step, "NPCParent", "TutorialNPCAnimation");
+			GameObject bubble = Child(step, name + "Bubble", "TutorialBubble");
+			Child(bubble, "bubble");
+			Component view = Get(bubble, "TutorialBubble");
+			Set(view, "textObj", Get(Label(bubble, "text", text), "UnityEngine.UI.Text"));
+			Set(view, "continueText", Get(Label(bubble, "continueText", "Tap to continue"), "UnityEngine.UI.Text"));
+			Set(Get(step, "TutorialBubbleData"), "view", view);
+			if (arrow) Child(step, name + "Arrow", "TutorialArrow");
+			return step;
 		}
 
 		/// <summary>A side's attack and defence badges, each with its count and icon.</summary>

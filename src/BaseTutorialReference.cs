@@ -31,10 +31,12 @@ public class BaseTutorialReference : MonoBehaviour
 
 	/// <summary>
 	/// Calls the tutorial's nextStep after the given seconds; Invoke finds it by name on the
-	/// subclass.
+	/// subclass. A second call before then (a cascade scoring again) restarts the wait, so the
+	/// step moves on once.
 	/// </summary>
 	public void nextStepAfterTime(float time)
 	{
+		CancelInvoke("nextStep");
 		Invoke("nextStep", time);
 	}
 }

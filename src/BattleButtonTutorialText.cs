@@ -1,6 +1,5 @@
 using ObvaTix;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 
 public class BattleButtonTutorialText : LocalizedText {

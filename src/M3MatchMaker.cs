@@ -320,10 +320,10 @@ public class M3MatchMaker : Photon.PunBehaviour
                 double battleEndTime;
                 double.TryParse(array[1], out battleEndTime);
                 bool.TryParse(array[2], out isAIMatch);
-                // Treated as expired from 15 units before the saved end time, so a rejoin isn't
-                // attempted just as the battle finishes. A failed parse leaves the end time at 0,
-                // which counts as expired.
-                expired = PhotonNetwork.ServerTimestamp > battleEndTime - 15;
+                // Treated as expired from 15 seconds (the timestamps are milliseconds) before the
+                // saved end time, so a rejoin isn't attempted just as the battle finishes. A failed
+                // parse leaves the end time at 0, which counts as expired.
+                expired = PhotonNetwork.ServerTimestamp > battleEndTime - 15000;
             }
         }
 

@@ -88,8 +88,8 @@ public class MainMenuTutorial : TutorialController
             case Step.TapToUpgrade2:
                 TutorialBubble strtingBubbleTapUpgrade2 = (TutorialBubble)MainMenuTutorialReference.Instance.tapOnUpgrade2.view;
                 var arrowTapOnUprg2 = MainMenuTutorialReference.Instance.tapOnUpgrade2Arrow;
-                // Last upgrade tap lifts the blocker, and nothing advances from here; NoteMessage
-                // is shown later by the scene on its next load.
+                // Last upgrade tap lifts the blocker; the upgrade marks its checkpoint and shows
+                // NoteMessage a second later (MainMenuTutorialReference.OnTapOnUpgradeHero2).
                 strtingBubbleTapUpgrade2.callback = () => {
                     MainMenuTutorialReference.Instance.DisableBlocker();
                     MainMenuTutorialReference.Instance.OnTapOnUpgradeHero2();
@@ -155,6 +155,7 @@ public class MainMenuTutorial : TutorialController
                 break;
             case Step.TapOnSecondBattle:
                 tutorialStep = Step.MAX;
+                TutorialController.MarkCompleteTutorialForStep(TutorialCheckpoint.GoForSecondBattle);
                 MainMenuTutorialReference.Instance.DisableBlocker();
                 AnalyticsUtil.LogDesignChurn(AnalyticsDesignChurns.DC_160_Home_Training_Match_2_By_3_Is_Tapped);
                 break;

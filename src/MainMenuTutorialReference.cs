@@ -192,11 +192,14 @@ public class MainMenuTutorialReference : BaseTutorialReference
     }
 
     /// <summary>
-    /// Assumes the card detail popup opened by the previous upgrade tap is in the scene.
+    /// Assumes the card detail popup opened by the previous upgrade tap is in the scene. The
+    /// tutorial's upgrade is done: its checkpoint is marked and the second battle's note follows.
     /// </summary>
     public void OnTapOnUpgradeHero2()
     {
         FindObjectOfType<CardDetailPopup>().OnUpgradePressed();
+        TutorialController.MarkCompleteTutorialForStep(TutorialCheckpoint.FirstCardLevelUp1);
+        Invoke("OnStartSecondBattleTutorial", 1.0f);
     }
 
     public void OnTapOnSecondBattle()

@@ -32,7 +32,9 @@ public class UserCard : MonoBehaviour {
 
     public static UserCard Create(UserHero userHero, Transform parent) {
         GameObject cardObject = Instantiate(Resources.Load<GameObject>(PREFAB_PATH), parent, false);
-        cardObject.name = userHero.metaHero.AnimationId;
+        // During the tutorial's first card upgrade a Fire hero's card is the "FireHero" it taps (the
+        // first one shown: the deck's before the collection's).
+        cardObject.name = TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstCardLevelUp1) && userHero.metaHero.faction == Faction.Fire ? "FireHero" : userHero.metaHero.AnimationId;
         UserCard card = cardObject.GetComponent<UserCard>();
         card.SetCard(userHero);
         return card;

@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EngineStandIn;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+	[Collection("game")]
+	public class BattleStartTests
+	{
+		static void RunUntil(Func<bool> done, int frames = 2000)
+		{
+			for (int frame = 0; frame < frames && !done(); frame++)
+				Player.Frame();
+			Assert.True(done());
+		}
+
+		static List<string> Log()
+		{
+			var lines = new List<string>();
+			Action<string> output = Player.Output;
+			Player.Output = line => { lines.Add(line); output(line); };
+			return lines;
+		}
+
+		static string Status()
+		{
+			return Host.Game.Find("statusText").GetComponent<Text>().text;
+		}
+
+		[Fact]
+		public void NobodyFoundTheSearchEndsInABattleAgainstTheAIThatIsNotRejoinable()
+		{
+			Fresh.MainMenu();
+			List<string> log = Log();
+			UnityEngine.Object.FindObjectOfType<BattlePanel>().onStartPressed();
+			Player.Run(1f);
+			Assert.Equal("Searching for\nOpponent...", Status());
+			// The trophy window is tried twice, widened once, then the player hosts and waits.
+			Assert.Equal(2, log.Count(l => l.Contains("searching with limits")));
+			Assert.True(PhotonNetwork.inRoom);
+			Player.Run(5f);
+			Assert.Equal("Patrolling...", Status());
+			RunUntil(() => Player.ActiveScene == "BattleField" && UnityEngine.Object.FindObjectOfType<BattleField>() != null);
+			Player.Run(0.5f);
+			Assert.True(UnityEngine.Object.FindObjectOfType<BattleField>().player2.isAIPlayer);
+			Assert.True(M3MatchMaker.IS_AI_MATCH);
+			M3MatchMaker.ReadRoomNameAndTime(out string room, out bool rejoin);
+			Assert.False(rejoin);
+		}
+
+		[Fact]
+		public void ACancelledSearchStaysInTheMainMenu()
+		{
+			Fresh.MainMenu();
+			UnityEngine.Object.FindObjectOfType<BattlePanel>().onStartPressed();
+			Player.Run(3f);
+			UnityEngine.Object.FindObjectOfType<LoadingView>().OnButtonPressed();
+			Player.Run(30f);
+			Assert.Equal("MainMenu", Player.ActiveScene);
+			Assert.False(Host.Game.Find("loadingPanel").activeInHierarchy);
+		}
+
+		[Fact]
+		public void ARestartDuringAPlayersBattleRejoinsItsRoomUntilFifteenSecondsBeforeItsEnd()
+		{
+			Fresh.MainMenu();
+			M3MatchMaker.IS_AI_MATCH = false;
+			M3MatchMaker.SaveRoomNameAndTime("room7", PhotonNetwork.ServerTimestamp + 60000);
+			Fresh.Restart();
+			Player.LoadSceneNow("Loading");
+			Player.Run(5f);
+			List<string> log = Log();
+			UnityEngine.Object.FindObjectOfType<BattlePanel>().onStartPressed();
+			Player.Run(1f);
+			// The saved room is joined by name instead of a new search.
+			Assert.Equal("Searching for\nOpponent...", Status());
+			Assert.DoesNotContain(log, l => l.Contains("searching with limits"));
+			M3MatchMaker.ReadRoomNameAndTime(out string room, out bool rejoin);
+			Assert.True(rejoin);
+			Assert.Equal("room7", room);
+
+			// From 15 s before the end, and in an AI battle, there is nothing to rejoin.
+			Player.Run(46f);
+			M3MatchMaker.ReadRoomNameAndTime(out room, out rejoin);
+			Assert.False(rejoin);
+			M3MatchMaker.IS_AI_MATCH = true;
+			M3MatchMaker.SaveRoomNameAndTime("room8", PhotonNetwork.ServerTimestamp + 60000);
+			M3MatchMaker.ReadRoomNameAndTime(out room, out rejoin);
+			Assert.False(rejoin);
+		}
+
+		/// <summary>A new player who picked Pyra, in the first training battle.</summary>
+		static BattleField TrainingBattle()
+		{
+			Fresh.Game(5);
+			Host.Game.Find("Pyra").GetComponent<Button>().onClick.Invoke();
+			RunUntil(() => Player.ActiveScene == "BattleField" && UnityEngine.Object.FindObjectOfType<BattleField>() != null);
+			Player.Run(3f);
+			return UnityEngine.Object.FindObjectOfType<BattleField>();
+		}
+
+		static void Tap(string bubble)
+		{
+			Host.Game.Find(bubble).GetComponent<TutorialBubble>().Tapped();
+			Player.Run(2f);
+		}
+
+		[Fact]
+		public void TheFirstTrainingBattleGuidesThreeMovesAndItsEndMarksItsCheckpoint()
+		{
+			BattleField field = TrainingBattle();
+			Assert.True(field.firstBattleTutorial);
+			Assert.Equal(BattleFieldTutorial.TutorialStep.Step1, BattleFieldTutorial.tutorialStep);
+			Tap("Step1Bubble");
+			Assert.False(Host.Game.Find("Blocker").activeSelf);
+			// Each scored move blocks the board and, two seconds later, asks for the next one.
+			foreach (var next in new[] { BattleFieldTutorial.TutorialStep.Match3JewelsLeaderMove, BattleFieldTutorial.TutorialStep.Match3JewelsHealthMove, BattleFieldTutorial.TutorialStep.Step9 })
+			{
+				var cells = new List<BattleFieldCell> { field.getCell(0, 0), field.getCell(0, 1), field.getCell(0, 2) };
+				field.brigade1.calculateAttackValueFromBreakingJewels(cells);
+				field.brigade1.applyHealFromBreakingJewels(cells);
+				Assert.True(Host.Game.Find("Blocker").activeSelf);
+				Player.Run(2.5f);
+				Assert.Equal(next, BattleFieldTutorial.tutorialStep);
+			}
+			// The AI waits for the fight.
+			int hp = field.player1.HP;
+			Player.Run(10f);
+			Assert.Equal(hp, field.player1.HP);
+			Tap("Step9Bubble");
+			RunUntil(() => field.player1.HP < hp);
+
+			Events.EventManager.Instance.GameEndEvent();
+			Assert.False(TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstBattle));
+			Player.Run(10f);
+			Host.Game.Find("continueBtn").GetComponent<Button>().onClick.Invoke();
+			RunUntil(() => Player.ActiveScene == "MainMenu" && Host.Game.Find("TrainingLabel") != null);
+			Player.Run(3f);
+			Assert.Equal("Training 2/3", Host.Game.Find("TrainingLabel").GetComponent<Text>().text);
+			Assert.Equal("Training Match 2/3", Host.Game.Find("StartButton").GetComponentInChildren<Text>().text);
+			// The main menu's tutorial goes on with the chest the battle gave.
+			Assert.True(Host.Game.Find("tapOnChestBubble").activeInHierarchy);
+		}
+	}
+}
