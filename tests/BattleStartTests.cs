@@ -103,10 +103,12 @@ namespace Tests
 			return UnityEngine.Object.FindObjectOfType<BattleField>();
 		}
 
+		/// <summary>A tap on a bubble once its text is typed.</summary>
 		static void Tap(string bubble)
 		{
-			Host.Game.Find(bubble).GetComponent<TutorialBubble>().Tapped();
 			Player.Run(2f);
+			Host.Game.Find(bubble).GetComponent<TutorialBubble>().Tapped();
+			Player.Run(1f);
 		}
 
 		[Fact]
@@ -144,6 +146,34 @@ namespace Tests
 			Assert.Equal("Training Match 2/3", Host.Game.Find("StartButton").GetComponentInChildren<Text>().text);
 			// The main menu's tutorial goes on with the chest the battle gave.
 			Assert.True(Host.Game.Find("tapOnChestBubble").activeInHierarchy);
+		}
+
+		[Fact]
+		public void TheMainMenuTutorialOpensTheChestUpgradesTheFireHeroAndStartsTheSecondBattle()
+		{
+			GameServer.Server server = Fresh.MainMenu();
+			foreach (TutorialCheckpoint step in Enum.GetValues(typeof(TutorialCheckpoint)))
+				if (step != TutorialCheckpoint.FirstBattle)
+					PlayerPrefs.DeleteKey("TUTORIAL_CHECKPOINT_" + step);
+			server.State.AddChest(server.State.Accounts.Single().Id, (int)ChestType.WOODEN, 1);
+			Fresh.Restart();
+			Player.LoadSceneNow("Loading");
+			Player.Run(8f);
+			Tap("tapOnChestBubble");
+			Player.Run(5f);
+			UnityEngine.Object.FindObjectOfType<ChestOpenAnimation>().OnTapped();
+			RunUntil(() => Host.Game.Find("welcomeToHeroViewBubble").activeInHierarchy);
+			Tap("welcomeToHeroViewBubble");
+			Tap("tapOnUpgradeBubble");
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<CardDetailPopup>());
+			Tap("tapOnUpgrade2Bubble");
+			Assert.False(TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstCardLevelUp1));
+			Tap("NoteMessageBubble");
+			Tap("tapOnSecondBattleBubble");
+			Assert.False(TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.GoForSecondBattle));
+			RunUntil(() => Player.ActiveScene == "BattleField" && UnityEngine.Object.FindObjectOfType<BattleField>() != null);
+			Player.Run(3f);
+			Assert.Equal(BattleFieldTutorial.TutorialStep.Step10, BattleFieldTutorial.tutorialStep);
 		}
 	}
 }
