@@ -29,6 +29,9 @@ public class BattleFieldTutorial : TutorialController
 
 	static TutorialBubble currentBubble;
 
+	/// <summary>The frame the step was shown in: heroes filling up together move on once.</summary>
+	static int shownInFrame = -1;
+
 	/// <summary>
 	/// Shows the step's bubble. A welcome or fight bubble waits for its tap with the board blocked;
 	/// at a move step the board is open and the move moves on.
@@ -36,6 +39,7 @@ public class BattleFieldTutorial : TutorialController
 	public static void showStep(TutorialStep step)
 	{
 		tutorialStep = step;
+		shownInFrame = Time.frameCount;
 		BattleFieldTutorialReference reference = BattleFieldTutorialReference.Instance;
 		TutorialBubble bubble = (TutorialBubble)reference.steps[(int)step].view;
 		if (currentBubble != null && currentBubble != bubble && currentBubble.isActiveAndEnabled)
@@ -64,10 +68,15 @@ public class BattleFieldTutorial : TutorialController
 	}
 
 	/// <summary>
-	/// Moves on from a step that has a next one; the fight steps end the guide.
+	/// Moves on from a step that has a next one (not in the frame it was shown in); the fight steps
+	/// end the guide.
 	/// </summary>
 	public static void nextStep()
 	{
+		if (shownInFrame == Time.frameCount)
+		{
+			return;
+		}
 		switch (tutorialStep)
 		{
 			case TutorialStep.Step1:

@@ -54,10 +54,19 @@ namespace DG.Tweening
 			return false;
 		}
 
+		/// <summary>As DOTween's safe mode, an error in a tween's callback (its target gone) is
+		/// logged and the game goes on.</summary>
 		internal void Tick()
 		{
 			elapsed += Time.deltaTime;
-			if (Seek(elapsed)) DOTween.running.Remove(this);
+			bool done;
+			try { done = Seek(elapsed); }
+			catch (Exception e)
+			{
+				Debug.LogWarning("DOTween safe mode: an error inside a tween callback was taken care of: " + e.Message);
+				done = complete;
+			}
+			if (done) DOTween.running.Remove(this);
 		}
 
 		public void Kill(bool complete = false)
