@@ -55,6 +55,8 @@ namespace DG.Tweening
 			return false;
 		}
 
+		/// <summary>As DOTween's safe mode, an error in a tween's callback (its target gone) is
+		/// logged and the game goes on.</summary>
 		internal void Tick()
 		{
 			elapsed += Time.deltaTime;
@@ -62,10 +64,11 @@ namespace DG.Tweening
 			{
 				if (Seek(elapsed)) DOTween.running.Remove(this);
 			}
-			catch (NullReferenceException)
+			catch (Exception e)
 			{
-				// DOTween's safe mode: a tween whose target is missing is killed with a warning.
-				Debug.LogWarning("DOTween: a tween's target is missing or null; the tween is killed");
+				// DOTween's safe mode: a tween whose target is missing, or whose callback fails, is
+				// killed with a warning.
+				Debug.LogWarning("DOTween safe mode: " + e.Message + "; the tween is killed");
 				Kill();
 			}
 		}
