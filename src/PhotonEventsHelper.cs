@@ -1,11 +1,12 @@
-using System;
 using UnityEngine;
 
 /// <summary>
 /// Beside M3FriendlyBattleController on the main menu: which kind of Photon match the player is
-/// in, and the lobby join of a friendly battle.
+/// in, and the lobby join of a friendly battle. M3MatchMaker takes Photon's callbacks itself; in a
+/// friendly battle they are handed on to the controller's FriendlyBattle methods, and a room
+/// entered outside one is the matchmaker's.
 /// </summary>
-public class PhotonEventsHelper : MonoBehaviour
+public class PhotonEventsHelper : Photon.PunBehaviour
 {
 	public enum MatchType
 	{
@@ -16,9 +17,106 @@ public class PhotonEventsHelper : MonoBehaviour
 
 	public MatchType matchType = MatchType.NONE;
 
+	M3FriendlyBattleController friendlyBattle
+	{
+		get { return GetComponent<M3FriendlyBattleController>(); }
+	}
+
+	bool isFriendlyBattle
+	{
+		get { return matchType == MatchType.FriendlyBattle; }
+	}
+
+	/// <summary>Joins the lobby, connecting first as the matchmaker does when not connected;
+	/// OnConnectedToMasterFriendlyBattle then calls this again.</summary>
 	public void JoinLobby()
 	{
-		throw new NotImplementedException("issue L");
+		if (PhotonNetwork.connected && !PhotonNetwork.offlineMode)
+		{
+			PhotonNetwork.JoinLobby();
+		}
+		else
+		{
+			FindObjectOfType<M3MatchMaker>().ConnectToPhotonAndJoinLobby();
+		}
+	}
+
+	public override void OnConnectedToMaster()
+	{
+		if (isFriendlyBattle) friendlyBattle.OnConnectedToMasterFriendlyBattle();
+	}
+
+	public override void OnJoinedLobby()
+	{
+		if (isFriendlyBattle) friendlyBattle.OnJoinedLobbyFriendlyBattle();
+	}
+
+	public override void OnPhotonRandomJoinFailed(object[] codeAndMsg)
+	{
+		if (isFriendlyBattle) friendlyBattle.OnPhotonRandomJoinFailedFriendlyBattle(codeAndMsg);
+	}
+
+	public void OnPhotonJoinRoomFailed(object[] codeAndMsg)
+	{
+		if (isFriendlyBattle) friendlyBattle.OnPhotonJoinRoomFailedFriendlyBattle(codeAndMsg);
+	}
+
+	public void OnPhotonCreateRoomFailed(object[] codeAndMsg)
+	{
+		if (isFriendlyBattle) friendlyBattle.OnPhotonCreateRoomFailedFriendlyBattle(codeAndMsg);
+	}
+
+	public override void OnCreatedRoom()
+	{
+		if (isFriendlyBattle) friendlyBattle.OnCreatedRoomFriendlyBattle();
+		else matchType = MatchType.MatchMaker;
+	}
+
+	public override void OnJoinedRoom()
+	{
+		if (isFriendlyBattle) friendlyBattle.OnJoinedRoomFriendlyBattle();
+		else matchType = MatchType.MatchMaker;
+	}
+
+	public void OnLeftRoom()
+	{
+		if (matchType == MatchType.MatchMaker) matchType = MatchType.NONE;
+	}
+
+	public override void OnPhotonPlayerConnected(PhotonPlayer newPlayer)
+	{
+		if (isFriendlyBattle) friendlyBattle.OnPhotonPlayerConnectedFriendlyBattle(newPlayer);
+	}
+
+	public override void OnPhotonPlayerDisconnected(PhotonPlayer otherPlayer)
+	{
+		if (isFriendlyBattle) friendlyBattle.OnPhotonPlayerDisconnectedFriendlyBattle(otherPlayer);
+	}
+
+	public override void OnDisconnectedFromPhoton()
+	{
+		if (isFriendlyBattle) friendlyBattle.OnDisconnectedFromPhotonFriendlyBattle();
+		else matchType = MatchType.NONE;
+	}
+
+	public override void OnFailedToConnectToPhoton(DisconnectCause cause)
+	{
+		if (isFriendlyBattle) friendlyBattle.OnFailedToConnectToPhotonFriendlyBattle(cause);
+	}
+
+	public override void OnConnectionFail(DisconnectCause cause)
+	{
+		if (isFriendlyBattle) friendlyBattle.OnConnectionFailFriendlyBattle(cause);
+	}
+
+	public override void OnPhotonInstantiate(PhotonMessageInfo info)
+	{
+		if (isFriendlyBattle) friendlyBattle.OnPhotonInstantiateFriendlyBattle(info);
+	}
+
+	public override void OnCustomAuthenticationFailed(string debugMessage)
+	{
+		if (isFriendlyBattle) friendlyBattle.OnCustomAuthenticationFailedFriendlyBattle(debugMessage);
 	}
 
 	/// <summary>Who this player is to the other player of a friendly battle, read from its Photon

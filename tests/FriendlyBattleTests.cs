@@ -85,13 +85,8 @@ namespace Tests
 		{
 			Host.Game.Command("click " + opener);
 			Player.Run(0.5f);
-			var received = Received();
-			if (!received.Any(r => r.data.StartsWith(Challenge)))
-			{
-				UnityEngine.Object.FindObjectOfType<FB>().OnJoinedRoomFriendlyBattle();
-				received = Received();
-			}
-			var challenge = received.Single(r => r.data.StartsWith(Challenge));
+			// The room's OnJoinedRoom reaches the controller through PhotonEventsHelper.
+			var challenge = Received().Single(r => r.data.StartsWith(Challenge));
 			Assert.Equal(Challenge + "," + PhotonNetwork.room.Name + "," + UserProfile.GetUserProfile().Nick + "," + type, challenge.data);
 			return challenge.room;
 		}
@@ -137,7 +132,10 @@ namespace Tests
 			Assert.Equal(new[] { FB.COMMAND_ACK }, Received().Select(r => r.data));
 			Host.Game.Command("send AlertPopup OnOkButtonPressed");
 			Assert.Equal(new[] { (room, FB.COMMAND_CHALLENGE_ACCEPT) }, Received());
-			Assert.Null(Popup());
+			// The Photon stand-in holds no room of another player: the join fails through
+			// PhotonEventsHelper to the controller's popup.
+			Player.Run(1);
+			Assert.Equal("Cannot Join", Text("titleText"));
 		}
 
 		[Fact]
@@ -169,6 +167,15 @@ namespace Tests
 			Send(room, FB.COMMAND_ACK);
 			Send(room, FB.COMMAND_CHALLENGE_BUSY);
 			Assert.Equal("User Busy", Text("titleText"));
+		}
+
+		[Fact]
+		public void AChallengeWhileSearchingForAnOpponentIsAnsweredBusy()
+		{
+			Host.Game.Command("send BattlePanel onStartPressed");
+			Player.Run(1);
+			string room = ChallengedByTheOther();
+			Assert.Equal(new[] { (room, FB.COMMAND_CHALLENGE_BUSY) }, Received());
 		}
 
 		[Fact]

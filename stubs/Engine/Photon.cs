@@ -201,6 +201,8 @@ public static partial class PhotonNetwork
 		return true;
 	}
 
+	public static bool JoinLobby() { return JoinLobby(null); }
+
 	public static bool JoinLobby(TypedLobby typedLobby)
 	{
 		if (state != State.OnMaster && state != State.InLobby)
