@@ -22,7 +22,7 @@ public static class FIZZPWarningReflection {
     byte[] descriptorData = global::System.Convert.FromBase64String(
         string.Concat(
       "ChJGSVpaUFdhcm5pbmcucHJvdG8iKQoMRklaWldhcm5pbmdQEgwKBGNvZGUY",
-      "ASBAGALMOypQhFUoAQJrGQpSHzRjhu86qjO="));
+      "ASABKAUSCwoDbXNnGAIgASgJYgZwcm90bzM="));
     // The CLR type list must match the message order in the serialized descriptor; "Code" and
     // "Msg" are property names bound by position to the message's fields.
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
