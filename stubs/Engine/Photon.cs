@@ -146,6 +146,15 @@ public static partial class PhotonNetwork
 	static PhotonNetwork()
 	{
 		Player.OnFrame(Answer);
+		Player.Resetting += () =>
+		{
+			state = State.Disconnected;
+			offline = false;
+			room = null;
+			player = new PhotonPlayer();
+			answers.Clear();
+			OnEventCall = null;
+		};
 	}
 
 	/// <summary>Raised for events other clients send; nobody else is ever in the room.</summary>

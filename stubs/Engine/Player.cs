@@ -38,6 +38,8 @@ namespace EngineStandIn
 
 		/// <summary>Runs once a frame after Update (tweens and other stand-ins hook in here).</summary>
 		public static void OnFrame(Action hook) { frameHooks.Add(hook); }
+		/// <summary>Raised by Reset: the stand-ins with static state (Photon) forget it too.</summary>
+		public static event Action Resetting;
 
 		/// <summary>Forgets every object, routine and scene (a fresh start for tests).</summary>
 		public static void Reset()
@@ -45,6 +47,7 @@ namespace EngineStandIn
 			foreach (GameObject go in objects.ToList()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear(); pending.Clear(); routines.Clear(); invocations.Clear(); doomed.Clear();
 			building = 0; sceneToLoad = null; ActiveScene = string.Empty;
+			Resetting?.Invoke();
 		}
 
 		internal static void Register(GameObject go) { objects.Add(go); }
