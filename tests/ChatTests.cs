@@ -1,7 +1,4 @@
 using System.Linq;
-using System.Net.Http;
-using System.Reflection;
-using System.Text;
 using System.Text.Json.Nodes;
 using EngineStandIn;
 using PELRERO;
@@ -19,47 +16,6 @@ namespace Tests
 	[Collection("game")]
 	public class ChatTests
 	{
-		static readonly HttpClient http = new HttpClient();
-
-		static GameServer.Server ChatMainMenu()
-		{
-			typeof(FIZZ).Assembly.GetType("PELRERO.Managers.FIZZUserManager").GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-			var options = new GameServer.Options();
-			options.Config["is_chat_enabled"] = true;
-			GameServer.Server server = Fresh.Game(5, options);
-			server.State.SelectLeader(UserPreferenceManager.GetUserSession(), 13);
-			UserPreferenceManager.SetIsLeaderSelected();
-			BaseTutorialController.SkipTutorial();
-			Fresh.Restart();
-			Player.LoadSceneNow("Loading");
-			Player.Run(5);
-			return server;
-		}
-
-		static JsonObject Post(string path, JsonObject body)
-		{
-			var content = new StringContent(body.ToJsonString(), Encoding.UTF8, "application/json");
-			return (JsonObject)JsonNode.Parse(http.PostAsync(Host.Game.Chat.BaseUrl + path, content).Result.Content.ReadAsStringAsync().Result);
-		}
-
-		/// <summary>Another player signed in and connected; returns its token and chat id.</summary>
-		static (string token, string fizzId) Other()
-		{
-			JsonObject user = Post("api/sdk/v0.5/create_anonymous_user", new JsonObject { ["appId"] = "a", ["appSecret"] = "s", ["deviceId"] = "other" });
-			Post("socket/connect", new JsonObject { ["token"] = (string)user["token"] });
-			return ((string)user["token"], (string)user["fizz_id"]);
-		}
-
-		static JsonObject Emit(string token, string eventName, JsonObject data)
-		{
-			return Post("socket/emit", new JsonObject { ["token"] = token, ["event"] = eventName, ["data"] = data.ToJsonString() });
-		}
-
-		static JsonArray Poll(string token)
-		{
-			return (JsonArray)Post("socket/poll", new JsonObject { ["token"] = token })["events"];
-		}
-
 		/// <summary>A private room with the other player, made as M3FriendlyBattleController makes one.</summary>
 		static FIZZRoom PrivateRoom(string fizzId)
 		{
@@ -74,7 +30,7 @@ namespace Tests
 		[Fact]
 		public void ConnectsAndTheFizzTabOpensAndClosesTheChatScreen()
 		{
-			ChatMainMenu();
+			Chat.MainMenu();
 			Assert.True(FIZZ.IsConnected());
 
 			Host.Game.Send(Host.Game.Find("MainMenu"), "OnFizzPressed", null);
@@ -90,19 +46,19 @@ namespace Tests
 		[Fact]
 		public void MessagesGoBothWaysThroughThePrivateRoomsChatView()
 		{
-			ChatMainMenu();
-			var other = Other();
+			Chat.MainMenu();
+			var other = Chat.SignIn("other");
 			FIZZRoom room = PrivateRoom(other.fizzId);
-			Assert.Equal(room.RoomId, (string)JsonNode.Parse((string)Poll(other.token).Single()["data"])["room"]["roomID"]);
+			Assert.Equal(room.RoomId, (string)JsonNode.Parse((string)Chat.Poll(other.token).Single()["data"])["room"]["roomID"]);
 			Assert.Same(room, PrivateRoom(other.fizzId));
 
 			Host.Game.Send(Host.Game.Find("MainMenu"), "OnFizzPressed", null);
 			Host.Game.Command("click FizzRoom_" + room.RoomId);
 			Host.Game.Command("type FizzChatInput hello");
-			Emit(other.token, "sendAction", new JsonObject { ["roomID"] = room.RoomId, ["extensions"] = new JsonArray(new JsonObject { ["id"] = 1, ["fields"] = new JsonObject { ["message"] = "hi" } }) });
+			Chat.Emit(other.token, "sendAction", new JsonObject { ["roomID"] = room.RoomId, ["extensions"] = new JsonArray(new JsonObject { ["id"] = 1, ["fields"] = new JsonObject { ["message"] = "hi" } }) });
 			Player.Run(1);
 
-			JsonNode sent = JsonNode.Parse((string)Poll(other.token).First()["data"]);
+			JsonNode sent = JsonNode.Parse((string)Chat.Poll(other.token).First()["data"]);
 			Assert.Equal("hello", (string)sent["extensions"][0]["fields"]["message"]);
 			string nick = FIZZ.GetUserProfile().Nick;
 			var shown = Host.Game.Tree().Where(l => l.Contains("ChatCellMessage")).Select(l => l.Trim()).ToList();
@@ -112,7 +68,7 @@ namespace Tests
 		[Fact]
 		public void NickChangeReachesTheChatProfile()
 		{
-			ChatMainMenu();
+			Chat.MainMenu();
 			bool changed = false;
 			FIZZ.ProcessUpdateProfileRequest(FIZZ.CreateUpdateProfileNickRequest("Zed"), (r, e) => changed = e == null);
 
@@ -124,7 +80,7 @@ namespace Tests
 		[Fact]
 		public void RefusedRequestsComeBackAsErrors()
 		{
-			ChatMainMenu();
+			Chat.MainMenu();
 			FIZZError error = null;
 			FIZZ.ProcessUpdateProfileRequest(FIZZ.CreateUpdateProfileNickRequest(string.Empty), (r, e) => error = e);
 			Assert.Equal(FIZZErrorCode.ErrorCodeMissingParameter, error.ErrorCode);

@@ -36,9 +36,9 @@ namespace Tests
 		}
 
 		/// <summary>A returning player past the tutorial, led by Pyra, opening the main menu.</summary>
-		public static GameServer.Server MainMenu()
+		public static GameServer.Server MainMenu(GameServer.Options options = null)
 		{
-			GameServer.Server server = Game(5);
+			GameServer.Server server = Game(5, options);
 			server.State.SelectLeader(UserPreferenceManager.GetUserSession(), 13);
 			UserPreferenceManager.SetIsLeaderSelected();
 			BaseTutorialController.SkipTutorial();

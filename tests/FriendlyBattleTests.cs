@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Http;
 using System.Reflection;
-using System.Text;
 using System.Text.Json.Nodes;
 using EngineStandIn;
 using PELRERO;
@@ -16,14 +14,12 @@ namespace Tests
 	[Collection("game")]
 	public class FriendlyBattleTests : System.IDisposable
 	{
-		static readonly HttpClient http = new HttpClient();
 		const string Challenge = FB.COMMAND_CHALLENGE;
 		string token, fizzId, nick;
 
 		public void Dispose()
 		{
-			Player.LoadSceneNow("none");
-			if (FizzUI.Core.FIZZUISDK.Instance != null) Player.DestroyNow(FizzUI.Core.FIZZUISDK.Instance.gameObject);
+			Chat.Close();
 		}
 
 		/// <summary>The other player leads an open guild this player is in; the chat screen shows
@@ -34,53 +30,34 @@ namespace Tests
 			foreach (FieldInfo f in typeof(PELRERO.Events.FIZZEvents).GetFields(BindingFlags.Static | BindingFlags.Public))
 				if (f.GetValue(null) is System.Delegate d)
 					f.SetValue(null, System.Delegate.Combine(d.GetInvocationList().Where(h => !(h.Target is UnityEngine.Object o) || o).ToArray()));
-			typeof(FIZZ).Assembly.GetType("PELRERO.Managers.FIZZUserManager").GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-			var options = new GameServer.Options();
-			options.Config["is_chat_enabled"] = true;
-			GameServer.Server server = Fresh.Game(5, options);
-			server.State.SelectLeader(UserPreferenceManager.GetUserSession(), 13);
-			UserPreferenceManager.SetIsLeaderSelected();
-			BaseTutorialController.SkipTutorial();
-			Fresh.Restart();
-			Player.LoadSceneNow("Loading");
-			Player.Run(5);
+			GameServer.Server server = Chat.MainMenu();
 			var user = (Dictionary<string, object>)server.State.CreateSession("android")["user"];
 			string session = (string)user["session_id"];
 			server.State.SelectLeader(session, 13);
-			JsonObject chat = Post("api/sdk/v0.5/create_anonymous_user", new JsonObject { ["appId"] = "a", ["appSecret"] = "s", ["deviceId"] = (string)user["id"] });
-			(token, fizzId, nick) = ((string)chat["token"], (string)chat["fizz_id"], (string)chat["nick"]);
-			Post("socket/connect", new JsonObject { ["token"] = token });
+			(token, fizzId, nick) = Chat.SignIn((string)user["id"]);
 			int guild = (int)((Dictionary<string, object>)server.State.CreateGuild(session, "Knights", string.Empty, GameServer.GameState.GuildOpen, 0, 0, fizzId)["guild"])["id"];
 			server.State.JoinGuild(UserPreferenceManager.GetUserSession(), guild, FIZZ.GetUserProfile().FizzId);
 			Host.Game.Send(Host.Game.Find("MainMenu"), "OnFizzPressed", null);
 			Player.Run(1);
 		}
 
-		static JsonObject Post(string path, JsonObject body)
-		{
-			var content = new StringContent(body.ToJsonString(), Encoding.UTF8, "application/json");
-			return (JsonObject)JsonNode.Parse(http.PostAsync(Host.Game.Chat.BaseUrl + path, content).Result.Content.ReadAsStringAsync().Result);
-		}
-
 		void Send(string roomId, string command)
 		{
 			var action = new JsonObject { ["roomID"] = roomId, ["extensions"] = new JsonArray(new JsonObject { ["id"] = 11, ["fields"] = new JsonObject { ["data"] = command } }) };
-			Post("socket/emit", new JsonObject { ["token"] = token, ["event"] = "sendAction", ["data"] = action.ToJsonString() });
+			Chat.Emit(token, "sendAction", action);
 			Player.Run(1);
 		}
 
 		/// <summary>What this player sent the other since it last looked: room and command.</summary>
 		List<(string room, string data)> Received()
 		{
-			var events = (JsonArray)Post("socket/poll", new JsonObject { ["token"] = token })["events"];
-			return events.Where(e => (string)e["event"] == "onAction").Select(e => JsonNode.Parse((string)e["data"]))
+			return Chat.Poll(token).Where(e => (string)e["event"] == "onAction").Select(e => JsonNode.Parse((string)e["data"]))
 				.Where(a => (string)a["fizz_user_id"] != fizzId && a["extensions"][0]["fields"]["data"] != null)
 				.Select(a => ((string)a["roomID"], (string)a["extensions"][0]["fields"]["data"])).ToList();
 		}
 
 		/// <summary>This player taps the other's row (or the guild's button); the challenge goes out
-		/// once its Photon room is made (that callback's routing is issue L's: called here when
-		/// nothing routed it). Returns the challenge's room.</summary>
+		/// once its Photon room is made. Returns the challenge's room.</summary>
 		string ChallengeTheOther(string opener = "GuildInfoCell", int type = 2)
 		{
 			Host.Game.Command("click " + opener);
@@ -94,8 +71,7 @@ namespace Tests
 		/// <summary>The other player challenges this one in their private room.</summary>
 		string ChallengedByTheOther()
 		{
-			var room = (JsonObject)Post("socket/emit", new JsonObject { ["token"] = token, ["event"] = "createRoom",
-				["data"] = new JsonObject { ["type"] = 101, ["users"] = new JsonArray(FIZZ.GetUserProfile().FizzId) }.ToJsonString() })["room"];
+			var room = (JsonObject)Chat.Emit(token, "createRoom", new JsonObject { ["type"] = 101, ["users"] = new JsonArray(FIZZ.GetUserProfile().FizzId) })["room"];
 			Send((string)room["roomID"], Challenge + ",room9," + nick + ",2");
 			return (string)room["roomID"];
 		}

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Http;
-using System.Reflection;
-using System.Text;
 using System.Text.Json.Nodes;
 using EngineStandIn;
 using PELRERO;
@@ -16,41 +13,17 @@ namespace Tests
 	[Collection("game")]
 	public class GuildTests : System.IDisposable
 	{
-		static readonly HttpClient http = new HttpClient();
-
-		/// <summary>Destroys the scene and the chat screen, so their chat views and controllers leave the chat library's static events.</summary>
 		public void Dispose()
 		{
-			Player.LoadSceneNow("none");
-			if (FizzUI.Core.FIZZUISDK.Instance != null) Player.DestroyNow(FizzUI.Core.FIZZUISDK.Instance.gameObject);
+			Chat.Close();
 		}
 
 		static GameServer.Server GuildsOpen()
 		{
-			typeof(FIZZ).Assembly.GetType("PELRERO.Managers.FIZZUserManager").GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-			var options = new GameServer.Options();
-			options.Config["is_chat_enabled"] = true;
-			GameServer.Server server = Fresh.Game(5, options);
-			server.State.SelectLeader(UserPreferenceManager.GetUserSession(), 13);
-			UserPreferenceManager.SetIsLeaderSelected();
-			BaseTutorialController.SkipTutorial();
-			Fresh.Restart();
-			Player.LoadSceneNow("Loading");
-			Player.Run(5);
+			GameServer.Server server = Chat.MainMenu();
 			Host.Game.Send(Host.Game.Find("MainMenu"), "OnFizzPressed", null);
 			Player.Run(1);
 			return server;
-		}
-
-		static JsonObject Post(string path, JsonObject body)
-		{
-			var content = new StringContent(body.ToJsonString(), Encoding.UTF8, "application/json");
-			return (JsonObject)JsonNode.Parse(http.PostAsync(Host.Game.Chat.BaseUrl + path, content).Result.Content.ReadAsStringAsync().Result);
-		}
-
-		static JsonObject Emit(string token, string eventName, JsonObject data)
-		{
-			return Post("socket/emit", new JsonObject { ["token"] = token, ["event"] = eventName, ["data"] = data.ToJsonString() });
 		}
 
 		static JsonObject Action(string roomId, int type, string field, string text)
@@ -61,8 +34,7 @@ namespace Tests
 		/// <summary>The custom actions pushed to the other player since it last looked.</summary>
 		static List<string> CustomActions(string token)
 		{
-			var events = (JsonArray)Post("socket/poll", new JsonObject { ["token"] = token })["events"];
-			return events.Where(e => (string)e["event"] == "onAction").Select(e => JsonNode.Parse((string)e["data"])["extensions"][0]["fields"]["data"])
+			return Chat.Poll(token).Where(e => (string)e["event"] == "onAction").Select(e => JsonNode.Parse((string)e["data"])["extensions"][0]["fields"]["data"])
 				.Where(d => d != null).Select(d => (string)d).ToList();
 		}
 
@@ -72,9 +44,8 @@ namespace Tests
 			var user = (Dictionary<string, object>)server.State.CreateSession("android")["user"];
 			string session = (string)user["session_id"], id = (string)user["id"];
 			server.State.SelectLeader(session, 13);
-			JsonObject chat = Post("api/sdk/v0.5/create_anonymous_user", new JsonObject { ["appId"] = "a", ["appSecret"] = "s", ["deviceId"] = id });
-			Post("socket/connect", new JsonObject { ["token"] = (string)chat["token"] });
-			return (session, id, (string)chat["token"], (string)chat["fizz_id"], (string)chat["nick"]);
+			var chat = Chat.SignIn(id);
+			return (session, id, chat.token, chat.fizzId, chat.nick);
 		}
 
 		static void Create(string name, bool closed = false)
@@ -162,8 +133,8 @@ namespace Tests
 			Assert.Equal(GuildConstants.GuildType.Close, guild.GuildType);
 
 			Assert.True(server.State.JoinGuild(other.session, guild.Id, other.fizzId).ContainsKey("requested"));
-			string privateRoom = (string)Emit(other.token, "createRoom", new JsonObject { ["type"] = 101, ["users"] = new JsonArray(FIZZ.GetUserProfile().FizzId) })["room"]["roomID"];
-			Emit(other.token, "sendAction", Action(privateRoom, 11, "data", M3FriendlyBattleController.COMMAND_GUILD_REQUEST_REFRESH));
+			string privateRoom = (string)Chat.Emit(other.token, "createRoom", new JsonObject { ["type"] = 101, ["users"] = new JsonArray(FIZZ.GetUserProfile().FizzId) })["room"]["roomID"];
+			Chat.Emit(other.token, "sendAction", Action(privateRoom, 11, "data", M3FriendlyBattleController.COMMAND_GUILD_REQUEST_REFRESH));
 			Player.Run(2);
 			Assert.True(Shows("notificationCount \"1\""));
 
@@ -175,7 +146,7 @@ namespace Tests
 			Assert.Contains(M3FriendlyBattleController.COMMAND_GUILD_ACCEPT, CustomActions(other.token));
 			Assert.True(Shows("memberName \"Guest" + other.id + "\""));
 
-			Emit(other.token, "sendAction", Action(guild.FizzRoomId, 1, "message", "hi"));
+			Chat.Emit(other.token, "sendAction", Action(guild.FizzRoomId, 1, "message", "hi"));
 			Player.Run(1);
 			Assert.True(Shows("ChatCellMessage \"" + other.nick + ": hi\""));
 		}
