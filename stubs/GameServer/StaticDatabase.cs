@@ -123,7 +123,7 @@ namespace GameServer
 			using (var connection = new SqliteConnection("Data Source=" + FilePath + ";Mode=ReadOnly;Pooling=False"))
 			{
 				connection.Open();
-				foreach (var row in query(connection, "SELECT id, name, faction, card_type, card_rarity, arena_level FROM MetaHero ORDER BY id"))
+				foreach (var row in query(connection, "SELECT id, name, faction, card_type, card_rarity, arena_level, max_level FROM MetaHero ORDER BY id"))
 				{
 					Heroes.Add(new MetaHeroRow
 					{
@@ -133,14 +133,16 @@ namespace GameServer
 						CardType = Convert.ToInt32(row[3]),
 						CardRarity = Convert.ToInt32(row[4]),
 						ArenaLevel = Convert.ToInt32(row[5]),
+						MaxLevel = Convert.ToInt32(row[6]),
 					});
 				}
 				foreach (var row in query(connection, "SELECT id, trophies FROM ArenaDetail ORDER BY trophies, id"))
 					Arenas.Add(new KeyValuePair<int, int>(Convert.ToInt32(row[0]), Convert.ToInt32(row[1])));
-				foreach (var row in query(connection, "SELECT id, time_to_unlock FROM Chest"))
+				foreach (var row in query(connection, "SELECT id, time_to_unlock, cool_down_time FROM Chest"))
+				{
 					ChestUnlockTimes[Convert.ToInt32(row[0])] = Convert.ToInt32(row[1]);
-				foreach (var row in query(connection, "SELECT id, max_level FROM MetaHero"))
-					Hero(Convert.ToInt32(row[0])).MaxLevel = Convert.ToInt32(row[1]);
+					ChestCoolDownTimes[Convert.ToInt32(row[0])] = Convert.ToInt32(row[2]);
+				}
 				foreach (var row in query(connection, "SELECT rarity, level, cards, gold, experience FROM CardLevelUp"))
 					CardLevelUps[new KeyValuePair<int, int>(Convert.ToInt32(row[0]), Convert.ToInt32(row[1]))] = new CardLevelUpRow
 					{
@@ -150,8 +152,6 @@ namespace GameServer
 					};
 				foreach (var row in query(connection, "SELECT level, experience FROM UserExperience ORDER BY level"))
 					UserLevels.Add(new KeyValuePair<int, int>(Convert.ToInt32(row[0]), Convert.ToInt32(row[1])));
-				foreach (var row in query(connection, "SELECT id, cool_down_time FROM Chest"))
-					ChestCoolDownTimes[Convert.ToInt32(row[0])] = Convert.ToInt32(row[1]);
 				foreach (var row in query(connection, "SELECT chest_id, arena_level, card_count, card_prob, card_musthave, gems_range, gold_range FROM ChestDetail"))
 				{
 					ChestDetails.Add(new ChestDetailRow
