@@ -40,12 +40,14 @@ public class CardHeroView : MonoBehaviour
 		EventManager.Instance.CharacterAnimationEvent(card, CATL.Event_Start, animationName);
 	}
 
-	/// <summary>Plays the action; at its point (the hit, the skill) and at its end the event is raised, then the hero idles.</summary>
+	/// <summary>Plays the action; at its point (the hit, the skill) and at its end, a little later
+	/// as an animation's end is, the event is raised, then the hero idles.</summary>
 	IEnumerator playAction(string animationName, string pointName)
 	{
 		play(animationName);
 		yield return new WaitForSeconds(ACTION_TIME);
 		EventManager.Instance.CharacterAnimationEvent(card, pointName, animationName);
+		yield return new WaitForSeconds(ACTION_TIME / 2f);
 		EventManager.Instance.CharacterAnimationEvent(card, CATL.Event_End, animationName);
 		animator.Play(CATL.Anim_Idle);
 	}

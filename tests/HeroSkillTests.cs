@@ -96,6 +96,8 @@ namespace Tests
 		{
 			// Thorn Witch 25% of the mana (14 Earth), Storm Caller 1 move (16 Water), Time Sage 2 moves (12 Earth).
 			BattleField field = Battle(8, 10, 11);
+			// What the AI's first move gave it goes first.
+			field.player2.SimulateManaUse(JewelType.Fire, (int)field.player2.getMana(JewelType.Fire));
 			for (int i = 0; i < 20; i++)
 				field.player2.SimulateJewelBreak(JewelType.Fire);
 			int moves = field.player1.BoardMoves, aiMoves = field.player2.BoardMoves;
