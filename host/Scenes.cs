@@ -48,9 +48,21 @@ namespace Host
 				new SceneObject("StorePanel", "StoreScrollManager", "InappManager") { Parent = "PageScroll" },
 				new SceneObject("CardShop", "CardShopController", "CardShopReference") { Parent = "StorePanel", Fill = go =>
 				{
-					// Each slot's progress bar is an image the card colours.
-					foreach (GameObject card in Elements(go, "CardShopReference", "cards", 6, "CardShopCardReference"))
+					// Each slot's progress bar is an image the card colours; its sold-out mark is hidden until bought out.
+					List<GameObject> cards = Elements(go, "CardShopReference", "cards", 6, "CardShopCardReference");
+					foreach (GameObject card in cards)
+					{
 						Set(Get(card, "CardShopCardReference"), "slider", Child(card, "slider", "UnityEngine.UI.Image").transform);
+						GameObject soldOut = Child(card, "soldOut");
+						soldOut.SetActive(false);
+						Set(Get(card, "CardShopCardReference"), "soldOut", soldOut);
+					}
+					// Cards 4-6 sit in the second grid, which a three-offer day hides.
+					GameObject grid2ndCards = Child(go, "grid2ndCards");
+					foreach (GameObject card in cards.Skip(3)) card.transform.SetParent(grid2ndCards.transform, false);
+					Set(Get(go.transform.parent.gameObject, "StoreScrollManager"), "grid2ndCards", grid2ndCards);
+					// The shop counts down to the next day's offers on its own timer.
+					Set(Get(go, "CardShopReference"), "timerScript", Timer(go, "timerLbl"));
 				} },
 				new SceneObject("ChestShop", "ChestShopController", "ChestShopReferences") { Parent = "StorePanel",
 					Fill = go => Elements(go, "ChestShopReferences", "item", 3, "ChestShopItemReference") },
@@ -120,22 +132,27 @@ namespace Host
 					Set(references, "scrollContent", content);
 					Set(references, "tutorialBubble", Child(panel, "ArenaLevelUpBubble", "ArenaLevelUpBubble").GetComponent(Find("ArenaLevelUpBubble")));
 				} },
-				new SceneObject("RankPanel") { Parent = "PageScroll" },
+				new SceneObject("RankPanel") { Parent = "PageScroll",
+					Fill = go => Set(GameObject.FindGameObjectWithTag("MainMenuPanelObject").GetComponent<MainMenuSceneManager>(), "rankObject", go) },
 				new SceneObject("BottomBar", "BottomBar") { Parent = "MainMenuCanvas", Fill = go =>
 				{
-					// Each button shows its second child while selected.
-					foreach (string button in new[] { "chestButton", "deckButton", "battleButton", "rankButton", "fizzButton" })
+					// Each button shows its second child while selected, and calls the main menu's handler for it.
+					MainMenuSceneManager menu = GameObject.FindGameObjectWithTag("MainMenuPanelObject").GetComponent<MainMenuSceneManager>();
+					foreach (var (button, pressed) in new (string, Action<UnityEngine.UI.Button>)[] { ("chestButton", menu.OnChestPressed),
+						("deckButton", menu.OnDeckPressed), ("battleButton", menu.OnBattlePressed), ("rankButton", menu.OnRankPressed), ("fizzButton", menu.OnFizzPressed) })
 					{
 						GameObject b = Child(go, button, "UnityEngine.UI.Button", "UnityEngine.UI.Image");
 						Child(b, "icon");
 						Child(b, "label", "UnityEngine.UI.Text");
-						Set(Get(go, "BottomBar"), button, b.GetComponent<UnityEngine.UI.Button>());
+						var click = b.GetComponent<UnityEngine.UI.Button>();
+						Set(Get(go, "BottomBar"), button, click);
+						click.onClick.AddListener(() => pressed(click));
 					}
 				} },
 				new SceneObject("MetaDataVersionChecker", "MetaDataVersionChecker") { Parent = "MainMenuCanvas" },
 				new SceneObject("FriendlyBattle", "M3FriendlyBattleController", "PhotonEventsHelper") { Parent = "MainMenuCanvas" },
 				// The versus screen of a friendly battle waits in the scene, started, until a challenge shows it.
-				new SceneObject("VersusCanvas", "UnityEngine.Canvas", "VersusScreen"),
+				new SceneObject("VersusCanvas", "UnityEngine.Canvas", "VersusScreen") { Fill = Versus },
 				new SceneObject("StartButton", "UnityEngine.UI.Button") { Parent = "BattlePanel", Fill = go =>
 				{
 					// The start button says which training battle it starts; a label beside it too.
@@ -255,7 +272,8 @@ namespace Host
 			{ "Prefabs/WebViewPopup", new[] { new SceneObject("WebViewPopup", "WebViewPopup") } },
 			{ "Prefabs/UserCard", new[] { new SceneObject("UserCard", "UserCard") } },
 			{ "Prefabs/MessageFlyBy", new[] { new SceneObject("MessageFlyBy", "MessageFlyBy") } },
-			{ "Prefabs/LeaderboardPopup", new[] { new SceneObject("LeaderboardPopup", "LeaderboardPopup", "LeaderboardPopupReferences") } },
+			{ "Prefabs/LeaderboardPopup", new[] { new SceneObject("LeaderboardPopup", "LeaderboardPopup", "LeaderboardPopupReferences") {
+				Fill = go => Set(Get(go, "LeaderboardPopup"), "leaderboardPopupReferences", Get(go, "LeaderboardPopupReferences")) } } },
 			{ "Prefabs/LeaderboardCell", new[] { new SceneObject("LeaderboardCell", "LeaderboardCell") } },
 			{ "Prefabs/CardDetailPopup", new[] { new SceneObject("CardDetailPopup", "CardDetailPopup") } },
 			{ "Prefabs/UserLevelUp", new[] { new SceneObject("UserLevelUp", "UserLevelUpController") } },
@@ -317,7 +335,7 @@ namespace Host
 			{ "Prefabs/JewelBreakValue", new[] { new SceneObject("JewelBreakValue", "JewelBreakValue") } },
 			{ "Prefabs/HPFlyBy", new[] { new SceneObject("HPFlyBy", "HPFlyByScript") } },
 			{ "Prefabs/ManaFullMessage", new[] { new SceneObject("ManaFullMessage") { Fill = go => Label(go, "text", "Mana Full") } } },
-			{ "Prefabs/VersusCanvas", new[] { new SceneObject("VersusCanvas", "UnityEngine.Canvas", "VersusScreen") } },
+			{ "Prefabs/VersusCanvas", new[] { new SceneObject("VersusCanvas", "UnityEngine.Canvas", "VersusScreen") { Fill = Versus } } },
 			{ "Prefabs/GameOverWon", GameOver("GameOverAnimationVictory") },
 			{ "Prefabs/GameOverLost", GameOver("GameOverAnimationDefeat") },
 			{ "Prefabs/GameOverDraw", GameOver("GameOverAnimationDraw") },
@@ -455,6 +473,33 @@ namespace Host
 			}
 		}
 
+		/// <summary>The versus screen's animated container with the names, picture and tip on it; the end
+		/// of its closing clip (the "end" parameter) sends AnimationEndCallback, as the clip's event does.</summary>
+		static void Versus(GameObject go)
+		{
+			Component screen = Get(go, "VersusScreen");
+			var animator = Child(go, "animatorContainer", "UnityEngine.Animator").GetComponent<Animator>();
+			animator.clipEndEvents["end"] = () => go.SendMessage("AnimationEndCallback");
+			Set(screen, "animatorContainer", animator);
+			foreach (var field in screen.GetType().GetFields().Where(f => typeof(UnityEngine.UI.Graphic).IsAssignableFrom(f.FieldType)))
+				field.SetValue(screen, Child(animator.gameObject, field.Name, field.FieldType.FullName).GetComponent(field.FieldType));
+		}
+
+		/// <summary>The link-device popup's fixed texts, which the controller leaves to the prefab.</summary>
+		static readonly Dictionary<string, string> LinkDeviceTexts = new Dictionary<string, string>
+		{
+			{ "DeviceSelectionContainerHeadingText", "Link Device" },
+			{ "DeviceSelectionContainerDescriptionText", "Move your progress from one device to another." },
+			{ "DeviceSelectionContainerOldDeviceButtonText", "This is my old device" },
+			{ "DeviceSelectionContainerNewDeviceButtonText", "This is my new device" },
+			{ "MessageContainerOKText", "OK" },
+			{ "GeneratePinContainerDescriptionText", "Enter this code on your new device." },
+			{ "GeneratePinContainerWarningText", "Do not share this code with anyone." },
+			{ "VerifyPinContainerHeadingText", "Enter the code shown on your old device" },
+			{ "LinkConfirmationContainerCancelButtonText", "Cancel" },
+			{ "LinkConfirmationContainerConfirmButtonText", "Confirm" },
+		};
+
 		/// <summary>The link-device popup's views, hidden until shown, each holding its own labels; the
 		/// PIN field's edit events go to LinkDevicePopupEvents, as the prefab binds them.</summary>
 		static void LinkDeviceViews(GameObject go)
@@ -469,7 +514,10 @@ namespace Host
 				container.SetActive(false);
 				view.SetValue(references, container);
 				foreach (var label in fields.Where(f => f != view && f.Name.StartsWith(view.Name)))
+				{
 					label.SetValue(references, Child(container, label.Name, label.FieldType.FullName).GetComponent(label.FieldType));
+					if (LinkDeviceTexts.TryGetValue(label.Name, out string text)) ((UnityEngine.UI.Text)label.GetValue(references)).text = text;
+				}
 			}
 			references.VerifyPinContainerPinInputField.onEndEdit.AddListener(text => events.OnEditingEnded());
 			references.VerifyPinContainerPinInputField.onValueChanged.AddListener(events.OnInputFieldValueChanged);

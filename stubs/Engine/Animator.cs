@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.Animator: nothing is animated; the animator holds the integer
-// parameters the game sets, by their hashed names.
+// parameters the game sets, by their hashed names, and sends a clip's end event the host names.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -34,7 +34,15 @@ namespace UnityEngine
 		public string currentState;
 
 		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public void SetBool(string name, bool value) { parameters[name] = value; }
+		/// <summary>The event at the end of the clip a bool parameter plays when set true, as the clip
+		/// holds it (the host's table sets these); sent when the parameter is set.</summary>
+		public readonly Dictionary<string, System.Action> clipEndEvents = new Dictionary<string, System.Action>();
+
+		public void SetBool(string name, bool value)
+		{
+			parameters[name] = value;
+			if (value && clipEndEvents.TryGetValue(name, out System.Action clipEnd)) clipEnd();
+		}
 		public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
 		public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
 		public void SetTrigger(string name) { currentState = name; }

@@ -117,7 +117,9 @@ namespace EngineStandIn
 			{
 				if (!IsEngineType(type))
 				{
-					Component existing = Live.Where(g => !g.isAsset).SelectMany(g => g.components).FirstOrDefault(x => type.IsInstanceOfType(x) && !x.destroyed);
+					// The owner's own part (on it or under it) before another object's.
+					Component existing = owner.GetComponentsInChildren<Component>(true).Concat(Live.Where(g => !g.isAsset).SelectMany(g => g.components))
+						.FirstOrDefault(x => type.IsInstanceOfType(x) && !x.destroyed);
 					if (existing != null) return existing;
 				}
 				GameObject go = Child(name, owner);

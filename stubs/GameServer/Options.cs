@@ -59,7 +59,7 @@ namespace GameServer
 			{ "time_for_battle_partner_search", 10 },
 			{ "allow_rejoin_battle", true },
 			{ "star_chest_max_count", 10 },
-			{ "loading_failure_time", 30 },
+			{ "loading_failure_time", 60 },
 			{ "friendly_battle_offline_small_wait", 5 },
 			{ "friendly_battle_offline_long_wait", 30 },
 			{ "friendly_battle_offline_room_wait", 10 },
