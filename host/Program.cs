@@ -50,10 +50,25 @@ namespace Host
 			Chat = null;
 		}
 
+		/// <summary>NAME#N is the Nth active object of that name in tree order; NAME the first, else a hidden one.</summary>
 		public static GameObject Find(string name)
 		{
-			return Player.Live.Where(g => g.activeInHierarchy).FirstOrDefault(g => g.name == name)
-				?? Player.Live.FirstOrDefault(g => g.name == name);
+			int hash = name.LastIndexOf('#');
+			int nth = hash > 0 && int.TryParse(name.Substring(hash + 1), out int n) && n > 0 ? n : 0;
+			if (nth > 0) name = name.Substring(0, hash);
+			return Shown().Where(g => g.name == name).Skip(Math.Max(nth, 1) - 1).FirstOrDefault()
+				?? (nth == 0 ? Player.Live.FirstOrDefault(g => g.name == name) : null);
+		}
+
+		/// <summary>The active objects in tree order.</summary>
+		static IEnumerable<GameObject> Shown()
+		{
+			return Player.Live.Where(g => g.transform.parent == null && g.activeInHierarchy).SelectMany(Shown);
+		}
+
+		static IEnumerable<GameObject> Shown(GameObject go)
+		{
+			return new[] { go }.Concat(go.transform.Cast<Transform>().Where(c => c.gameObject.activeSelf).SelectMany(c => Shown(c.gameObject)));
 		}
 
 		/// <summary>Active objects, indented under their parents, with their texts.</summary>
@@ -74,6 +89,7 @@ namespace Host
 			if (input != null) line += " [" + input.text + "]";
 			Image image = go.GetComponent<Image>();
 			if (image != null && image.enabled && image.sprite != null) line += " <" + image.sprite.name + ">";
+			if (go.GetComponent<BattleFieldCell>() != null && go.transform.localScale != Vector3.one) line += " scale " + go.transform.localScale.x.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 			lines.Add(line);
 			foreach (Transform child in go.transform)
 				if (child.gameObject.activeSelf) Walk(child.gameObject, depth + 1, lines);
@@ -95,21 +111,35 @@ namespace Host
 				case "quit": return false;
 				case "scene": Console.WriteLine(Player.ActiveScene); return true;
 				case "tree": Tree().ForEach(Console.WriteLine); return true;
-				case "wait": Player.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture)); return true;
+				case "wait":
+					if (!float.TryParse(words.ElementAtOrDefault(1), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float seconds))
+						return Bad(words.ElementAtOrDefault(1), "wait");
+					Player.Run(seconds);
+					return true;
 				case "click": target.GetComponent<Button>().onClick.Invoke(); break;
 				case "type":
 					InputField field = target.GetComponent<InputField>();
 					field.text = words.Length > 2 ? words[2] : string.Empty;
 					field.onEndEdit.Invoke(field.text);
 					break;
-				case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
+				case "key":
+					if (!Enum.TryParse(words.ElementAtOrDefault(1), true, out KeyCode key)) return Bad(words.ElementAtOrDefault(1), "key");
+					Input.Press(key);
+					break;
 				case "send":
-					string[] rest = words[2].Split(new[] { ' ' }, 2);
+					string[] rest = (words.ElementAtOrDefault(2) ?? string.Empty).Split(new[] { ' ' }, 2);
 					Send(target, rest[0], rest.Length > 1 ? rest[1] : null);
 					break;
 				default: Console.WriteLine("commands: wait SECONDS, tree, click OBJECT, send OBJECT METHOD [ARG], type OBJECT TEXT, key NAME, scene, quit"); return true;
 			}
 			Player.Frame();
+			return true;
+		}
+
+		/// <summary>Says the argument is bad, as "no method" does; the host goes on.</summary>
+		static bool Bad(string arg, string what)
+		{
+			Console.WriteLine("bad argument " + (arg ?? "(none)") + " for " + what);
 			return true;
 		}
 
@@ -125,8 +155,16 @@ namespace Host
 				if (ps.Length == 1)
 				{
 					Type t = ps[0].ParameterType;
-					if (t.IsEnum) value = Enum.Parse(t, arg, true);
-					else if (t == typeof(string) || t.IsPrimitive) value = Convert.ChangeType(arg, t, System.Globalization.CultureInfo.InvariantCulture);
+					try
+					{
+						if (t.IsEnum) value = Enum.Parse(t, arg, true);
+						else if (t == typeof(string) || t.IsPrimitive) value = Convert.ChangeType(arg, t, System.Globalization.CultureInfo.InvariantCulture);
+					}
+					catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidCastException || e is OverflowException)
+					{
+						Bad(arg, method + " on " + target.name);
+						return;
+					}
 				}
 				Player.CallMessage(c, method, value);
 				return;
@@ -165,12 +203,19 @@ namespace Host
 				List<string> after = Game.Tree();
 				if (!tree)
 				{
-					foreach (string gone in before.Except(after)) Console.WriteLine("- " + gone.Trim());
-					foreach (string added in after.Except(before)) Console.WriteLine("+ " + added.Trim());
+					foreach (string gone in Minus(before, after)) Console.WriteLine("- " + gone.Trim());
+					foreach (string added in Minus(after, before)) Console.WriteLine("+ " + added.Trim());
 				}
 				before = after;
 			}
 			Game.Stop();
+		}
+
+		/// <summary>The lines of a not in b, each as often as a has it more (a second row of the same name counts).</summary>
+		static List<string> Minus(List<string> a, List<string> b)
+		{
+			var rest = b.ToList();
+			return a.Where(line => !rest.Remove(line)).ToList();
 		}
 	}
 }
