@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
@@ -27,6 +28,7 @@ public class DeckPanel : MonoBehaviour {
 
     void Awake() {
         userDeck.onDeckCardSelected = OnDeckPlaceSelected;
+        userDeck.onCardPressed = OnCardPressed;
     }
 
     /// <summary>
@@ -91,17 +93,17 @@ public class DeckPanel : MonoBehaviour {
                 continue;
             }
             UserCard card = UserCard.Create(userHero, collectionContainer);
-            card.onCardPressed = OnCollectionCardPressed;
+            card.onCardPressed = OnCardPressed;
             card.onUsePressed = OnUseCard;
             _collectionCards.Add(card);
         }
     }
 
     /// <summary>
-    /// Shows the options of the tapped card only.
+    /// Shows the options of the tapped card only, a deck or a collection card.
     /// </summary>
-    void OnCollectionCardPressed(UserCard pressedCard) {
-        foreach (UserCard card in _collectionCards) {
+    void OnCardPressed(UserCard pressedCard) {
+        foreach (UserCard card in userDeck.cards.Concat(_collectionCards)) {
             if (card == pressedCard) {
                 card.ShowOptions();
             } else {

@@ -5,7 +5,8 @@ using UnityEngine;
 /// <summary>
 /// The player's battle deck as a row of cards, leader first. While a hero from the collection waits
 /// to go in (ShowDeckSelection), tapping one of the deck's heroes names the place it takes; the
-/// leader's place is not offered, a leader goes in on its own.
+/// leader's place is not offered, a leader goes in on its own. Otherwise a tap goes to onCardPressed
+/// (the Deck tab shows the card's options, as for a collection card).
 /// </summary>
 public class UserDeck : MonoBehaviour {
     public Transform cardsContainer;
@@ -15,9 +16,17 @@ public class UserDeck : MonoBehaviour {
     /// Gets the deck place the player picked for the waiting hero.
     /// </summary>
     public Action<int> onDeckCardSelected;
+    /// <summary>
+    /// Gets a deck card tapped while no hero waits to go in.
+    /// </summary>
+    public Action<UserCard> onCardPressed;
 
     List<UserCard> _cards = new List<UserCard>();
     bool _selecting;
+
+    public List<UserCard> cards {
+        get { return _cards; }
+    }
 
     public void PopulateDeck() {
         foreach (UserCard card in _cards) {
@@ -48,6 +57,8 @@ public class UserDeck : MonoBehaviour {
         if (_selecting && place > 0) {
             HideDeckSelection();
             onDeckCardSelected(place);
+        } else if (!_selecting) {
+            onCardPressed(card);
         }
     }
 }

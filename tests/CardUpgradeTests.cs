@@ -48,6 +48,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ADeckCardsTapOpensItsOptionsAndClosesTheOthers()
+		{
+			GameServer.Account account = Fresh.MainMenu().State.Accounts.Single();
+			UserCard deckCard = Host.Game.Find(DBManager.getMetaHeroById(account.Decks.Single().HeroIds[1]).AnimationId).GetComponent<UserCard>();
+
+			Host.Game.Send(deckCard.gameObject, "OnCardPressed", null);
+			Assert.True(deckCard.optionsPanel.activeSelf);
+			Host.Game.Send(Host.Game.Find("moss_druid"), "OnCardPressed", null);
+			Assert.False(deckCard.optionsPanel.activeSelf);
+		}
+
+		[Fact]
 		public void UpgradeIsRefusedWithTooFewCardsOrTooLittleGold()
 		{
 			GameServer.Account account = MainMenuWith(a =>
