@@ -100,6 +100,7 @@ public class CardDetailPopup : BasePopup
 			userProfile.IncrementUserExperience(serverProfile.UserExperience - userProfile.UserExperience);
 			TopCurrencyBar.UpdateBarAndProfileWithAnim();
 			FindObjectOfType<DeckPanel>().ReloadDeck();
+			CardShopController.Refresh();
 			SetValues();
 			UserLevelUpUtil.CheckAndShowLevelUpAnimation();
 		});

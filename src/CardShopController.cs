@@ -155,6 +155,7 @@ public class CardShopController : MonoBehaviour
 				storeData.Level = userHero.Level;
 				storeData.OwnedCount = userHero.Count;
 				storeData.NextLevelRequiredCards = userHero.NextCardLevelup.CardsCount;
+				storeData.NextLevelRequiredCardsFormatted = CardLevelUp.GetCardsCountFormatted (userHero.NextCardLevelup, userHero.metaHero);
 			}
 		}
 		InitHeores (storeHeroDic);

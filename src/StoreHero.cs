@@ -11,7 +11,6 @@ public class StoreHero
 	private int _purchaseLimit;
 	private int _cost;
 	private int _multiplier;
-	private string _nextLevelRequiredCardsFormatted;
 
 	public MetaHero metaHero;
 
@@ -28,7 +27,7 @@ public class StoreHero
 		this._cost = cost;
 		this._multiplier = multiplier;
 		this.NextLevelRequiredCards = nextLevelRequiredCards;
-		this._nextLevelRequiredCardsFormatted = nextLevelRequiredCardsFormatted;
+		this.NextLevelRequiredCardsFormatted = nextLevelRequiredCardsFormatted;
 	}
 
 	public int HeroId { get { return this._heroId; } }
@@ -39,7 +38,7 @@ public class StoreHero
 	public int OwnedCount { get; set; }
 	public int Purchased { get; set; }
 	public int NextLevelRequiredCards { get; set; }
-	public string NextLevelRequiredCardsFormatted { get { return this._nextLevelRequiredCardsFormatted; } }
+	public string NextLevelRequiredCardsFormatted { get; set; }
 
 	/// <summary>
 	/// Cards still on sale today: the daily limit less those bought.
