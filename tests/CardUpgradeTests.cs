@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using EngineStandIn;
 using Xunit;
@@ -11,9 +12,9 @@ namespace Tests
 		const int EmberArcher = 3, TideHealer = 4;
 
 		/// <summary>The main menu of a returning player whose server account was set up first.</summary>
-		static GameServer.Account MainMenuWith(Action<GameServer.Account> setUp)
+		static GameServer.Account MainMenuWith(Action<GameServer.Account> setUp, GameServer.Options options = null)
 		{
-			GameServer.Account account = Fresh.MainMenu().State.Accounts.Single();
+			GameServer.Account account = Fresh.MainMenu(options).State.Accounts.Single();
 			setUp(account);
 			Fresh.Restart();
 			Player.LoadSceneNow("Loading");
@@ -57,6 +58,23 @@ namespace Tests
 			Assert.True(deckCard.optionsPanel.activeSelf);
 			Host.Game.Send(Host.Game.Find("moss_druid"), "OnCardPressed", null);
 			Assert.False(deckCard.optionsPanel.activeSelf);
+		}
+
+		[Fact]
+		public void AfterADataChangeTheServerTakesTheGoldThePopupAsks()
+		{
+			string data = Directory.CreateTempSubdirectory().FullName, sql = Path.Combine(data, "StaticData.sql");
+			File.Copy(Path.Combine(GameServer.StaticDatabase.FindDataDirectory(), "StaticData.sql"), sql);
+			GameServer.Account account = MainMenuWith(a =>
+			{
+				a.Heroes.ForEach(h => h.Count = 3);
+				File.AppendAllText(sql, "UPDATE CardLevelUp SET gold = 9 WHERE level = 2;\n");
+			}, new GameServer.Options { DataDirectory = data });
+
+			Upgrade("ember_archer");
+
+			Assert.Equal(9, DBManager.GetCardLevelUp(2, DBManager.getMetaHeroById(EmberArcher).cardRarity).Gold);
+			Assert.Equal(100 - 9, account.Gold);
 		}
 
 		[Fact]

@@ -76,7 +76,7 @@ namespace GameServer
 	public partial class GameState
 	{
 		readonly Options options;
-		readonly StaticDatabase db;
+		readonly Func<StaticDatabase> database;
 		readonly Func<double> clock;
 		readonly Random random = new Random();
 
@@ -86,12 +86,16 @@ namespace GameServer
 		int nextUserNumber = 100001;
 		int nextRowId = 1;
 
-		public GameState(Options options, StaticDatabase db, Func<double> clock)
+		/// <summary>database gives the static database the server serves now (built again when
+		/// src/Data changes), so the rules follow it.</summary>
+		public GameState(Options options, Func<StaticDatabase> database, Func<double> clock)
 		{
 			this.options = options;
-			this.db = db;
+			this.database = database;
 			this.clock = clock;
 		}
+
+		StaticDatabase db { get { return database(); } }
 
 		/// <summary>The server clock in whole seconds.</summary>
 		public int Now { get { return (int)Math.Floor(clock()); } }

@@ -60,7 +60,7 @@ namespace GameServer
 			this.dataDirectory = dataDirectory;
 			dataStamp = StaticDatabase.Stamp(dataDirectory);
 			Database = StaticDatabase.Build(dataDirectory, databaseFile);
-			State = new GameState(options, Database, clock);
+			State = new GameState(options, () => Database, clock);
 
 			if (port == 0)
 			{
