@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using EngineStandIn;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -91,17 +93,30 @@ namespace Tests
 			Assert.Equal(gems, account.Gems);
 			Assert.False(InappManager.HasCauseAppPause);
 
-			// A receipt the billing stand-in did not sign is refused.
-			StoreAPI.InappVerifyAndReward("made-up", StoreConfig.PRODUCT_ID_INAPP5, "{\"TransactionID\":\"made-up\",\"Payload\":\"x\"}", null);
-			Player.Run(1);
-			Assert.Equal(gems, account.Gems);
-
 			StandInBilling.NextPurchaseSucceeds = true;
 			Send("GemShop", "GemItemClicked", "Two");
 			int reward = StoreConfig.GetInappItem(StoreConfig.PRODUCT_ID_INAPP5).RewardGems;
 			Assert.Equal(gems + reward, account.Gems);
 			Assert.Equal((gems + reward).ToString(), Text("gemsText"));
 			Assert.Equal("[]", PlayerPrefs.GetString("PENDING_OFFLINE_REQUESTS"));
+		}
+
+		[Fact]
+		public void NeitherAReceiptSignedByHandNorASwitchSetBeforeAResetGetsGems()
+		{
+			StandInBilling.NextPurchaseSucceeds = true;
+			GameServer.Account account = Fresh.MainMenu().State.Accounts.Single();
+			int gems = account.Gems;
+			Send("GemShop", "GemItemClicked", "Two");
+
+			// Signed with the key the stand-ins once had written in both.
+			using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes("stand-in billing receipt key")))
+			{
+				string payload = System.Convert.ToHexString(hmac.ComputeHash(Encoding.UTF8.GetBytes("by-hand|" + StoreConfig.PRODUCT_ID_INAPP5))).ToLowerInvariant();
+				StoreAPI.InappVerifyAndReward("by-hand", StoreConfig.PRODUCT_ID_INAPP5, "{\"TransactionID\":\"by-hand\",\"Payload\":\"" + payload + "\"}", null);
+			}
+			Player.Run(1);
+			Assert.Equal(gems, account.Gems);
 		}
 
 		[Fact]

@@ -3,12 +3,15 @@
 // test or the host gives them (StandInBilling.LocalizedPrices, read when asked). Nothing is ever
 // paid: a purchase fails with PaymentDeclined a frame later, unless a test's own call has set
 // StandInBilling.NextPurchaseSucceeds, which lets exactly the next purchase through; its receipt is
-// signed so the server stand-in can tell it from a made-up one.
+// signed with a key made at random for this process (StandInBilling.ReceiptKey), which only a server
+// stand-in run in the same process is given, so it can tell it from a made-up one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using EngineStandIn;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Host")]
 
 namespace UnityEngine.Purchasing
 {
@@ -180,6 +183,12 @@ namespace UnityEngine.Purchasing
 			{
 				for (int n = answers.Count; n > 0; n--) answers.Dequeue()();
 			});
+			// Player.Reset forgets the switch and the answers not given yet.
+			Player.Resetting += () =>
+			{
+				NextPurchaseSucceeds = false;
+				answers.Clear();
+			};
 		}
 
 		internal static string PriceOf(string id)
@@ -195,10 +204,13 @@ namespace UnityEngine.Purchasing
 		/// credits no receipt this stand-in did not issue.</summary>
 		internal static string Sign(string transactionId, string productId)
 		{
-			using (var hmac = new System.Security.Cryptography.HMACSHA256(System.Text.Encoding.UTF8.GetBytes(ReceiptKey)))
+			using (var hmac = new System.Security.Cryptography.HMACSHA256(ReceiptKey))
 				return Convert.ToHexString(hmac.ComputeHash(System.Text.Encoding.UTF8.GetBytes(transactionId + "|" + productId))).ToLowerInvariant();
 		}
 
-		const string ReceiptKey = "stand-in billing receipt key";
+		/// <summary>The signing key: random for each process; the host (and no test) reads it, to give
+		/// it to a server stand-in run in-process (GameServer.Options.ReceiptKey); a server on its own
+		/// never has it.</summary>
+		internal static readonly byte[] ReceiptKey = System.Security.Cryptography.RandomNumberGenerator.GetBytes(32);
 	}
 }

@@ -1,6 +1,6 @@
 // Stands in for the game's server: the store. The day's card offers and their purchase (gold, at
 // the CardShopSettings price rule), gold packs for gems (StoreGold) and gems bought in app
-// (StoreInapp), credited once per receipt the billing stand-in signed.
+// (StoreInapp), credited once per receipt the billing stand-in of the same process signed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,9 +54,6 @@ namespace GameServer
 		const int SecondsPerDay = 86400;
 		/// <summary>Offers a day: the card shop shows 6 cards, or 3 when fewer heroes are open to the player.</summary>
 		const int FullOffers = 6, SmallOffers = 3;
-		/// <summary>The billing stand-in's signing key (stubs/Engine/Purchasing.cs, StandInBilling.Sign).</summary>
-		const string ReceiptKey = "stand-in billing receipt key";
-
 		readonly HashSet<string> creditedTransactions = new HashSet<string>();
 
 		int today { get { return Now / SecondsPerDay; } }
@@ -185,7 +182,7 @@ namespace GameServer
 			return new Dictionary<string, object> { { "user_profile", ProfileJson(account) } };
 		}
 
-		static bool receiptIsSigned(string receipt, string transactionId, string productId)
+		bool receiptIsSigned(string receipt, string transactionId, string productId)
 		{
 			Dictionary<string, string> fields;
 			try
@@ -197,9 +194,9 @@ namespace GameServer
 				return false;
 			}
 			string payload;
-			if (fields == null || !fields.TryGetValue("TransactionID", out string id) || id != transactionId || !fields.TryGetValue("Payload", out payload))
+			if (options.ReceiptKey == null || fields == null || !fields.TryGetValue("TransactionID", out string id) || id != transactionId || !fields.TryGetValue("Payload", out payload))
 				return false;
-			using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(ReceiptKey)))
+			using (var hmac = new HMACSHA256(options.ReceiptKey))
 			{
 				string expected = Convert.ToHexString(hmac.ComputeHash(Encoding.UTF8.GetBytes(transactionId + "|" + productId))).ToLowerInvariant();
 				return CryptographicOperations.FixedTimeEquals(Encoding.UTF8.GetBytes(expected), Encoding.UTF8.GetBytes(payload ?? string.Empty));
