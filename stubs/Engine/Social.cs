@@ -1,5 +1,6 @@
 // Stands in for Unity's Social API (UnityEngine.Social and its local user): the platform's own
-// player sign-in. Nobody is ever signed in: authenticated stays false and Authenticate answers false.
+// player sign-in. The local player is signed in when the setting UNITY_SOCIAL_ID (environment) names
+// its id: authenticated is true and Authenticate answers true. Without it nobody is signed in.
 using System;
 using UnityEngine.SocialPlatforms;
 
@@ -21,9 +22,9 @@ namespace UnityEngine
 
 		class LocalUser : ILocalUser
 		{
-			public string id { get { return "0"; } }
-			public bool authenticated { get { return false; } }
-			public void Authenticate(Action<bool> callback) { callback(false); }
+			public string id { get { return authenticated ? Environment.GetEnvironmentVariable("UNITY_SOCIAL_ID") : "0"; } }
+			public bool authenticated { get { return !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_SOCIAL_ID")); } }
+			public void Authenticate(Action<bool> callback) { callback(authenticated); }
 		}
 	}
 }
