@@ -10,7 +10,7 @@ using Random = UnityEngine.Random;
 /// One side of a battle: owns the hero cards, scores cleared jewels into attack and heal, applies
 /// incoming damage and, for an AI owner, plays moves by simulation.
 /// </summary>
-public partial class HeroBrigade : MonoBehaviour
+public class HeroBrigade : MonoBehaviour
 {
     public CardHero leaderCard
     {
@@ -22,6 +22,7 @@ public partial class HeroBrigade : MonoBehaviour
     public BattleUser player;
     public List<CardHero> heros;
     public HeroBrigade opponentBrigade;
+    public JewelType leaderJewel;
 
     public int factionTileAttackAmount;
     public int attackTileAttackAmount;
