@@ -57,7 +57,6 @@ public class BattleUser : Object
 	public int[] arrHeroLevels;
 	public BattleDeck battleDeck;
 
-	public int Heal;
 	public int HitsTaken;
 	public int AttackDelivered;
 	public int AttackReceived;
@@ -70,6 +69,7 @@ public class BattleUser : Object
 
 	readonly Dictionary<JewelType, float> mana = new Dictionary<JewelType, float>();
 	int maxHP;
+	int heal;
 
 	public BattleUser(string userId, bool isLocal, bool isAI)
 	{
@@ -111,6 +111,13 @@ public class BattleUser : Object
 			return maxHP;
 		}
 		set { maxHP = value; }
+	}
+
+	/// <summary>The HP healed so far: no more than the hits taken, so a heal at full HP adds nothing.</summary>
+	public int Heal
+	{
+		get { return heal; }
+		set { heal = Mathf.Min(value, HitsTaken); }
 	}
 
 	public int HP
@@ -254,8 +261,8 @@ public class BattleUser : Object
 		if (!values.ContainsKey(M3Constants.KEY_LEADER_ID))
 			return;
 		MaxHP = System.Convert.ToInt32(values[M3Constants.KEY_MAX_HP]);
-		Heal = System.Convert.ToInt32(values[M3Constants.KEY_HEALING]);
 		HitsTaken = System.Convert.ToInt32(values[M3Constants.KEY_HITS_TAKEN]);
+		Heal = System.Convert.ToInt32(values[M3Constants.KEY_HEALING]);
 		AttackDelivered = System.Convert.ToInt32(values[M3Constants.KEY_MAX_ATTACK]);
 		mana[JewelType.Fire] = System.Convert.ToSingle(values[M3Constants.KEY_MAX_FIRE_MANA]);
 		mana[JewelType.Water] = System.Convert.ToSingle(values[M3Constants.KEY_MAX_WATER_MANA]);

@@ -68,6 +68,13 @@ namespace Tests
 			int share = Mathf.CeilToInt(0.1f * field.player1.MaxHP);
 			Assert.Equal(150 + share, field.player1.Heal);
 			Assert.Equal("Heals " + share + " HP.", Host.Game.Find("SkillMessage").GetComponent<SkillMessage>().skillMessageText.text);
+
+			// Heals past the HP lost keep nothing: at full HP the next hit takes HP off.
+			for (int i = 0; i < 3; i++)
+				Tap(JewelType.Water, 8, 1);
+			field.player2.AttackDelivered += 90;
+			Player.Run(0.5f);
+			Assert.Equal(field.player1.MaxHP - 90, field.player1.HP);
 		}
 
 		[Fact]
