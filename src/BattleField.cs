@@ -89,6 +89,9 @@ public class BattleField : MonoBehaviour
 
 	BattleFieldCell touchedCell, swapFrom, swapTo;
 
+	/// <summary>The swap made no match and its jewels go back.</summary>
+	bool swappingBack;
+
 	/// <summary>Jewel animations still running in the current step; the last to end moves on.</summary>
 	int animationsRunning;
 
@@ -322,8 +325,9 @@ public class BattleField : MonoBehaviour
 			return;
 		swapFrom.jewel.swapAnimationEnd();
 		swapTo.jewel.swapAnimationEnd();
-		if (state == BattleFieldState.SwappingBack)
+		if (swappingBack)
 		{
+			swappingBack = false;
 			boardStill();
 		}
 		else if (markMatches())
@@ -335,7 +339,8 @@ public class BattleField : MonoBehaviour
 		}
 		else
 		{
-			state = BattleFieldState.SwappingBack;
+			swappingBack = true;
+			setBoardState(BattleFieldState.SwappingBack);
 			animateSwap();
 		}
 	}
@@ -357,7 +362,7 @@ public class BattleField : MonoBehaviour
 	/// </summary>
 	void breakMatches()
 	{
-		state = BattleFieldState.Breaking;
+		setBoardState(BattleFieldState.Breaking);
 		List<BattleFieldCell> breaking = grid.Values.Where(cell => willBreak(cell.jewel)).ToList();
 		for (int i = 0; i < breaking.Count; i++)
 		{
@@ -432,7 +437,7 @@ public class BattleField : MonoBehaviour
 	/// </summary>
 	void settleDown()
 	{
-		state = BattleFieldState.SettlingDown;
+		setBoardState(BattleFieldState.SettlingDown);
 		settlingJewels.Clear();
 		droppingJewels.Clear();
 		for (int col = 0; col < ColCount; col++)
@@ -496,10 +501,20 @@ public class BattleField : MonoBehaviour
 		boardStill();
 	}
 
+	/// <summary>A board at its end keeps its end state and starts no hint.</summary>
 	void boardStill()
 	{
+		if (isGameEnd)
+			return;
 		state = BattleFieldState.Idle;
 		jewelHint.StartTimer();
+	}
+
+	/// <summary>The board's step; after the battle's end the jewels only finish their animations.</summary>
+	void setBoardState(BattleFieldState step)
+	{
+		if (!isGameEnd)
+			state = step;
 	}
 
 	#endregion
@@ -562,11 +577,14 @@ public class BattleField : MonoBehaviour
 		OnBattleUserUpdate(this, EventArgs.Empty);
 	}
 
-	/// <summary>The opponent's cards, once its deck is known; the versus screen shows who it is and ends.</summary>
+	/// <summary>The opponent's cards, once its deck is known; the versus screen, if up, shows who it is and ends.</summary>
 	void setOpponentBrigade()
 	{
 		cardField.player2Brigade.SetBrigadeData(player2, cardField.player1Brigade);
-		VersusScreen versus = VersusScreen.Instance;
+		// Only a versus screen that is up (a friendly battle's); after the search the loading view shows instead.
+		VersusScreen versus = FindObjectOfType<VersusScreen>();
+		if (versus == null || !versus.animatorContainer.gameObject.activeInHierarchy)
+			return;
 		versus.SetOpponentName(player2.nick);
 		versus.SetOpponentLeaderId(player2.battleDeck.LeaderMeta.Id);
 		versus.EndAnimation();
@@ -657,8 +675,8 @@ public class BattleField : MonoBehaviour
 		CancelInvoke("grantMoves");
 		jewelHint.StopTimer();
 		BattleTimerRef.StopTimer();
+		// The moves labels keep following the players' updates (the AI's last move comes after the end).
 		EventManager.Instance.GameEndEventHandler -= OnGameEnd;
-		EventManager.Instance.BattleUserUpdateEventHandler -= OnBattleUserUpdate;
 		if (player1.HP > player2.HP)
 		{
 			state = BattleFieldState.Won;
