@@ -102,6 +102,12 @@ public class CardDetailPopup : BasePopup
 			FindObjectOfType<DeckPanel>().ReloadDeck();
 			SetValues();
 			UserLevelUpUtil.CheckAndShowLevelUpAnimation();
+			// The tutorial's upgrade is done: its checkpoint is marked and the second battle's note follows.
+			if (TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstCardLevelUp1))
+			{
+				TutorialController.MarkCompleteTutorialForStep(TutorialCheckpoint.FirstCardLevelUp1);
+				MainMenuTutorialReference.Instance.Invoke("OnStartSecondBattleTutorial", 1.0f);
+			}
 		});
 	}
 

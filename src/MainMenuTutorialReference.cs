@@ -192,14 +192,12 @@ public class MainMenuTutorialReference : BaseTutorialReference
     }
 
     /// <summary>
-    /// Assumes the card detail popup opened by the previous upgrade tap is in the scene. The
-    /// tutorial's upgrade is done: its checkpoint is marked and the second battle's note follows.
+    /// Assumes the card detail popup opened by the previous upgrade tap is in the scene. Its
+    /// upgrade, once the server takes it, marks the tutorial's checkpoint.
     /// </summary>
     public void OnTapOnUpgradeHero2()
     {
         FindObjectOfType<CardDetailPopup>().OnUpgradePressed();
-        TutorialController.MarkCompleteTutorialForStep(TutorialCheckpoint.FirstCardLevelUp1);
-        Invoke("OnStartSecondBattleTutorial", 1.0f);
     }
 
     public void OnTapOnSecondBattle()

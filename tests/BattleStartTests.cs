@@ -136,7 +136,10 @@ namespace Tests
 			Tap("Step9Bubble");
 			RunUntil(() => field.player1.HP < hp);
 
+			// The player loses it; the battle's wooden chest comes all the same.
+			field.player1.HitsTaken = field.player1.MaxHP;
 			Events.EventManager.Instance.GameEndEvent();
+			Assert.Equal(BattleField.BattleFieldState.Lost, field.state);
 			Assert.False(TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstBattle));
 			Player.Run(10f);
 			Host.Game.Find("continueBtn").GetComponent<Button>().onClick.Invoke();
@@ -146,6 +149,7 @@ namespace Tests
 			Assert.Equal("Training Match 2/3", Host.Game.Find("StartButton").GetComponentInChildren<Text>().text);
 			// The main menu's tutorial goes on with the chest the battle gave.
 			Assert.True(Host.Game.Find("tapOnChestBubble").activeInHierarchy);
+			Assert.Equal(ChestType.WOODEN, M3GameCache.GetUserChestsDic()[ChestSlotType.ONE].chestType);
 		}
 
 		[Fact]
@@ -167,6 +171,8 @@ namespace Tests
 			Tap("tapOnUpgradeBubble");
 			Assert.NotNull(UnityEngine.Object.FindObjectOfType<CardDetailPopup>());
 			Tap("tapOnUpgrade2Bubble");
+			// The tutorial's chest held the cards the Fire hero (Pyra) needed.
+			Assert.Equal(2, M3GameCache.GetUserHeroByHeroId(13).Level);
 			Assert.False(TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstCardLevelUp1));
 			Tap("NoteMessageBubble");
 			Tap("tapOnSecondBattleBubble");

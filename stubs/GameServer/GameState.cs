@@ -382,7 +382,7 @@ namespace GameServer
 		#endregion
 
 		#region Chests
-		const int FreeChestType = 1, StarChestType = 2, StarSlot = 6;
+		const int FreeChestType = 1, StarChestType = 2, StarSlot = 6, FireFaction = 4;
 		const string CardRarityLetters = "CUREL";
 
 		/// <summary>The chest in a slot of the player's; refuses an empty slot.</summary>
@@ -454,7 +454,16 @@ namespace GameServer
 				account.BattleStars = 0;
 				account.LastStarChestReceivedTime = Now;
 			}
-			return openChest(account, chest.ChestType);
+			return openChest(account, chest.ChestType, isTutorial && chestCount == 1 ? tutorialUpgradeCard(account) : null);
+		}
+
+		/// <summary>The card the tutorial's upgrade taps ("FireHero"): the first Fire card the Deck tab
+		/// shows, the active deck's (leader first) before the others by hero id.</summary>
+		HeroCard tutorialUpgradeCard(Account account)
+		{
+			IEnumerable<int> shown = account.Decks.Where(d => d.IsActive).SelectMany(d => d.HeroIds).Concat(account.Heroes.Select(h => h.HeroId).OrderBy(id => id));
+			int heroId = shown.FirstOrDefault(id => db.Hero(id).Faction == FireFaction);
+			return account.Heroes.FirstOrDefault(h => h.HeroId == heroId);
 		}
 
 		/// <summary>A free chest comes each cooldown since the last one, and two are kept at most.</summary>
@@ -484,9 +493,9 @@ namespace GameServer
 
 		/// <summary>The end of a battle (winnerId: the winner's user id, or "DRAW"). A win gives
 		/// BattleWinTrophies, the gold and gems of the arena's free chest row, a chest in the first free
-		/// slot (the chest the battle was set to give, else one of the chests that unlock over time) and
-		/// a star towards the star chest, which fills slot 6 when the stars reach star_chest_max_count;
-		/// a loss takes BattleLoseTrophies, no lower than 0.</summary>
+		/// slot (one of the chests that unlock over time) and a star towards the star chest, which fills
+		/// slot 6 when the stars reach star_chest_max_count; a loss takes BattleLoseTrophies, no lower
+		/// than 0. A battle set to give a chest gives it whatever its result.</summary>
 		public Dictionary<string, object> BattleResult(string sessionId, string winnerId, int chestType)
 		{
 			Account account = AccountForSession(sessionId);
@@ -507,16 +516,6 @@ namespace GameServer
 				winReward["trophies"] = trophies;
 				winReward["gold"] = gold;
 				winReward["gems"] = gems;
-				int slot = Enumerable.Range(1, 4).FirstOrDefault(n => account.Chests.All(c => c.Slot != n));
-				if (slot != 0)
-				{
-					if (chestType <= 0)
-					{
-						List<int> timed = db.ChestUnlockTimes.Where(e => e.Value > 0).Select(e => e.Key).OrderBy(t => t).ToList();
-						chestType = timed[random.Next(timed.Count)];
-					}
-					winReward["user_chests"] = addChest(account, chestType, slot, arena);
-				}
 				int maxStars = Convert.ToInt32(options.Config["star_chest_max_count"]);
 				bool starCooling = Now - account.LastStarChestReceivedTime < db.ChestCoolDownTimes[StarChestType];
 				if (account.Chests.All(c => c.Slot != StarSlot) && !starCooling && account.BattleStars < maxStars)
@@ -530,6 +529,16 @@ namespace GameServer
 			{
 				lost = Math.Min(account.Trophies, randomIn(options.BattleLoseTrophies));
 				account.Trophies -= lost;
+			}
+			int slot = Enumerable.Range(1, 4).FirstOrDefault(n => account.Chests.All(c => c.Slot != n));
+			if (slot != 0 && (chestType > 0 || winnerId == account.Id))
+			{
+				if (chestType <= 0)
+				{
+					List<int> timed = db.ChestUnlockTimes.Where(e => e.Value > 0).Select(e => e.Key).OrderBy(t => t).ToList();
+					chestType = timed[random.Next(timed.Count)];
+				}
+				winReward["user_chests"] = addChest(account, chestType, slot, arena);
 			}
 			return new Dictionary<string, object>
 			{
@@ -554,8 +563,9 @@ namespace GameServer
 		}
 
 		/// <summary>A chest's rewards in the player's arena, random within its ChestDetail row: gold,
-		/// gems, the guaranteed cards and the rest drawn by rarity; credited to the account.</summary>
-		Dictionary<string, object> openChest(Account account, int chestType)
+		/// gems, the guaranteed cards and the rest drawn by rarity, and beside them the cards an upgrade
+		/// card needs for its next level; credited to the account.</summary>
+		Dictionary<string, object> openChest(Account account, int chestType, HeroCard upgrade = null)
 		{
 			int arena = db.ArenaForTrophies(account.Trophies);
 			ChestDetailRow detail = db.ChestDetails.FirstOrDefault(d => d.ChestId == chestType && d.ArenaLevel == arena);
@@ -587,6 +597,9 @@ namespace GameServer
 				int heroId = pool[random.Next(pool.Count)].Id;
 				counts[heroId] = (counts.ContainsKey(heroId) ? counts[heroId] : 0) + 1;
 			}
+			CardLevelUpRow next = upgrade == null ? null : db.CardLevelUp(db.Hero(upgrade.HeroId).CardRarity, upgrade.Level + 1);
+			if (next != null)
+				counts[upgrade.HeroId] = (counts.ContainsKey(upgrade.HeroId) ? counts[upgrade.HeroId] : 0) + next.Cards;
 			var heroes = new List<object>();
 			foreach (KeyValuePair<int, int> entry in counts)
 			{
