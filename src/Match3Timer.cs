@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Counts down whole seconds on its label (in M3Utils.GetTimeFrom form) and calls timerEndCallback
-/// once the time is up. SetStartTime sets the time left; StartTimer runs the countdown.
+/// once the time is up. SetStartTime sets the time left (its end time); StartTimer runs the countdown.
 /// </summary>
 public class Match3Timer : MonoBehaviour
 {
@@ -13,11 +13,13 @@ public class Match3Timer : MonoBehaviour
 	public Action timerEndCallback;
 
 	private int remainingTime;
+	private float endTime;
 	private Coroutine timerCoroutine;
 
 	public void SetStartTime(int timeInSeconds)
 	{
 		remainingTime = timeInSeconds;
+		endTime = Time.realtimeSinceStartup + timeInSeconds;
 		timerLbl.text = M3Utils.GetTimeFrom(remainingTime);
 	}
 
@@ -44,8 +46,10 @@ public class Match3Timer : MonoBehaviour
 		while (remainingTime > 0)
 		{
 			timerLbl.text = M3Utils.GetTimeFrom(remainingTime);
-			yield return new WaitForSeconds(1f);
-			remainingTime--;
+			// Each tick waits to the next whole second left and reads what is left from the end time,
+			// so a wait's overrun does not add up.
+			yield return new WaitForSecondsRealtime(endTime - Time.realtimeSinceStartup - (remainingTime - 1));
+			remainingTime = Mathf.CeilToInt(endTime - Time.realtimeSinceStartup);
 		}
 		remainingTime = 0;
 		timerLbl.text = M3Utils.GetTimeFrom(remainingTime);

@@ -41,6 +41,8 @@ namespace Tests
 			Assert.Equal(ChestsManager.ChestSlotState.Unlocking, ChestsManager.GetChestState(ChestSlotType.ONE));
 			Player.Run(900);
 			Assert.Equal(ChestsManager.ChestSlotState.ReadyToOpen, ChestsManager.GetChestState(ChestSlotType.ONE));
+			// The slot's countdown ends with the chest's time and the slot shows it ready.
+			Assert.True(Host.Game.Find("ChestPanel").GetComponent<ChestPanelReferences>().chests[0].GetComponent<ChestSlotReference>().Open.activeSelf);
 
 			int gold = account.Gold, gems = account.Gems, cards = account.Heroes.Sum(h => h.Count);
 			Send("ChestPanel", "ChestClicked", "ONE");
