@@ -309,6 +309,11 @@ public class M3FriendlyBattleController : MonoBehaviour
 
 	private void ChallengeGuild(string guildRoomId)
 	{
+		if (string.IsNullOrEmpty(guildRoomId))
+		{
+			OldUserPopup();
+			return;
+		}
 		if (!fizzConnected)
 		{
 			NotInLobbyPopup();
