@@ -80,6 +80,20 @@ namespace Tests
 			Assert.NotNull(FIZZ.GetRoom(profile.Guild.FizzRoomId));
 		}
 
+		[Fact]
+		public void TheGuildChatShowsReadableMessagesWithoutTheirPrefixAndNoCommands()
+		{
+			GuildsOpen();
+			Create("Owls");
+			string room = UserProfile.GetUserProfile().Guild.FizzRoomId;
+			M3FriendlyBattleController.SendReadableMessageViaFizz("Ann vs Bob", room);
+			M3FriendlyBattleController.SendMessageViaFizz(M3FriendlyBattleController.COMMAND_CHALLENGE_BUSY, room);
+			Player.Run(1);
+
+			Assert.True(Shows("ChatCellMessage \"" + FIZZ.GetUserProfile().Nick + ": Ann vs Bob\""));
+			Assert.DoesNotContain(Host.Game.Tree(), l => l.Contains(M3FriendlyBattleController.COMMAND_PREFIX));
+		}
+
 		[Theory]
 		[InlineData(" ab ", 50, "The guild name must be 3 to 15 characters long.")]
 		[InlineData("Bad!Name", 50, "The guild name may only hold letters, numbers and spaces.")]

@@ -4,7 +4,8 @@ using UnityEngine.UI;
 
 namespace FizzUI.Components
 {
-	/// <summary>A chat row showing who sent an action and what it says, with its time.</summary>
+	/// <summary>A chat row showing who sent an action and what it says, with its time (a readable
+	/// custom action without its prefix).</summary>
 	public class UIChatMessageCellView : UIChatCellView
 	{
 		public static UIChatMessageCellView Create(Transform parent)
@@ -26,7 +27,7 @@ namespace FizzUI.Components
 		public override void SetData(FIZZAction model)
 		{
 			base.SetData(model);
-			string text = model is FIZZChatMessageAction ? ((FIZZChatMessageAction)model).Message : ((FIZZCustomAction)model).Data;
+			string text = model is FIZZChatMessageAction ? ((FIZZChatMessageAction)model).Message : ((FIZZCustomAction)model).Data.Substring(M3FriendlyBattleController.MESSAGE_PREFIX.Length);
 			messageLabel.text = model.Nick + ": " + text;
 		}
 	}

@@ -12,7 +12,8 @@ namespace FizzUI.Components
 	/// Shows a room's messages, one row each, oldest first, and sends what the player types in its
 	/// input. Messages sent to the room by anyone, the player too, come in through FIZZEvents while
 	/// the view is enabled. EnableFetchHistory fetches the room's earlier messages when it is shown
-	/// first; EnableActionMessages shows the room's custom actions too.
+	/// first; EnableActionMessages shows the room's readable custom actions too (those
+	/// M3FriendlyBattleController.SendReadableMessageViaFizz sends), never the controller's commands.
 	/// </summary>
 	public class UIChatView : MonoBehaviour
 	{
@@ -75,7 +76,7 @@ namespace FizzUI.Components
 
 		bool IsShown(FIZZAction action)
 		{
-			return action is FIZZChatMessageAction || (EnableActionMessages && action is FIZZCustomAction);
+			return action is FIZZChatMessageAction || (EnableActionMessages && action is FIZZCustomAction && ((FIZZCustomAction)action).Data.StartsWith(M3FriendlyBattleController.MESSAGE_PREFIX));
 		}
 
 		void AddCell(FIZZAction action)
