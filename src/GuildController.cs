@@ -14,6 +14,8 @@ public class GuildController : MonoBehaviour
 	public TopGuildsController topGuildsController;
 
 	private MyGuildController myGuildController = null;
+	private int myGuildId;
+	private GuildConstants.GuildUICreation myGuildCreation;
 
 	/// <summary>The guild rules from the static database.</summary>
 	public static GuildSettings GetGuildSettings()
@@ -75,13 +77,22 @@ public class GuildController : MonoBehaviour
 	}
 
 	/// <summary>Builds the player's guild page anew in the given role; the friendly battle
-	/// controller takes the guild's room as the player's own.</summary>
+	/// controller takes the guild's room as the player's own. A page already built for the same
+	/// guild and role is brought up to date instead, so an open join requests popup stays tied to it.</summary>
 	public void CreateMyGuildAfterJoinOrCreate(GuildConstants.GuildUICreation creation)
 	{
 		noGuild.SetActive(false);
 		myGuildContainer.SetActive(true);
+		if (myGuildController != null && myGuildId == UserProfile.GetUserProfile().Guild.Id && myGuildCreation == creation)
+		{
+			myGuildController.Refresh();
+			myGuildController.SetScroll(creation);
+			return;
+		}
 		if (myGuildController != null)
 			Destroy(myGuildController.gameObject);
+		myGuildId = UserProfile.GetUserProfile().Guild.Id;
+		myGuildCreation = creation;
 		myGuildController = MyGuildController.Create();
 		myGuildController.transform.SetParent(myGuildContainer.transform, false);
 		myGuildController.Init(creation, UserProfile.GetUserProfile().Guild, this, null);

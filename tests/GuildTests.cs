@@ -138,22 +138,21 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheLeaderAcceptsARequestToTheClosedGuildAndBothChatThere()
+		public void TheLeaderAcceptsARequestArrivingWhileTheRequestsAreOpenAndBothChatThere()
 		{
 			GameServer.Server server = GuildsOpen();
 			var other = Other(server);
 			Create("Wolves", closed: true);
 			GuildData guild = UserProfile.GetUserProfile().Guild;
 			Assert.Equal(GuildConstants.GuildType.Close, guild.GuildType);
+			Host.Game.Command("click GuildRequestsButton");
+			Player.Run(1);
 
 			Assert.True(server.State.JoinGuild(other.session, guild.Id, other.fizzId).ContainsKey("requested"));
 			string privateRoom = (string)Chat.Emit(other.token, "createRoom", new JsonObject { ["type"] = 101, ["users"] = new JsonArray(FIZZ.GetUserProfile().FizzId) })["room"]["roomID"];
 			Chat.Emit(other.token, "sendAction", Action(privateRoom, 11, "data", M3FriendlyBattleController.COMMAND_GUILD_REQUEST_REFRESH));
 			Player.Run(2);
 			Assert.True(Shows("notificationCount \"1\""));
-
-			Host.Game.Command("click GuildRequestsButton");
-			Player.Run(1);
 			Host.Game.Command("click JoinRequestAccept");
 			Player.Run(2);
 			Assert.Equal(guild.Id, server.State.FindAccount(other.id).GuildId);
