@@ -57,31 +57,28 @@ namespace Host
 			int hash = name.LastIndexOf('#');
 			int nth = hash > 0 && int.TryParse(name.Substring(hash + 1), out int n) && n > 0 ? n : 0;
 			if (nth > 0) name = name.Substring(0, hash);
-			return Shown().Where(g => g.name == name).Skip(Math.Max(nth, 1) - 1).FirstOrDefault()
+			return Shown().Select(s => s.go).Where(g => g.name == name).Skip(Math.Max(nth, 1) - 1).FirstOrDefault()
 				?? (nth == 0 ? Player.Live.FirstOrDefault(g => g.name == name) : null);
 		}
 
-		/// <summary>The active objects in tree order.</summary>
-		static IEnumerable<GameObject> Shown()
+		/// <summary>The active objects in tree order, each with its depth under its root.</summary>
+		static IEnumerable<(GameObject go, int depth)> Shown()
 		{
-			return Player.Live.Where(g => g.transform.parent == null && g.activeInHierarchy).SelectMany(Shown);
+			return Player.Live.Where(g => g.transform.parent == null && g.activeInHierarchy).SelectMany(g => Shown(g, 0));
 		}
 
-		static IEnumerable<GameObject> Shown(GameObject go)
+		static IEnumerable<(GameObject go, int depth)> Shown(GameObject go, int depth)
 		{
-			return new[] { go }.Concat(go.transform.Cast<Transform>().Where(c => c.gameObject.activeSelf).SelectMany(c => Shown(c.gameObject)));
+			return new[] { (go, depth) }.Concat(go.transform.Cast<Transform>().Where(c => c.gameObject.activeSelf).SelectMany(c => Shown(c.gameObject, depth + 1)));
 		}
 
 		/// <summary>Active objects, indented under their parents, with their texts.</summary>
 		public static List<string> Tree()
 		{
-			var lines = new List<string>();
-			foreach (GameObject root in Player.Live.Where(g => g.transform.parent == null && g.activeInHierarchy))
-				Walk(root, 0, lines);
-			return lines;
+			return Shown().Select(s => Line(s.go, s.depth)).ToList();
 		}
 
-		static void Walk(GameObject go, int depth, List<string> lines)
+		static string Line(GameObject go, int depth)
 		{
 			string line = new string(' ', depth * 2) + go.name;
 			Text text = go.GetComponent<Text>();
@@ -91,9 +88,7 @@ namespace Host
 			Image image = go.GetComponent<Image>();
 			if (image != null && image.enabled && image.sprite != null) line += " <" + image.sprite.name + ">";
 			if (go.GetComponent<BattleFieldCell>() != null && go.transform.localScale != Vector3.one) line += " scale " + go.transform.localScale.x.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
-			lines.Add(line);
-			foreach (Transform child in go.transform)
-				if (child.gameObject.activeSelf) Walk(child.gameObject, depth + 1, lines);
+			return line;
 		}
 
 		/// <summary>Runs one typed command; returns false on quit.</summary>

@@ -14,8 +14,6 @@ public class GuildController : MonoBehaviour
 	public TopGuildsController topGuildsController;
 
 	private MyGuildController myGuildController = null;
-	private int myGuildId;
-	private GuildConstants.GuildUICreation myGuildCreation;
 
 	/// <summary>The guild rules from the static database.</summary>
 	public static GuildSettings GetGuildSettings()
@@ -83,7 +81,7 @@ public class GuildController : MonoBehaviour
 	{
 		noGuild.SetActive(false);
 		myGuildContainer.SetActive(true);
-		if (myGuildController != null && myGuildId == UserProfile.GetUserProfile().Guild.Id && myGuildCreation == creation)
+		if (myGuildController != null && myGuildController.Shows(UserProfile.GetUserProfile().Guild, creation))
 		{
 			myGuildController.Refresh();
 			myGuildController.SetScroll(creation);
@@ -91,8 +89,6 @@ public class GuildController : MonoBehaviour
 		}
 		if (myGuildController != null)
 			Destroy(myGuildController.gameObject);
-		myGuildId = UserProfile.GetUserProfile().Guild.Id;
-		myGuildCreation = creation;
 		myGuildController = MyGuildController.Create();
 		myGuildController.transform.SetParent(myGuildContainer.transform, false);
 		myGuildController.Init(creation, UserProfile.GetUserProfile().Guild, this, null);

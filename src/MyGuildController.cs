@@ -87,6 +87,12 @@ public class MyGuildController : MonoBehaviour
 			joinRequestController.Refresh();
 	}
 
+	/// <summary>Whether the page is the given guild's, built in the given role.</summary>
+	public bool Shows(GuildData guild, GuildConstants.GuildUICreation creation)
+	{
+		return this.guild.Id == guild.Id && this.creation == creation;
+	}
+
 	public void SetScroll(GuildConstants.GuildUICreation creation)
 	{
 		references.scroll.SetData(guild.Members, creation, this);
