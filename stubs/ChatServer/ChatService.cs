@@ -187,12 +187,7 @@ namespace ChatServer
 				return error(102, "invalid app credentials");
 			if (string.IsNullOrEmpty(device))
 				return error(200, "internal id not provided");
-			User user = users.FirstOrDefault(u => u.AppUserId == device);
-			if (user == null)
-			{
-				user = new User { FizzId = (users.Count + 1).ToString(), AppUserId = device, Nick = "Guest" + (users.Count + 1) };
-				users.Add(user);
-			}
+			User user = appUser(device);
 			user.Token = Guid.NewGuid().ToString("N");
 			return new JsonObject
 			{
