@@ -25,7 +25,7 @@ namespace Host
 			string url = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
 			if (url == null)
 			{
-				options.ReceiptKey = UnityEngine.Purchasing.StandInBilling.ReceiptKey;
+				options.ReceiptSigner = UnityEngine.Purchasing.StandInBilling.Sign;
 				Server = GameServer.Server.Start(0, () => 1700000000.0 + Player.Time, options);
 				Server.RequestLogged += line => Player.Output("[server] " + line);
 				url = Server.BaseUrl;

@@ -3,8 +3,8 @@
 // test or the host gives them (StandInBilling.LocalizedPrices, read when asked). Nothing is ever
 // paid: a purchase fails with PaymentDeclined a frame later, unless a test's own call has set
 // StandInBilling.NextPurchaseSucceeds, which lets exactly the next purchase through; its receipt is
-// signed with a key made at random for this process (StandInBilling.ReceiptKey), which only a server
-// stand-in run in the same process is given, so it can tell it from a made-up one.
+// signed with a key made at random for this process (StandInBilling.ReceiptKey); only a server
+// stand-in run in the same process is given the signer (StandInBilling.Sign), so it can tell it from a made-up one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -200,7 +200,7 @@ namespace UnityEngine.Purchasing
 		internal static void Later(Action answer) { answers.Enqueue(answer); }
 
 		/// <summary>The receipt's payload: the billing service's signature of the transaction and
-		/// product. The server stand-in (GameServer Store.cs) checks it with the same key, so it
+		/// product. The server stand-in (GameServer Store.cs) checks it with this signer, so it
 		/// credits no receipt this stand-in did not issue.</summary>
 		internal static string Sign(string transactionId, string productId)
 		{
@@ -208,9 +208,9 @@ namespace UnityEngine.Purchasing
 				return Convert.ToHexString(hmac.ComputeHash(System.Text.Encoding.UTF8.GetBytes(transactionId + "|" + productId))).ToLowerInvariant();
 		}
 
-		/// <summary>The signing key: random for each process; the host (and no test) reads it, to give
-		/// it to a server stand-in run in-process (GameServer.Options.ReceiptKey); a server on its own
-		/// never has it.</summary>
-		internal static readonly byte[] ReceiptKey = System.Security.Cryptography.RandomNumberGenerator.GetBytes(32);
+		/// <summary>The signing key: random for each process; only Sign reads it. The host (and no test)
+		/// gives Sign to a server stand-in run in-process (GameServer.Options.ReceiptSigner); a server on
+		/// its own never has it.</summary>
+		static readonly byte[] ReceiptKey = System.Security.Cryptography.RandomNumberGenerator.GetBytes(32);
 	}
 }

@@ -1,4 +1,5 @@
 // Stands in for the game's server: its start options (gates, data folder, what a new account gets).
+using System;
 using System.Collections.Generic;
 
 namespace GameServer
@@ -40,9 +41,9 @@ namespace GameServer
 		/// <summary>Cards in a new player's battle deck, the leader included.</summary>
 		public int DeckSize = 5;
 		public int LeaderboardSize = 50;
-		/// <summary>The billing stand-in's receipt key, given by a host that runs this server in its
-		/// own process; a server without it (run on its own) credits no receipt.</summary>
-		public byte[] ReceiptKey;
+		/// <summary>The billing stand-in's receipt signer (transaction, product -> payload), given by a
+		/// host that runs this server in its own process; a server without it (run on its own) credits no receipt.</summary>
+		public Func<string, string, string> ReceiptSigner;
 		/// <summary>Seconds a link-device PIN stays valid.</summary>
 		public int PinLifetime = 120;
 		/// <summary>Trophies a battle won gives and a battle lost takes, 'min-max'.</summary>

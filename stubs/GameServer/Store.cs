@@ -194,13 +194,10 @@ namespace GameServer
 				return false;
 			}
 			string payload;
-			if (options.ReceiptKey == null || fields == null || !fields.TryGetValue("TransactionID", out string id) || id != transactionId || !fields.TryGetValue("Payload", out payload))
+			if (options.ReceiptSigner == null || fields == null || !fields.TryGetValue("TransactionID", out string id) || id != transactionId || !fields.TryGetValue("Payload", out payload))
 				return false;
-			using (var hmac = new HMACSHA256(options.ReceiptKey))
-			{
-				string expected = Convert.ToHexString(hmac.ComputeHash(Encoding.UTF8.GetBytes(transactionId + "|" + productId))).ToLowerInvariant();
-				return CryptographicOperations.FixedTimeEquals(Encoding.UTF8.GetBytes(expected), Encoding.UTF8.GetBytes(payload ?? string.Empty));
-			}
+			string expected = options.ReceiptSigner(transactionId, productId);
+			return CryptographicOperations.FixedTimeEquals(Encoding.UTF8.GetBytes(expected), Encoding.UTF8.GetBytes(payload ?? string.Empty));
 		}
 	}
 }
