@@ -430,7 +430,7 @@ namespace GameServer
 			chest.Status = 1;
 			return new Dictionary<string, object>
 			{
-				{ "user_chest", ChestsJson(account).Cast<Dictionary<string, object>>().First(c => (int)c["slot"] == slot) },
+				{ "user_chest", chestJson(account, slot) },
 				{ "user_profile", ProfileJson(account) },
 			};
 		}
@@ -557,6 +557,12 @@ namespace GameServer
 		Dictionary<string, object> addChest(Account account, int chestType, int slot, int arena)
 		{
 			account.Chests.Add(new UserChest { Id = nextRowId++, ChestType = chestType, Slot = slot, ArenaLevel = arena, CreatedTs = Now, ModifiedTs = Now });
+			return chestJson(account, slot);
+		}
+
+		/// <summary>The JSON shape of the chest in a slot.</summary>
+		Dictionary<string, object> chestJson(Account account, int slot)
+		{
 			return ChestsJson(account).Cast<Dictionary<string, object>>().First(c => (int)c["slot"] == slot);
 		}
 
