@@ -45,7 +45,7 @@ namespace GameServer
 			return db.Rows("SELECT creation_cost, required_trophies, name_length_min, name_length_max, desc_length, members_max_limit FROM GuildSettings")[0];
 		}
 
-		int setting(string name) { return Convert.ToInt32(guildSettings()[name]); }
+		static int setting(Dictionary<string, object> settings, string name) { return Convert.ToInt32(settings[name]); }
 
 		Guild guildOf(Account account)
 		{
@@ -70,13 +70,13 @@ namespace GameServer
 			return JsonDocument.Parse(text);
 		}
 
-		void checkNameAndDesc(string name, string desc)
+		void checkNameAndDesc(Dictionary<string, object> settings, string name, string desc)
 		{
-			if (name.Length < setting("name_length_min") || name.Length > setting("name_length_max"))
+			if (name.Length < setting(settings, "name_length_min") || name.Length > setting(settings, "name_length_max"))
 				throw new ApiError(400, "Invalid guild name length");
 			if (!Regex.IsMatch(name, "^[a-zA-Z0-9\\s]*$"))
 				throw new ApiError(400, "Invalid guild name");
-			if (desc.Length > setting("desc_length"))
+			if (desc.Length > setting(settings, "desc_length"))
 				throw new ApiError(400, "Description too long");
 		}
 
@@ -87,13 +87,14 @@ namespace GameServer
 			desc = desc ?? string.Empty;
 			if (guildOf(account) != null)
 				throw new ApiError(409, "Leave your current guild first");
-			if (account.Trophies < setting("required_trophies"))
+			Dictionary<string, object> settings = guildSettings();
+			if (account.Trophies < setting(settings, "required_trophies"))
 				throw new ApiError(403, "Not enough trophies");
-			if (account.Gems < setting("creation_cost"))
+			if (account.Gems < setting(settings, "creation_cost"))
 				throw new ApiError(403, "Not enough gems");
-			checkNameAndDesc(name, desc);
+			checkNameAndDesc(settings, name, desc);
 
-			account.Gems -= setting("creation_cost");
+			account.Gems -= setting(settings, "creation_cost");
 			var guild = new Guild { Id = nextGuildId++, Name = name, Desc = desc, GuildType = guildType, EmblemId = emblemId, RequiredTrophies = requiredTrophies };
 			guild.Members.Add(new KeyValuePair<string, int>(account.Id, RoleLeader));
 			guilds.Add(guild);
@@ -111,7 +112,7 @@ namespace GameServer
 			Guild guild = leaderGuild(account);
 			name = (name ?? string.Empty).Trim();
 			desc = desc ?? string.Empty;
-			checkNameAndDesc(name, desc);
+			checkNameAndDesc(guildSettings(), name, desc);
 			guild.Name = name;
 			guild.Desc = desc;
 			guild.GuildType = guildType;
@@ -166,7 +167,7 @@ namespace GameServer
 				throw new ApiError(403, "Not enough trophies");
 			if (guild.GuildType == GuildOpen)
 			{
-				if (guild.Members.Count >= setting("members_max_limit"))
+				if (guild.Members.Count >= setting(guildSettings(), "members_max_limit"))
 					throw new ApiError(403, "The guild is full");
 				addMember(guild, account);
 				return new Dictionary<string, object> { { "guild", GuildJson(guild, true) } };
@@ -192,12 +193,13 @@ namespace GameServer
 		public Dictionary<string, object> AcceptGuild(string sessionId, int[] requestIds)
 		{
 			Guild guild = leaderGuild(AccountForSession(sessionId));
+			int membersMax = setting(guildSettings(), "members_max_limit");
 			foreach (int id in requestIds)
 			{
 				KeyValuePair<int, string> request = guild.Requests.FirstOrDefault(r => r.Key == id);
 				if (request.Value == null)
 					throw new ApiError(404, "No such request");
-				if (guild.Members.Count >= setting("members_max_limit"))
+				if (guild.Members.Count >= membersMax)
 					throw new ApiError(403, "The guild is full");
 				guild.Requests.Remove(request);
 				Account player = FindAccount(request.Value);
