@@ -170,14 +170,20 @@ namespace GameServer
 			}
 		}
 
-		static List<object[]> query(SqliteConnection connection, string sql)
+		/// <summary>The rows of a query, values in column order; parameters in name, value pairs; the
+		/// column names are added to columns when it is given.</summary>
+		static List<object[]> query(SqliteConnection connection, string sql, List<string> columns = null, params object[] parameters)
 		{
 			var rows = new List<object[]>();
 			using (SqliteCommand command = connection.CreateCommand())
 			{
 				command.CommandText = sql;
+				for (int i = 0; i + 1 < parameters.Length; i += 2)
+					command.Parameters.AddWithValue((string)parameters[i], parameters[i + 1]);
 				using (SqliteDataReader reader = command.ExecuteReader())
 				{
+					for (int c = 0; columns != null && c < reader.FieldCount; c++)
+						columns.Add(reader.GetName(c));
 					while (reader.Read())
 					{
 						var values = new object[reader.FieldCount];

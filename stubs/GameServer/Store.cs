@@ -28,21 +28,13 @@ namespace GameServer
 			using (var connection = new SqliteConnection("Data Source=" + FilePath + ";Mode=ReadOnly;Pooling=False"))
 			{
 				connection.Open();
-				using (SqliteCommand command = connection.CreateCommand())
+				var columns = new List<string>();
+				foreach (object[] values in query(connection, sql, columns, parameters))
 				{
-					command.CommandText = sql;
-					for (int i = 0; i + 1 < parameters.Length; i += 2)
-						command.Parameters.AddWithValue((string)parameters[i], parameters[i + 1]);
-					using (SqliteDataReader reader = command.ExecuteReader())
-					{
-						while (reader.Read())
-						{
-							var row = new Dictionary<string, object>();
-							for (int c = 0; c < reader.FieldCount; c++)
-								row[reader.GetName(c)] = reader.GetValue(c);
-							rows.Add(row);
-						}
-					}
+					var row = new Dictionary<string, object>();
+					for (int c = 0; c < values.Length; c++)
+						row[columns[c]] = values[c];
+					rows.Add(row);
 				}
 			}
 			return rows;
@@ -82,19 +74,16 @@ namespace GameServer
 			return pool.OrderBy(h => draw.Next()).Take(count).ToList();
 		}
 
-		Dictionary<string, object> cardShopRow(int rarity)
-		{
-			return db.Rows("SELECT id, cost, multiplier, purchase_limit FROM CardShopSettings WHERE rarity = $rarity", "$rarity", rarity).FirstOrDefault();
-		}
-
 		public Dictionary<string, object> GetHeroOffers(string sessionId)
 		{
 			Account account = AccountForSession(sessionId);
 			Dictionary<int, int> bought = cardsBoughtToday(account);
 			var offers = new List<object>();
+			List<Dictionary<string, object>> cardShop = db.Rows("SELECT id, rarity, cost, multiplier, purchase_limit FROM CardShopSettings");
 			foreach (MetaHeroRow hero in offersOfToday(account))
 			{
-				Dictionary<string, object> settings = cardShopRow(hero.CardRarity);
+				// The first row of the hero's rarity in table order, the one a query by rarity gives.
+				Dictionary<string, object> settings = cardShop.FirstOrDefault(r => Equals(r["rarity"], (long)hero.CardRarity));
 				int purchased;
 				bought.TryGetValue(hero.Id, out purchased);
 				offers.Add(new Dictionary<string, object>
