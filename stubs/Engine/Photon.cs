@@ -170,7 +170,7 @@ public static partial class PhotonNetwork
 		get { return offline; }
 		set
 		{
-			if (offline && !value) { room = null; player.IsMasterClient = false; state = State.Disconnected; }
+			if (offline && !value) EndConnection();
 			offline = value;
 		}
 	}
@@ -264,9 +264,7 @@ public static partial class PhotonNetwork
 		RoomOptions options = roomOptions ?? new RoomOptions();
 		if (offline)
 		{
-			state = State.InRoom;
-			room = new Room { Name = roomName ?? Guid.NewGuid().ToString(), IsOpen = options.IsOpen, IsVisible = options.IsVisible };
-			player.IsMasterClient = true;
+			EnterRoom(roomName, options);
 			return true;
 		}
 		if (!ReadyForRoom("CreateRoom")) return false;
@@ -275,13 +273,19 @@ public static partial class PhotonNetwork
 		Later(() =>
 		{
 			if (state != State.Joining) return;
-			state = State.InRoom;
-			room = new Room { Name = roomName ?? Guid.NewGuid().ToString(), IsOpen = options.IsOpen, IsVisible = options.IsVisible };
-			player.IsMasterClient = true;
+			EnterRoom(roomName, options);
 			Send("OnCreatedRoom", null);
 			Send("OnJoinedRoom", null);
 		});
 		return true;
+	}
+
+	/// <summary>In the new room (a new unique name when none is given), its master client.</summary>
+	static void EnterRoom(string roomName, RoomOptions options)
+	{
+		state = State.InRoom;
+		room = new Room { Name = roomName ?? Guid.NewGuid().ToString(), IsOpen = options.IsOpen, IsVisible = options.IsVisible };
+		player.IsMasterClient = true;
 	}
 
 	/// <summary>Leaves the room and returns to the master server, as PUN does.</summary>
@@ -315,11 +319,17 @@ public static partial class PhotonNetwork
 		Later(() =>
 		{
 			if (state != State.Disconnecting) return;
-			state = State.Disconnected;
-			room = null;
-			player.IsMasterClient = false;
+			EndConnection();
 			Send("OnDisconnectedFromPhoton", null);
 		});
+	}
+
+	/// <summary>Out of the room and disconnected.</summary>
+	static void EndConnection()
+	{
+		state = State.Disconnected;
+		room = null;
+		player.IsMasterClient = false;
 	}
 
 	public static void LoadLevel(string levelName)
