@@ -17,14 +17,17 @@ namespace Host
 		/// <summary>The chat service's stand-in, started in-process with a server whose chat is on.</summary>
 		public static ChatServer.ChatService Chat;
 
-		/// <summary>Starts the server stand-in in-process on the simulated clock (unless GAME_SERVER_URL
-		/// names a running one), points the game's server URL at it, joins the tables to the engine
-		/// stand-in and loads the first scene.</summary>
+		/// <summary>Starts the server stand-in in-process on the simulated clock, from empty PlayerPrefs
+		/// (unless GAME_SERVER_URL names a running one), points the game's server URL at it, joins the
+		/// tables to the engine stand-in and loads the first scene.</summary>
 		public static void Start(GameServer.Options options)
 		{
 			string url = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
 			if (url == null)
 			{
+				// A server started here is new and knows no session of an earlier run: start from empty prefs.
+				PlayerPrefs.DeleteAll();
+				PlayerPrefs.Save();
 				options.ReceiptSigner = UnityEngine.Purchasing.StandInBilling.Sign;
 				Server = GameServer.Server.Start(0, () => 1700000000.0 + Player.Time, options);
 				Server.RequestLogged += line => Player.Output("[server] " + line);
@@ -182,12 +185,6 @@ namespace Host
 				PreMaintenance = args.Contains("--pre-maintenance"),
 			};
 			if (args.Contains("--chat")) options.Config["is_chat_enabled"] = true;
-			// A server started here is new and knows no session of an earlier run: start from empty prefs.
-			if (Environment.GetEnvironmentVariable("GAME_SERVER_URL") == null)
-			{
-				PlayerPrefs.DeleteAll();
-				PlayerPrefs.Save();
-			}
 			Game.Start(options);
 			Player.Frame();
 			List<string> before = Game.Tree();
