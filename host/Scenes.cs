@@ -130,7 +130,7 @@ namespace Host
 					Child(content, "ArenaLadderTop");
 					Set(references, "parentObject", panel);
 					Set(references, "scrollContent", content);
-					Set(references, "tutorialBubble", Child(panel, "ArenaLevelUpBubble", "ArenaLevelUpBubble").GetComponent(Find("ArenaLevelUpBubble")));
+					Set(references, "tutorialBubble", Get(Child(panel, "ArenaLevelUpBubble", "ArenaLevelUpBubble"), "ArenaLevelUpBubble"));
 				} },
 				new SceneObject("RankPanel") { Parent = "PageScroll",
 					Fill = go => Set(GameObject.FindGameObjectWithTag("MainMenuPanelObject").GetComponent<MainMenuSceneManager>(), "rankObject", go) },
@@ -192,7 +192,7 @@ namespace Host
 					Set(field, "player2Brigade", Get(go, "HeroBrigade"));
 					Set(field, "battleBackgrounds", Sprites("arenaBackground", 3));
 					Set(field, "cardFieldBackground", Child(go.transform.parent.gameObject, "cardFieldBackground", "UnityEngine.UI.Image"));
-					Component lights = Child(go.transform.parent.gameObject, "lightFromTop", "LightFromTop").GetComponent(Find("LightFromTop"));
+					Component lights = Get(Child(go.transform.parent.gameObject, "lightFromTop", "LightFromTop"), "LightFromTop");
 					// A light over each card of each side.
 					foreach (string side in new[] { "ownlights", "opponentLights" })
 						Set(lights, side, Enumerable.Range(0, 4).Select(i => Child(lights.gameObject, side + i, "UnityEngine.UI.Image").GetComponent<UnityEngine.UI.Image>()).ToList());
@@ -323,9 +323,9 @@ namespace Host
 				Set(Get(face, "BattleFieldJewelFace"), "glint", Child(face, "glint", "UnityEngine.UI.Image", "BattleFieldJewelGlintMove"));
 				GameObject second = Child(go, "secondFace", "BattleFieldJewelFace");
 				Set(Get(second, "BattleFieldJewelFace"), "isSecondFace", true);
-				Set(jewel, "jewelFace", face.GetComponent(Find("BattleFieldJewelFace")));
-				Set(jewel, "secondFace", second.GetComponent(Find("BattleFieldJewelFace")));
-				Set(jewel, "upgradeIcon", Child(go, "upgradeIcon", "BattleFieldJewelUpgradeIcon").GetComponent(Find("BattleFieldJewelUpgradeIcon")));
+				Set(jewel, "jewelFace", Get(face, "BattleFieldJewelFace"));
+				Set(jewel, "secondFace", Get(second, "BattleFieldJewelFace"));
+				Set(jewel, "upgradeIcon", Get(Child(go, "upgradeIcon", "BattleFieldJewelUpgradeIcon"), "BattleFieldJewelUpgradeIcon"));
 				foreach (string set in new[] { "normal", "frost", "rock" })
 					Set(jewel, set + "Jewels", new[] { "Attack", "Health", "Fire", "Water", "Earth", "none" }.Select(type => new Sprite { name = set + " " + type }).ToArray());
 				foreach (string list in new[] { "fireBreakAnimationList", "earthBreakAnimationList", "waterBreakAnimationList", "healthBreakAnimationList", "attackBreakAnimationList" })
@@ -348,9 +348,9 @@ namespace Host
 				{
 					GameObject child = Child(go, timeline, "CustomAnimationTimeline");
 					child.SetActive(false);
-					Set(combo, timeline, child.GetComponent(Find("CustomAnimationTimeline")));
+					Set(combo, timeline, Get(child, "CustomAnimationTimeline"));
 				}
-				Component bomb = Child(go, "bombComboAEP", "BombComboAEP").GetComponent(Find("BombComboAEP"));
+				Component bomb = Get(Child(go, "bombComboAEP", "BombComboAEP"), "BombComboAEP");
 				foreach (string frames in new[] { "earth", "water", "attack", "health", "fire" })
 					Set(bomb, frames, Sprites(frames, 1));
 				Set(combo, "bombComboAEP", bomb);
@@ -412,7 +412,7 @@ namespace Host
 			return new[] { new SceneObject(screen, screen) { Fill = go =>
 			{
 				Component gameOver = Get(go, screen);
-				Set(gameOver, "timeline", Child(go, "timeline", "CustomAnimationTimeline").GetComponent(Find("CustomAnimationTimeline")));
+				Set(gameOver, "timeline", Get(Child(go, "timeline", "CustomAnimationTimeline"), "CustomAnimationTimeline"));
 				Set(gameOver, "continueBtn", Child(go, "continueBtn", "UnityEngine.UI.Button", "UnityEngine.UI.Image").GetComponent<UnityEngine.UI.Button>());
 			} } };
 		}
