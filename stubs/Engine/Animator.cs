@@ -25,15 +25,12 @@ namespace UnityEngine
 
 namespace UnityEngine
 {
-	/// <summary>The other parameters the game sets by name, and the state it plays; held, not animated.</summary>
+	/// <summary>The other parameters the game sets by name; held, not animated.</summary>
 	public partial class Animator
 	{
 		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
-		/// <summary>The last state played or trigger set, for what is shown.</summary>
-		public string currentState;
-
-		public void SetInteger(string name, int value) { parameters[name] = value; }
+		public void SetInteger(string name, int value) { SetInteger(StringToHash(name), value); }
 		/// <summary>The event at the end of the clip a bool parameter plays when set true, as the clip
 		/// holds it (the host's table sets these); sent when the parameter is set.</summary>
 		public readonly Dictionary<string, System.Action> clipEndEvents = new Dictionary<string, System.Action>();
@@ -44,8 +41,6 @@ namespace UnityEngine
 			if (value && clipEndEvents.TryGetValue(name, out System.Action clipEnd)) clipEnd();
 		}
 		public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
-		public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
-		public void SetTrigger(string name) { currentState = name; }
-		public void Play(string stateName) { currentState = stateName; }
+		public void Play(string stateName) { }
 	}
 }

@@ -16,8 +16,6 @@ namespace EnhancedUI.EnhancedScroller
 	public class EnhancedScrollerCellView : MonoBehaviour
 	{
 		public string cellIdentifier;
-		public int cellIndex;
-		public int dataIndex;
 	}
 
 	public class EnhancedScroller : MonoBehaviour
@@ -33,8 +31,6 @@ namespace EnhancedUI.EnhancedScroller
 			set { _delegate = value; _reloadData = true; }
 		}
 
-		public int NumberOfCells { get { return _delegate == null ? 0 : _delegate.GetNumberOfCells(this); } }
-
 		public void ReloadData()
 		{
 			_reloadData = false;
@@ -46,8 +42,6 @@ namespace EnhancedUI.EnhancedScroller
 			for (int i = 0; i < count; i++)
 			{
 				EnhancedScrollerCellView cell = _delegate.GetCellView(this, i, i);
-				cell.dataIndex = i;
-				cell.cellIndex = i;
 				cell.transform.SetParent(transform, false);
 				cell.gameObject.SetActive(true);
 				_cells.Add(cell);
