@@ -21,6 +21,20 @@ namespace Events
         }
     }
 
+	public class JewelBreakEventArgs : EventArgs
+	{
+		JewelType _type;
+		public JewelBreakEventArgs(JewelType type)
+		{
+			this._type = type;
+		}
+
+		public JewelType Type
+		{
+			get { return this._type; }
+		}
+	}
+
 	/// <summary>
 	/// Raised when a battle user spends mana of one jewel type; Amount is the quantity spent.
 	/// </summary>
