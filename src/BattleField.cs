@@ -211,8 +211,8 @@ public class BattleField : MonoBehaviour
 
 	/// <summary>
 	/// The first swap (scanning from the top left) that makes three in a line, as
-	/// "row,col,row,col,row,col": the jewel to move, then the two it lines up with; null when no
-	/// swap makes a match.
+	/// "row,row,row,col,col,col": the rows of the jewel to move and the two it lines up with, then
+	/// their columns in the same order; null when no swap makes a match.
 	/// </summary>
 	public string getIndexOfFirstPossibleMatch()
 	{
@@ -255,7 +255,7 @@ public class BattleField : MonoBehaviour
 					others.Add(at);
 				}
 				if (others.Count == 2)
-					return from + "," + others[0] + "," + others[1];
+					return from.row + "," + others[0].row + "," + others[1].row + "," + from.col + "," + others[0].col + "," + others[1].col;
 			}
 		}
 		return null;

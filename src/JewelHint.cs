@@ -69,9 +69,9 @@ public class JewelHint : MonoBehaviour
             int tR = int.Parse(js[4]);
             int tC = int.Parse(js[5]);
 
-            j1 = battleField.getCell(fR, fC).transform;
-            j2 = battleField.getCell(sR, sC).transform;
-            j3 = battleField.getCell(tR, tC).transform;
+            j1 = battleField.getCell(fR, sC).transform;
+            j2 = battleField.getCell(fC, tR).transform;
+            j3 = battleField.getCell(sR, tC).transform;
 
             PunchMatchingJewels(0);
         }

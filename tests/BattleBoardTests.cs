@@ -129,7 +129,7 @@ namespace Tests
 			BattleField board = Board();
 			// Only Fire at 2,3 going down lines up with 3,1 and 3,2 (the first move found from the top left).
 			Arrange(board, NoMove[0], NoMove[1], NoMove[2], "HFFEAHFW", "WEAHFWEA");
-			Assert.Equal("2,3,3,1,3,2", board.getIndexOfFirstPossibleMatch());
+			Assert.Equal("2,3,3,3,1,2", board.getIndexOfFirstPossibleMatch());
 
 			// The hint shows after five seconds without a swap.
 			Player.Run(4.5f);
