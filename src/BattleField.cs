@@ -602,17 +602,15 @@ public class BattleField : MonoBehaviour
 		int count = playerDeck.userHeros.Length;
 		var ids = new int[count];
 		var levels = new int[count];
-		ids[0] = leaders[UnityEngine.Random.Range(0, leaders.Count)].Id;
+		MetaHero leader = leaders[UnityEngine.Random.Range(0, leaders.Count)];
+		ids[0] = leader.Id;
 		for (int i = 0; i < count; i++)
 		{
 			if (i > 0)
 				ids[i] = others[(i - 1) % others.Count].Id;
 			levels[i] = playerDeck.userHeros[i].Level;
 		}
-		MetaHero leader = heroes.First(h => h.Id == ids[0]);
-		var ai = new BattleUser("AI", false, true) { nick = leader.Name, arrHeroIds = ids, arrHeroLevels = levels };
-		ai.battleDeck = HeroBrigade.GetBattleDeck(ai.id, ids, levels);
-		return ai;
+		return new BattleUser("AI", false, true) { nick = leader.Name, arrHeroIds = ids, arrHeroLevels = levels };
 	}
 
 	/// <summary>Each side gets a move every GrantMovesTimeInSeconds.</summary>
