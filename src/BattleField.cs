@@ -116,7 +116,8 @@ public class BattleField : MonoBehaviour
 		skillsAutoProc = ServerConfigurableValues.Instance.SkillsAutoProc;
 		buildGrid();
 		gemFieldCentre = battleFieldParent.transform.position;
-		cardFieldCentre = GameObject.FindGameObjectWithTag("CardField").transform.position;
+		cardField = GameObject.FindGameObjectWithTag("CardField").GetComponent<CardField>();
+		cardFieldCentre = cardField.transform.position;
 		startGame();
 	}
 
@@ -544,7 +545,6 @@ public class BattleField : MonoBehaviour
 	/// </summary>
 	void setUpPlayers()
 	{
-		cardField = GameObject.FindGameObjectWithTag("CardField").GetComponent<CardField>();
 		UserProfile profile = UserProfile.GetUserProfile();
 		player1 = new BattleUser(profile.UserId, true, false) { nick = profile.Nick, battleDeck = M3GameCache.GetDefaultBattleDeck() };
 		M3MatchMaker.IS_AI_MATCH = PhotonNetwork.room == null;
