@@ -272,7 +272,7 @@ public class BattleField : MonoBehaviour
 	/// </summary>
 	public void jewelTouched(BattleFieldCell cell)
 	{
-		if (!isGameActive || isGameEnd || state != BattleFieldState.Idle || player1.BoardMoves <= 0 || boardDragSpeed <= 0)
+		if (!isGameActive || state != BattleFieldState.Idle || player1.BoardMoves <= 0 || boardDragSpeed <= 0)
 			return;
 		cell.jewel.touchJewel();
 		if (touchedCell != null && Math.Abs(touchedCell.pos.row - cell.pos.row) + Math.Abs(touchedCell.pos.col - cell.pos.col) == 1)
