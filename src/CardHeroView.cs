@@ -40,14 +40,18 @@ public class CardHeroView : MonoBehaviour
 		EventManager.Instance.CharacterAnimationEvent(card, CATL.Event_Start, animationName);
 	}
 
-	/// <summary>Plays the action; at its point (the hit, the skill) and at its end, a little later
-	/// as an animation's end is, the event is raised, then the hero idles.</summary>
-	IEnumerator playAction(string animationName, string pointName)
+	/// <summary>Plays the action; at its point (the hit, the skill), if it has one, and at its end,
+	/// a little later as an animation's end is, the event is raised, then the hero idles. Without a
+	/// point the end comes after ACTION_TIME.</summary>
+	IEnumerator playAction(string animationName, string pointName = null)
 	{
 		play(animationName);
 		yield return new WaitForSeconds(ACTION_TIME);
-		EventManager.Instance.CharacterAnimationEvent(card, pointName, animationName);
-		yield return new WaitForSeconds(ACTION_TIME / 2f);
+		if (pointName != null)
+		{
+			EventManager.Instance.CharacterAnimationEvent(card, pointName, animationName);
+			yield return new WaitForSeconds(ACTION_TIME / 2f);
+		}
 		EventManager.Instance.CharacterAnimationEvent(card, CATL.Event_End, animationName);
 		animator.Play(CATL.Anim_Idle);
 	}
@@ -90,36 +94,24 @@ public class CardHeroView : MonoBehaviour
 	/// <summary>The hero runs back onto its spot on the card field (its pod), then idles.</summary>
 	public IEnumerator runTowardsPod()
 	{
-		play(CATL.Anim_Fight_Mode);
 		transform.DOLocalMove(Vector3.zero, ACTION_TIME);
-		yield return new WaitForSeconds(ACTION_TIME);
-		EventManager.Instance.CharacterAnimationEvent(card, CATL.Event_End, CATL.Anim_Fight_Mode);
-		animator.Play(CATL.Anim_Idle);
-	}
-
-	/// <summary>Plays the animation once, raising its start and end, then the hero idles.</summary>
-	IEnumerator playOnce(string animationName)
-	{
-		play(animationName);
-		yield return new WaitForSeconds(ACTION_TIME);
-		EventManager.Instance.CharacterAnimationEvent(card, CATL.Event_End, animationName);
-		animator.Play(CATL.Anim_Idle);
+		return playAction(CATL.Anim_Fight_Mode);
 	}
 
 	public void playGettingHitAnimation()
 	{
-		StartCoroutine(playOnce(CATL.Anim_Getting_Hit));
+		StartCoroutine(playAction(CATL.Anim_Getting_Hit));
 	}
 
 	public void playBoostAnimation()
 	{
-		StartCoroutine(playOnce(CATL.Anim_Boost));
+		StartCoroutine(playAction(CATL.Anim_Boost));
 	}
 
 	/// <summary>A tap while the skills fire by themselves: the hero only answers with its fight pose.</summary>
 	public void playHeroTappedAnimation()
 	{
-		StartCoroutine(playOnce(CATL.Anim_Fight_Mode));
+		StartCoroutine(playAction(CATL.Anim_Fight_Mode));
 	}
 
 	/// <summary>The opponent's board freeze holds this hero in ice until deFrost.</summary>
