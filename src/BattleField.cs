@@ -116,7 +116,8 @@ public class BattleField : MonoBehaviour
 		skillsAutoProc = ServerConfigurableValues.Instance.SkillsAutoProc;
 		buildGrid();
 		gemFieldCentre = battleFieldParent.transform.position;
-		cardFieldCentre = GameObject.FindGameObjectWithTag("CardField").transform.position;
+		cardField = GameObject.FindGameObjectWithTag("CardField").GetComponent<CardField>();
+		cardFieldCentre = cardField.transform.position;
 		startGame();
 	}
 
@@ -211,8 +212,8 @@ public class BattleField : MonoBehaviour
 
 	/// <summary>
 	/// The first swap (scanning from the top left) that makes three in a line, as
-	/// "row,col,row,col,row,col": the jewel to move, then the two it lines up with; null when no
-	/// swap makes a match.
+	/// "row,row,row,col,col,col": the rows of the jewel to move and the two it lines up with, then
+	/// their columns in the same order; null when no swap makes a match.
 	/// </summary>
 	public string getIndexOfFirstPossibleMatch()
 	{
@@ -255,7 +256,7 @@ public class BattleField : MonoBehaviour
 					others.Add(at);
 				}
 				if (others.Count == 2)
-					return from + "," + others[0] + "," + others[1];
+					return from.row + "," + others[0].row + "," + others[1].row + "," + from.col + "," + others[0].col + "," + others[1].col;
 			}
 		}
 		return null;
@@ -271,7 +272,7 @@ public class BattleField : MonoBehaviour
 	/// </summary>
 	public void jewelTouched(BattleFieldCell cell)
 	{
-		if (!isGameActive || isGameEnd || state != BattleFieldState.Idle || player1.BoardMoves <= 0 || boardDragSpeed <= 0)
+		if (!isGameActive || state != BattleFieldState.Idle || player1.BoardMoves <= 0 || boardDragSpeed <= 0)
 			return;
 		cell.jewel.touchJewel();
 		if (touchedCell != null && Math.Abs(touchedCell.pos.row - cell.pos.row) + Math.Abs(touchedCell.pos.col - cell.pos.col) == 1)
@@ -544,7 +545,6 @@ public class BattleField : MonoBehaviour
 	/// </summary>
 	void setUpPlayers()
 	{
-		cardField = GameObject.FindGameObjectWithTag("CardField").GetComponent<CardField>();
 		UserProfile profile = UserProfile.GetUserProfile();
 		player1 = new BattleUser(profile.UserId, true, false) { nick = profile.Nick, battleDeck = M3GameCache.GetDefaultBattleDeck() };
 		M3MatchMaker.IS_AI_MATCH = PhotonNetwork.room == null;
@@ -602,17 +602,15 @@ public class BattleField : MonoBehaviour
 		int count = playerDeck.userHeros.Length;
 		var ids = new int[count];
 		var levels = new int[count];
-		ids[0] = leaders[UnityEngine.Random.Range(0, leaders.Count)].Id;
+		MetaHero leader = leaders[UnityEngine.Random.Range(0, leaders.Count)];
+		ids[0] = leader.Id;
 		for (int i = 0; i < count; i++)
 		{
 			if (i > 0)
 				ids[i] = others[(i - 1) % others.Count].Id;
 			levels[i] = playerDeck.userHeros[i].Level;
 		}
-		MetaHero leader = heroes.First(h => h.Id == ids[0]);
-		var ai = new BattleUser("AI", false, true) { nick = leader.Name, arrHeroIds = ids, arrHeroLevels = levels };
-		ai.battleDeck = HeroBrigade.GetBattleDeck(ai.id, ids, levels);
-		return ai;
+		return new BattleUser("AI", false, true) { nick = leader.Name, arrHeroIds = ids, arrHeroLevels = levels };
 	}
 
 	/// <summary>Each side gets a move every GrantMovesTimeInSeconds.</summary>
