@@ -54,7 +54,6 @@ public class MyGuildController : MonoBehaviour
 		if (!info)
 		{
 			guildChat = GuildChatController.Create(transform, guild.FizzRoomId);
-			guildChat.Populate();
 			FIZZEvents.OnRoomJoined += OnRoomJoined;
 		}
 	}
@@ -67,7 +66,7 @@ public class MyGuildController : MonoBehaviour
 	/// <summary>The guild's room may reach the chat after the page is built.</summary>
 	void OnRoomJoined(FIZZRoom room)
 	{
-		if (guildChat != null)
+		if (guildChat != null && room.RoomId == guild.FizzRoomId)
 			guildChat.Populate();
 	}
 
