@@ -189,8 +189,7 @@ public class M3GameCache {
 			// Set only through SetServerTime, which also stores the start time, so both keys are
 			// present together.
 			int serverTime = (int)sharedSceneData[KEY_SERVER_TIME];
-			float gameStartTime = (float)sharedSceneData[KEY_GAME_START_TIME];
-			double secondSinceServerDateTime = Time.realtimeSinceStartup - gameStartTime;
+			double secondSinceServerDateTime = GetTimeSinceGameStart();
 			
 			return serverTime + secondSinceServerDateTime;
 		}
