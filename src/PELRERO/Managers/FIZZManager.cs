@@ -60,7 +60,6 @@ namespace PELRERO.Managers
 				FIZZLogger.E("Chat sign-in failed: " + response);
 				return;
 			}
-			fizzProfile.Token = token;
 			string value;
 			FIZZUtil.ParseKey<string>(answer, "fizz_id", out value, "FIZZManager");
 			fizzProfile.FizzId = value;

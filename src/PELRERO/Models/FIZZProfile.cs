@@ -1,9 +1,8 @@
 namespace PELRERO.Models
 {
-	/// <summary>The signed-in user's own chat identity: its FIZZ id and the token its socket opens with.</summary>
+	/// <summary>The signed-in user's own chat identity: its FIZZ id.</summary>
 	internal class FIZZProfile
 	{
 		public string FizzId;
-		public string Token;
 	}
 }
