@@ -115,7 +115,7 @@ public class MyGuildController : MonoBehaviour
 
 	public void Request()
 	{
-		GuildAPI.JoinGuild(guild.Id, JoinComplete, null);
+		Join();
 	}
 
 	void JoinComplete(Dictionary<string, object> response)
