@@ -31,23 +31,10 @@ public class CardDetailPopup : BasePopup
 
 	void SetValues()
 	{
-		M3Utils.Instance.SetCardImages(_metaHero, glowImage, maskImage, overlayImage, cardFrame, heroImage);
-		nameText.text = _metaHero.Name;
 		UserHero userHero = M3GameCache.GetUserHeroByHeroId(_metaHero.Id);
-		int level = userHero != null ? userHero.Level : 1;
-		CardLevelUp nextLevelUp = DBManager.GetCardLevelUp(level + 1, _metaHero.cardRarity);
-		levelText.text = "Level " + level;
-		countText.text = (userHero != null ? userHero.Count : 0) + "/" + CardLevelUp.GetCardsCountFormatted(nextLevelUp, _metaHero);
-		goldText.text = CardLevelUp.IsMaxLevelAchieved(level, _metaHero) ? string.Empty : nextLevelUp.Gold.ToString();
-		if (userHero != null)
-		{
-			levelUpBar.transform.localScale = new Vector3(M3Utils.Instance.GetCardLevelUpBarWidth(userHero), 1f, 1f);
-			M3Utils.Instance.UpdateCardLevelUpBarColor(levelUpBar, userHero);
-		}
-		else
-		{
-			levelUpBar.transform.localScale = new Vector3(0f, 1f, 1f);
-		}
+		CardLevelUp nextLevelUp = UserCard.ShowCard(_metaHero, userHero, heroImage, cardFrame, maskImage, overlayImage, glowImage, nameText, levelText, countText, levelUpBar);
+		// The next level's row is one past the hero's level.
+		goldText.text = CardLevelUp.IsMaxLevelAchieved(nextLevelUp.Level - 1, _metaHero) ? string.Empty : nextLevelUp.Gold.ToString();
 	}
 
 	/// <summary>
@@ -58,13 +45,14 @@ public class CardDetailPopup : BasePopup
 	public void OnUpgradePressed()
 	{
 		UserHero userHero = M3GameCache.GetUserHeroByHeroId(_metaHero.Id);
-		if (userHero == null || CardLevelUp.IsMaxLevelAchieved(userHero.Level, _metaHero) || userHero.Count < userHero.NextCardLevelup.CardsCount)
+		CardLevelUp nextLevelUp = userHero != null ? userHero.NextCardLevelup : null;
+		if (userHero == null || CardLevelUp.IsMaxLevelAchieved(userHero.Level, _metaHero) || userHero.Count < nextLevelUp.CardsCount)
 		{
 			MessageFlyBy.create("Not enough cards", transform, new Vector2(0f, 0f));
 			return;
 		}
 		UserProfile userProfile = UserProfile.GetUserProfile();
-		if (userProfile.Gold < userHero.NextCardLevelup.Gold)
+		if (userProfile.Gold < nextLevelUp.Gold)
 		{
 			AlertPopup popup = null;
 			string title = ObvaTix.LocalizationManager.Instance.GetString("notEnoughGoldTitle");

@@ -42,14 +42,31 @@ public class UserCard : MonoBehaviour {
 
     public void SetCard(UserHero userHero) {
         _userHero = userHero;
-        MetaHero metaHero = userHero.metaHero;
+        ShowCard(userHero.metaHero, userHero, heroImage, cardFrame, maskImage, overlayImage, glowImage, nameText, levelText, countText, levelUpBar);
+        HideOptions();
+    }
+
+    /// <summary>
+    /// Shows a hero card on the given views (a card's own or the card details popup's): the hero's
+    /// picture and frame, name, level, the cards owned against what the next level needs, and the
+    /// level-up bar. A hero the player does not own (userHero null) shows level 1 with no cards and
+    /// an empty bar. Gives the next level's row.
+    /// </summary>
+    public static CardLevelUp ShowCard(MetaHero metaHero, UserHero userHero, Image heroImage, Image cardFrame, Image maskImage, Image overlayImage,
+        Image glowImage, Text nameText, Text levelText, Text countText, Image levelUpBar) {
         M3Utils.Instance.SetCardImages(metaHero, glowImage, maskImage, overlayImage, cardFrame, heroImage);
         nameText.text = metaHero.Name;
-        levelText.text = "Level " + userHero.Level;
-        countText.text = userHero.Count + "/" + CardLevelUp.GetCardsCountFormatted(userHero.NextCardLevelup, metaHero);
-        levelUpBar.transform.localScale = new Vector3(M3Utils.Instance.GetCardLevelUpBarWidth(userHero), 1f, 1f);
-        M3Utils.Instance.UpdateCardLevelUpBarColor(levelUpBar, userHero);
-        HideOptions();
+        int level = userHero != null ? userHero.Level : 1;
+        CardLevelUp nextLevelUp = DBManager.GetCardLevelUp(level + 1, metaHero.cardRarity);
+        levelText.text = "Level " + level;
+        countText.text = (userHero != null ? userHero.Count : 0) + "/" + CardLevelUp.GetCardsCountFormatted(nextLevelUp, metaHero);
+        if (userHero != null) {
+            levelUpBar.transform.localScale = new Vector3(M3Utils.Instance.GetCardLevelUpBarWidth(userHero), 1f, 1f);
+            M3Utils.Instance.UpdateCardLevelUpBarColor(levelUpBar, userHero);
+        } else {
+            levelUpBar.transform.localScale = new Vector3(0f, 1f, 1f);
+        }
+        return nextLevelUp;
     }
 
     public void ShowOptions() {
