@@ -44,6 +44,9 @@ namespace EngineStandIn
 		/// <summary>Forgets every object, routine and scene (a fresh start for tests).</summary>
 		public static void Reset()
 		{
+			// As quitting does, each live behaviour is disabled first (its OnDisable takes its handlers off a static event).
+			foreach (Behaviour b in objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Behaviour>().ToList())
+				if (b.awoken && b.enabled_ && !b.destroyed) CallMessage(b, "OnDisable", null);
 			foreach (GameObject go in objects.ToList()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear(); pending.Clear(); routines.Clear(); invocations.Clear(); doomed.Clear();
 			building = 0; sceneToLoad = null; ActiveScene = string.Empty;
