@@ -556,10 +556,10 @@ public class BattleField : MonoBehaviour
 		}
 		else
 		{
-			// The other player's deck and values come with its Photon properties, and this
+			// The other player's nick, deck and values come with its Photon properties, and this
 			// player's go to it.
 			PhotonPlayer other = PhotonNetwork.otherPlayers[0];
-			player2 = new BattleUser(other.UserId, false, false) { nick = other.NickName };
+			player2 = new BattleUser(other.UserId, false, false) { nick = (string)other.CustomProperties["PHOTON_PLAYER_NICK_NAME"] };
 			PhotonNetwork.player.SetCustomProperties(player1.NetValues());
 			player2.ApplyNetValues(other.CustomProperties);
 		}

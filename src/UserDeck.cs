@@ -6,7 +6,7 @@ using UnityEngine;
 /// The player's battle deck as a row of cards, leader first. While a hero from the collection waits
 /// to go in (ShowDeckSelection), tapping one of the deck's heroes names the place it takes; the
 /// leader's place is not offered, a leader goes in on its own. Otherwise a tap goes to onCardPressed
-/// (the Deck tab shows the card's options, as for a collection card).
+/// where one is set (the Deck tab shows the card's options, as for a collection card).
 /// </summary>
 public class UserDeck : MonoBehaviour {
     public Transform cardsContainer;
@@ -57,7 +57,7 @@ public class UserDeck : MonoBehaviour {
         if (_selecting && place > 0) {
             HideDeckSelection();
             onDeckCardSelected(place);
-        } else if (!_selecting) {
+        } else if (!_selecting && onCardPressed != null) {
             onCardPressed(card);
         }
     }

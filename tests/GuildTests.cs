@@ -94,6 +94,21 @@ namespace Tests
 			Assert.DoesNotContain(Host.Game.Tree(), l => l.Contains(M3FriendlyBattleController.COMMAND_PREFIX));
 		}
 
+		[Fact]
+		public void TheGuildChatShowsOnceWhatCameWhileTheChatScreenWasClosed()
+		{
+			GuildsOpen();
+			Create("Herons");
+			string room = UserProfile.GetUserProfile().Guild.FizzRoomId;
+			FizzUI.Core.FIZZUISDK.Instance.Close();
+			M3FriendlyBattleController.SendReadableMessageViaFizz("still there?", room);
+			Player.Run(1);
+			Host.Game.Send(Host.Game.Find("MainMenu"), "OnFizzPressed", null);
+			Player.Run(1);
+
+			Assert.Single(Host.Game.Tree(), l => l.Trim() == "ChatCellMessage \"" + FIZZ.GetUserProfile().Nick + ": still there?\"");
+		}
+
 		[Theory]
 		[InlineData(" ab ", 50, "The guild name must be 3 to 15 characters long.")]
 		[InlineData("Bad!Name", 50, "The guild name may only hold letters, numbers and spaces.")]

@@ -84,6 +84,16 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ATapOnAProfileDeckCardDoesNothing()
+		{
+			Fresh.MainMenu();
+			Do("send BattlePanel OnProfilePressed");
+			UserCard card = Object.FindObjectOfType<ProfilePopup>().userDeck.cards[1];
+			card.OnCardPressed();
+			Assert.False(card.optionsPanel.activeSelf);
+		}
+
+		[Fact]
 		public void NewNickFromSettingsStaysAfterARestartAndTwoLettersAreRefused()
 		{
 			GameServer.Server server = Fresh.MainMenu();

@@ -111,7 +111,6 @@ public partial class PhotonPlayer
 	public bool IsMasterClient { get; internal set; }
 	public ExitGames.Client.Photon.Hashtable CustomProperties { get; } = new ExitGames.Client.Photon.Hashtable();
 	public string UserId { get; internal set; }
-	public string NickName { get { return PhotonNetwork.playerName; } }
 
 	/// <summary>Merges the properties; the other clients would be told, and there are none.</summary>
 	public void SetCustomProperties(ExitGames.Client.Photon.Hashtable propertiesToSet)

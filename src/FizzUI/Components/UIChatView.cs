@@ -11,8 +11,9 @@ namespace FizzUI.Components
 	/// <summary>
 	/// Shows a room's messages, one row each, oldest first, and sends what the player types in its
 	/// input. Messages sent to the room by anyone, the player too, come in through FIZZEvents while
-	/// the view is enabled. EnableFetchHistory fetches the room's earlier messages when it is shown
-	/// first; EnableActionMessages shows the room's readable custom actions too (those
+	/// the view is enabled; when it is enabled again, it shows the room's messages as they stand.
+	/// EnableFetchHistory fetches the room's earlier messages when it is shown first;
+	/// EnableActionMessages shows the room's readable custom actions too (those
 	/// M3FriendlyBattleController.SendReadableMessageViaFizz sends), never the controller's commands.
 	/// </summary>
 	public class UIChatView : MonoBehaviour
@@ -40,6 +41,8 @@ namespace FizzUI.Components
 		{
 			FIZZEvents.OnChatMessageAction += OnChatMessageAction;
 			FIZZEvents.OnCustomAction += OnCustomAction;
+			if (_room != null)
+				Reload();
 		}
 
 		void OnDisable()
