@@ -430,8 +430,8 @@ public class BattleFieldJewel : MonoBehaviour
     {
         if (_spriteListForAnimation == null)
         {
-            // With no frames, this still schedules the finishing callback. If this method keeps
-            // being invoked repeatedly, though, it can queue the callback more than once.
+            // With no frames, the repeating call stops and the finishing callback is scheduled once.
+            CancelInvoke("playSpriteFrameAnimationForBreak");
             Invoke("callbackPlaySpriteFrameAnimationForBreak", 0.029f);
             return;
         }

@@ -75,7 +75,9 @@ public class BoardFreezeSFX : MonoBehaviour {
 				b.StopAI();
 				b.Invoke("StartAI", duration + 1f);
 			} else {
-				// Against a human opponent only the local frost overlay shows, fading after 0.5 s.
+				// Against a human opponent only the local frost overlay shows, fading after 0.5 s;
+				// stopEffect takes the frost off its heroes here.
+				Invoke ("stopEffect", duration + 1f);
 				FadeOutFrost (Time_Frost_Out, 0.5f);
 			}
 		}
@@ -153,6 +155,6 @@ public class BoardFreezeSFX : MonoBehaviour {
 
 	private void FadeOutFrost (float duration, float delay) {
 		frost2.DOFade (0f, duration).SetDelay(delay);
-		frost1.DOFade (0f, duration);
+		frost1.DOFade (0f, duration).SetDelay(delay);
 	}
 }

@@ -65,13 +65,15 @@ public class BoardRockSFX : MonoBehaviour {
 
 			bool slowAIOnly = b.player.isAIPlayer;
 
-			// Against a human opponent nothing is scheduled here, so stopEffect is not invoked
-			// from this branch.
+			// Against a human opponent only stopEffect is scheduled, to take the rock off its heroes
+			// here.
 			if (slowAIOnly) {
 				Invoke ("stopEffect", duration + 1f);
 
 				b.SlowDownAI();
 				b.Invoke("RestoreAISpeed", duration + 1f);
+			} else {
+				Invoke ("stopEffect", duration + 1f);
 			}
 		}
 	}

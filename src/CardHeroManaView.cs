@@ -325,11 +325,13 @@ public class CardHeroManaView : MonoBehaviour
                 });
              });
 
-            // Also exits early if glow stops partway. A tween still running may then reach the
-            // destroyed object, which is why OnDisable kills its tweens.
+            // Also exits early if glow stops partway. The tweens still running are killed below,
+            // before the object is destroyed.
             yield return new WaitWhile(() => { return !isComplete && glowOn; });
             yield return new WaitForSeconds(0.3f);
         }
+        manaFullObject.transform.DOKill();
+        textManaFull.DOKill();
         manaFullObject.SetActive(false);
         Destroy(manaFullObject);
         manaFullObject = null;

@@ -29,6 +29,7 @@ public class HeroBrigade : MonoBehaviour
 
     private bool attackOnFaction = true;
     private bool aiActive = true;
+    private int aiRun;
 
     public BattleField battleField;
     private bool firstBattleTutorial;
@@ -176,7 +177,7 @@ public class HeroBrigade : MonoBehaviour
     {
         aiActive = false;
         // aiActive = false is what ends the simulator loop; the StopCoroutine call gets a fresh
-        // enumerator.
+        // enumerator. A loop still waiting when the AI starts again ends too: it is not the last run.
         StopCoroutine(Match3OpponentSimulator());
     }
 
@@ -539,6 +540,7 @@ public class HeroBrigade : MonoBehaviour
         origAIActionTime = agression;
         _aiActionTime = agression;
         aiActive = true;
+        aiRun++;
         StartCoroutine(Match3OpponentSimulator());
     }
 
@@ -569,11 +571,12 @@ public class HeroBrigade : MonoBehaviour
     IEnumerator Match3OpponentSimulator()
     {
         bool firstMove = true;
+        int run = aiRun;
 
         yield return new WaitWhile(() => !battleField.isGameActive);
         
         // With timed move grants off (0 seconds), the AI stops once it runs out of moves.
-        while (aiActive && (battleField.state < BattleField.BattleFieldState.Won) && (ServerConfigurableValues.Instance.GrantMovesTimeInSeconds > 0 || player.BoardMoves > 0))
+        while (aiActive && run == aiRun && (battleField.state < BattleField.BattleFieldState.Won) && (ServerConfigurableValues.Instance.GrantMovesTimeInSeconds > 0 || player.BoardMoves > 0))
         {
             int actionUpperLimit = 2;
             // Range on ints excludes the maximum, so this gives 0 (stand still) or 1 (break
@@ -754,8 +757,7 @@ public class HeroBrigade : MonoBehaviour
     public void AIAttackOnce()
     {
         AI_attackOpponent(3, getAttackTileValueForFaction((Faction)leaderJewel));
-        // Assigns rather than adds, replacing the running total with this one attack.
-        player.AttackDelivered = player.lastAttackDelivered;
+        // procPreTypeSkills adds this attack to the running total.
         procPreTypeSkills();
         player.lastAttackDelivered = 0;
         player.battleUserUpdated();

@@ -18,7 +18,7 @@ public class JewelHint : MonoBehaviour
     {
     	// No hint timer runs in the tutorial battles before the listed steps.
     	if(battleField.firstBattleTutorial || battleField.secondBattleTutorial){
-    		if(BattleFieldTutorial.tutorialStep < BattleFieldTutorial.TutorialStep.Step9 || BattleFieldTutorial.tutorialStep < BattleFieldTutorial.TutorialStep.Step15){
+    		if(BattleFieldTutorial.tutorialStep < (battleField.firstBattleTutorial ? BattleFieldTutorial.TutorialStep.Step9 : BattleFieldTutorial.TutorialStep.Step15)){
     			return;
     		}
     	}

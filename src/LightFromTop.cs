@@ -68,9 +68,10 @@ public class LightFromTop : MonoBehaviour {
         if (playerLights.Count > 0 && index >= 0 && index < playerLights.Count)
         {
             Image lightImage = playerLights[index];
-            // Kills only the image's own tweens; the scale and move loops on its transform keep
-            // running.
+            // Kills the image's own tweens and the scale and move loops on its transform, so the
+            // next fade-in starts the only ones.
             lightImage.DOKill();
+            lightImage.transform.DOKill();
             lightImage.DOFade(0f, 0.5f);
         }
     }

@@ -64,8 +64,8 @@ public class M3MatchMaker : Photon.PunBehaviour
             }
         }
         Debug.Log("ConnectUsingSettings");
-        // Subscribed on every call; OnDisable removes only one subscription, so repeated calls
-        // stack handlers.
+        // Taken off first, so repeated calls keep the one subscription OnDisable removes.
+        PhotonNetwork.OnEventCall -= this.onEventCallback;
         PhotonNetwork.OnEventCall += this.onEventCallback;
     }
 
@@ -81,6 +81,8 @@ public class M3MatchMaker : Photon.PunBehaviour
     {
         PhotonNetwork.automaticallySyncScene = true;
         searchForPartnerAfterConnecting = false;
+        // Host of an earlier match no longer: only OnCreatedRoom makes this search's host.
+        IsHost = false;
         // JoinLobby after connected, or there will be Photon error 32758
         if (PhotonNetwork.connected)
         {

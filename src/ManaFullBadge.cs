@@ -41,6 +41,7 @@ public class ManaFullBadge : MonoBehaviour {
 	}
 
 	public void SkillUsed(){
+		CancelInvoke ("_startAnimation");
 		_parent.gameObject.SetActive (false);
 		badge.enabled = false;
 		if (leader != null) {

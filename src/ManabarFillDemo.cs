@@ -13,14 +13,16 @@ public class ManabarFillDemo : MonoBehaviour {
         manaBarGlow.DOFade(0.0f, 0.0f);
     }
 
-    private void Start()
+    private void OnEnable()
     {
         DemoAnimation();
     }
 
     private void OnDisable()
     {
-        // Kills tweens on disable so callbacks never fire on a hidden bar.
+        // Kills tweens and the pending start on disable so callbacks never fire on a hidden bar;
+        // OnEnable starts the demo again.
+        CancelInvoke("_DemoAnimation");
         manaBarFiller.DOKill();
         manaBarGlow.DOKill();
     }

@@ -72,6 +72,8 @@ public class PowerUpView : MonoBehaviour {
         if (!isShown)
         {
             isShown = true;
+            // A fade-out still running ends first (hides and stops the icon), so this shows it again.
+            canvasGroup.DOKill(true);
             gameObject.SetActive(true);
             icon.StartAnimation();
         }

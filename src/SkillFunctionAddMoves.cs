@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Attack-type skill that grants extra board moves to its owner when it fires.
@@ -17,7 +18,7 @@ public class SkillFunctionAddMoves : SkillFunctionBase
 		// "2.7" gives 2. Split always returns at least one element, so the else branch never runs.
 		string[] arr = skillParams.Split(',');
 		if (arr.Length >= 1)
-			amount = (int) float.Parse(arr[0]);
+			amount = (int) float.Parse(arr[0], CultureInfo.InvariantCulture);
 		else
 		{
 			Debug.LogError("SkillFunctionHealPercentage Insufficient Params");

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class SkillFunctionAlterBoardDrag : SkillFunctionBase
@@ -45,10 +46,10 @@ public class SkillFunctionAlterBoardDrag : SkillFunctionBase
 		// flag of 1 sets ALL; any other value leaves tileType at its default.
 		string[] sParams = skillParams.Split (',');
 		if (sParams.Length >= 3) {
-			this.boardSpeedFactor = float.Parse (sParams [0]);
-			this.timeDuration = float.Parse (sParams [1]);
+			this.boardSpeedFactor = float.Parse (sParams [0], CultureInfo.InvariantCulture);
+			this.timeDuration = float.Parse (sParams [1], CultureInfo.InvariantCulture);
 
-			int intTileType = (int)float.Parse (sParams [2]);
+			int intTileType = (int)float.Parse (sParams [2], CultureInfo.InvariantCulture);
 			if(intTileType == 1)
 			{
 				this.tileType = JewelType.ALL;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class SkillFunctionAttack : SkillFunctionBase
@@ -17,7 +18,7 @@ public class SkillFunctionAttack : SkillFunctionBase
 		// The first param is parsed as a float and truncated, so "150.7" gives 150.
 		string[] sParams = skillParams.Split (',');
 		if (sParams.Length >= 1) {
-			amount = (int)float.Parse(sParams[0]);
+			amount = (int)float.Parse(sParams[0], CultureInfo.InvariantCulture);
 		} else {
 			Debug.LogError ("SkillFunctionAttack Insufficient Params");
 			amount = 100;

@@ -135,9 +135,8 @@ public class SkillFunctionBase : MonoBehaviour {
         // The description is a format string and each param fills one placeholder. For example,
         // "Deal {0}" with "150.0" gives "Deal 150.0", which the next line turns into "Deal 150".
         string msg = string.Format(desc, skillParam.Split(','));
-        // This removes every ".0" in the text, including ones that appear in the middle of a
-        // number.
-        msg = msg.Replace(".0",string.Empty);
+        // This removes the ".0" (or ".00") that ends a number, but not the one inside "2.05".
+        msg = System.Text.RegularExpressions.Regex.Replace(msg, @"\.0+\b", string.Empty);
         skillMessage.Show(msg, meta.Title, meta.IsLeader, meta.faction);
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class SkillFunctionBoostAttack : SkillFunctionBase
@@ -20,7 +21,7 @@ public class SkillFunctionBoostAttack : SkillFunctionBase
 			// The first param must be an integer percentage, because int.Parse rejects "20.0". For
 			// example, "20" gives 0.2.
 			boostPercentage = int.Parse(sParams[0])/100.0f ;
-			numberOfTurns = (int)float.Parse(sParams[1]);
+			numberOfTurns = (int)float.Parse(sParams[1], CultureInfo.InvariantCulture);
 		} else {
 			Debug.LogError ("SkillFunctionBoostAttack Insufficient Params");
 			boostPercentage = 1.2f;

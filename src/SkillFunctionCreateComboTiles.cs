@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class SkillFunctionCreateComboTiles : SkillFunctionBase
@@ -24,10 +25,10 @@ public class SkillFunctionCreateComboTiles : SkillFunctionBase
 		string[] sParams = skillParams.Split (',');
 		int typeOfTile;
 		if (sParams.Length >= 1) {
-			this.numberOfTilesToConvert = (int)float.Parse (sParams [0]);
+			this.numberOfTilesToConvert = (int)float.Parse (sParams [0], CultureInfo.InvariantCulture);
 			if (sParams.Length >= 2)
 			{
-				typeOfTile = (int)float.Parse (sParams [1]);
+				typeOfTile = (int)float.Parse (sParams [1], CultureInfo.InvariantCulture);
 			}
 			else
 			{

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 using Events;
 
 public class SkillFunctionCreateDeadTiles : SkillFunctionBase
@@ -24,9 +25,9 @@ public class SkillFunctionCreateDeadTiles : SkillFunctionBase
 		// then truncated, so "2.9" gives 2.
 		string[] strArray = skillParams.Split(new[] { ',' });
 		if (strArray.Length >= 1) {
-			this.numberOfTilesToConvert = (int)float.Parse (strArray [0]);
+			this.numberOfTilesToConvert = (int)float.Parse (strArray [0], CultureInfo.InvariantCulture);
 			if (strArray.Length >= 2) {
-				this.unPoisionTime = float.Parse (strArray [1]);
+				this.unPoisionTime = float.Parse (strArray [1], CultureInfo.InvariantCulture);
 			} else {
 				unPoisionTime = 5;
 			}

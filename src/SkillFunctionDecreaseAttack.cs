@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class SkillFunctionDecreaseAttack : SkillFunctionBase
@@ -22,8 +23,8 @@ public class SkillFunctionDecreaseAttack : SkillFunctionBase
 		string[] sParams = skillParams.Split (',');
 		if (sParams.Length >= 2) {
             // The percentage is truncated before dividing. For example, "30.9" gives 0.3.
-            modifierFactor = (int)float.Parse(sParams[0]) / 100.0f;
-			numberOfTurns = (int)float.Parse(sParams [1]);
+            modifierFactor = (int)float.Parse(sParams[0], CultureInfo.InvariantCulture) / 100.0f;
+			numberOfTurns = (int)float.Parse(sParams [1], CultureInfo.InvariantCulture);
 		} else {
 			Debug.LogError ("SkillFunctionDecreaseAttack Insufficient Params");
             modifierFactor = 0.3f;

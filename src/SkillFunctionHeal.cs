@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class SkillFunctionHeal : SkillFunctionBase
@@ -16,7 +17,7 @@ public class SkillFunctionHeal : SkillFunctionBase
 		this.skillType = SkillType.Attack;
 		string[] sParams = skillParams.Split (',');
 		if (sParams.Length >= 1) {
-			this.amount = (int)float.Parse(sParams[0]);
+			this.amount = (int)float.Parse(sParams[0], CultureInfo.InvariantCulture);
 		} else {
 			Debug.LogError ("SkillFunctionHeal Insufficient Params");
 			this.amount = 300;
@@ -66,10 +67,10 @@ public class SkillFunctionHeal : SkillFunctionBase
 		base.execSkill (true);
 
         if (isLocal_or_AI_Player) {
-			// The sound plays only when Heal is unchanged after adding the amount.
+			// The sound plays only when adding the amount changed Heal.
 			int preHeal = player.Heal;
 			player.Heal += amount;
-			if(preHeal == player.Heal){
+			if(preHeal != player.Heal){
 				SoundManager.PlaySound("Hero_HP_Increase");
 			}
 		}

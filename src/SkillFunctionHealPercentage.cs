@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class SkillFunctionHealPercentage : SkillFunctionBase
@@ -17,7 +18,7 @@ public class SkillFunctionHealPercentage : SkillFunctionBase
 		string[] sParams = skillParams.Split (',');
 		if (sParams.Length >= 1) {
 			// The param is a percentage of max HP. For example, "7" gives 0.07.
-			this.amount = float.Parse(sParams[0])/100.0f;
+			this.amount = float.Parse(sParams[0], CultureInfo.InvariantCulture)/100.0f;
 		} else {
 			Debug.LogError ("SkillFunctionHealPercentage Insufficient Params");
 			this.amount = 0.07f;
@@ -72,7 +73,7 @@ public class SkillFunctionHealPercentage : SkillFunctionBase
 			int preHeal = player.Heal;
 			player.Heal += healAmount;
 
-			if(preHeal == player.Heal){
+			if(preHeal != player.Heal){
 				SoundManager.PlaySound("Hero_HP_Increase");
 			}
 		}

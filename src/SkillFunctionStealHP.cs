@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class SkillFunctionStealHP : SkillFunctionBase
@@ -16,7 +17,7 @@ public class SkillFunctionStealHP : SkillFunctionBase
 		this.skillType = SkillType.Attack;
 		string[] sParams = skillParams.Split (',');
 		if (sParams.Length >= 1) {
-			amount = (int)float.Parse(sParams[0]);
+			amount = (int)float.Parse(sParams[0], CultureInfo.InvariantCulture);
 		} else {
 			Debug.LogError ("SkillFunctionAttack Insufficient Params");
 			amount = 150;

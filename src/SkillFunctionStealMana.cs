@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class SkillFunctionStealMana : SkillFunctionBase
@@ -18,7 +19,7 @@ public class SkillFunctionStealMana : SkillFunctionBase
 		if (sParams.Length >= 1) {
 			// The param is a percentage, so "40" gives 0.4. It is passed to StealMana as a
 			// fraction.
-			amount = float.Parse(sParams[0])/100.0f;
+			amount = float.Parse(sParams[0], CultureInfo.InvariantCulture)/100.0f;
 		} else {
 			Debug.LogError ("SkillFunctionStealMana Insufficient Params");
 			amount = 0.4f;

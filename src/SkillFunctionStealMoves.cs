@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class SkillFunctionStealMoves : SkillFunctionBase
@@ -17,7 +18,7 @@ public class SkillFunctionStealMoves : SkillFunctionBase
 		this.skillType = SkillType.Attack;
 		string[] sParams = skillParams.Split (',');
 		if (sParams.Length >= 1) {
-			amount = (int)float.Parse(sParams[0]);
+			amount = (int)float.Parse(sParams[0], CultureInfo.InvariantCulture);
 		} else {
 			Debug.LogError ("SkillFunctionHealPercentage Insufficient Params");
 			this.amount = 1;

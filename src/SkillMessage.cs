@@ -127,6 +127,10 @@ public class SkillMessage : MonoBehaviour {
         skillMessageText.gameObject.SetActive(true);
         Disc.SetActive(areDiscImagesAvailable);
 
+        // The previous message's punch ends at its scale and its fades go, so their callbacks
+        // cannot hide this one.
+        skillMessageText.transform.DOKill(true);
+        skillMessageText.DOKill();
         skillMessageText.DOFade(1.0f,0.2f);
         // The text fades in, punches for 1.8s, then fades out over 0.4s and hides. All of this is
         // driven by tweens, not by this coroutine.

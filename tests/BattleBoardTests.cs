@@ -124,6 +124,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AJewelWithNoBreakFramesEndsItsBreakOnce()
+		{
+			BattleFieldJewel jewel = Board().getCell(0, 0).jewel;
+			jewel.setJewelType(JewelType.NONE);
+			jewel.gameEndJewelBreakMock();
+			Player.Run(0.5f);
+			// Given a type again, the jewel shows: its break does not end over and over.
+			jewel.setJewelType(JewelType.Fire);
+			Player.Run(0.5f);
+			Assert.NotEqual(Vector3.zero, jewel.transform.localScale);
+		}
+
+		[Fact]
 		public void HintPunchesTheThreeJewelsOfAPossibleMatch()
 		{
 			BattleField board = Board();

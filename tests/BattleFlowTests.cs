@@ -94,6 +94,17 @@ namespace Tests
 			Assert.Equal("1", Host.Game.Find("AttackPowerUp").transform.Find("count").GetComponent<UnityEngine.UI.Text>().text);
 		}
 
+		[Fact]
+		public void AnAIAttackAddsToWhatTheAIDeliveredBefore()
+		{
+			BattleField field = Battle();
+			Brigade(2).StopAI();
+			Player.Run(3f);
+			int delivered = field.player2.AttackDelivered;
+			Brigade(2).AIAttackOnce();
+			Assert.Equal(delivered + 3 * HeroBrigade.getAttackTileValueForFaction((Faction)Brigade(2).leaderJewel), field.player2.AttackDelivered);
+		}
+
 		public static IEnumerable<object[]> Ends()
 		{
 			yield return new object[] { "hp", BattleField.BattleFieldState.Won, "GameOverAnimationVictory" };

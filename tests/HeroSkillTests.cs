@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using EngineStandIn;
 using UnityEngine;
@@ -128,7 +129,11 @@ namespace Tests
 			CardHero ai = Brigade(2).heros[1];
 			Object.Destroy(ai.primarySkill);
 			Player.Run(0.1f);
+			// On a device whose decimal separator is a comma the skill reads its 0.5 the same.
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 			ai.initializeHero(Brigade(2), 1, new UserHero("AI", 1, level: 1, numCopies: 1, xp: 1));
+			CultureInfo.CurrentCulture = culture;
 			Player.Run(0.1f);
 			for (int i = 0; i < 12; i++)
 				field.player2.SimulateJewelBreak(JewelType.Water);
@@ -139,6 +144,32 @@ namespace Tests
 			Player.Run(10f);
 			Assert.Equal(1f, field.boardDragSpeed);
 			Assert.False(Brigade(1).leaderCard.heroView.frostOverlay.activeSelf);
+		}
+
+		[Fact]
+		public void AFreezeAndARockOnAPlayerLeaveItsHeroesAfterTheirTime()
+		{
+			// Frost Warden and Stone Golem (speed 0.5 for 7 s, 12 Water, 12 Earth) against another player.
+			BattleField field = Battle(1, 2);
+			field.player2.isAIPlayer = false;
+			Tap(JewelType.Water, 12, 1);
+			Tap(JewelType.Earth, 12, 2);
+			CardHeroView opponent = Brigade(2).leaderCard.heroView;
+			Assert.True(opponent.frostOverlay.activeSelf && opponent.rockOverlay.activeSelf);
+			Player.Run(8f);
+			Assert.False(opponent.frostOverlay.activeSelf);
+			Assert.False(opponent.rockOverlay.activeSelf);
+		}
+
+		[Fact]
+		public void TheCardsLightStopsMovingWhenItsSkillEnds()
+		{
+			Battle(3);
+			Tap(JewelType.Fire, 8, 1);
+			Transform light = Host.Game.Find("ownlights1").transform;
+			Vector3 at = light.position;
+			Player.Run(2f);
+			Assert.Equal(at, light.position);
 		}
 	}
 }
