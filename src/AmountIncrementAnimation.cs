@@ -27,6 +27,8 @@ public class AmountIncrementAnimation : MonoBehaviour {
 	}
 
 	public void StartAnimation(int newValue){
+		// A count still ticking stops here; the new one starts from the label as it stands.
+		CancelInvoke ("AmountUpdate");
 		this.newAmount = newValue;
 		// The label text must hold a plain integer; otherwise Convert.ToInt32 throws and no
 		// animation starts.

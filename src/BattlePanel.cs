@@ -39,14 +39,15 @@ public class BattlePanel : MonoBehaviour {
     }
 
     void OnEnable() {
-        // Only the Facebook handler is removed in OnDisable; the DeckPanel subscription stays and
-        // is added again on every enable.
+        // Both handlers are removed in OnDisable, so each enable adds them once.
         FacebookManager.Instance.UserLoggedInEvent += UserLoggedInFacebook;
         FindObjectOfType<DeckPanel>().LeaderUpdatedEvent += UpdateProfileImage;
     }
 
     void OnDisable() {
         FacebookManager.Instance.UserLoggedInEvent -= UserLoggedInFacebook;
+        DeckPanel deckPanel = FindObjectOfType<DeckPanel>();
+        if (deckPanel != null) deckPanel.LeaderUpdatedEvent -= UpdateProfileImage;
     }
 
     // Use this for initialization

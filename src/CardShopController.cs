@@ -201,10 +201,8 @@ public class CardShopController : MonoBehaviour
 		M3Utils.Instance.SetCardImages (DBManager.getMetaHeroById (hero.HeroId), null, reference.cards [index].mask, 
 			reference.cards [index].overlay, reference.cards [index].frame, reference.cards [index].image);
 
-		// Shown once fewer than one card is left to buy.
-		if (hero.GetCardsLeft () < 1) {
-			reference.cards [index].soldOut.SetActive (true);
-		}
+		// Shown while fewer than one card is left to buy; a slot refilled or restocked hides it.
+		reference.cards [index].soldOut.SetActive (hero.GetCardsLeft () < 1);
 	}
 
 	public void CardClicked (CardNumber cardNumber)

@@ -277,6 +277,12 @@ public class ChestsAPI
                     }
 
                 }
+                else
+                {
+                    // A refused unlock takes down what was put up for it, so the menu is usable again.
+                    if (loadingView != null) loadingView.HideLoading();
+                    if (chestAnim != null) chestAnim.AbortChestAnim();
+                }
 
             });
         }

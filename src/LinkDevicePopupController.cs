@@ -276,8 +276,8 @@ public class LinkDevicePopupController : BasePopup
 	}
 
 	/// <summary>
-	/// Fetches a PIN from the server; the loading view stays up if the response is valid but holds
-	/// no PIN.
+	/// Fetches a PIN from the server; the loading view comes down with any answer, and only a PIN
+	/// is shown.
 	/// </summary>
 	public void ShowGeneratePin()
 	{
@@ -287,9 +287,9 @@ public class LinkDevicePopupController : BasePopup
 			if (APIResponseManager.IsValidResponse(response))
 			{
 				string pinString  = APIResponseManager.ParseLinkDevicePin(response);
+				LoadingView.GetLoadingView().HideLoading();
 				if (pinString!=null)
 				{
-					LoadingView.GetLoadingView().HideLoading();
 					linkDevicePopupReferences.GeneratePinContainerCodeText.text = pinString;
 					startTimer();
 					// Pushed as PlatformSelection, so going back from a view above it reopens

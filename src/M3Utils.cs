@@ -338,6 +338,9 @@ public class M3Utils : MonoBehaviour {
 	}
 
 
+	// The picture made here for each image; freed when another is loaded into it or the image is gone.
+	Dictionary<Image, Sprite> folderSprites = new Dictionary<Image, Sprite>();
+
 	public void SetImageFromFolder(Image image, string filePath)
 	{
 		Texture2D tex = null;
@@ -348,6 +351,14 @@ public class M3Utils : MonoBehaviour {
 			tex = new Texture2D(400, 400);
 			tex.LoadImage(fileData); //..this will auto-resize the texture dimensions.
 			Sprite sprite= Sprite.Create(tex, new Rect(0f,0f,tex.width,tex.height),Vector2.zero);
+			foreach (Image shown in new List<Image>(folderSprites.Keys)) {
+				if (shown == null || shown == image) {
+					Destroy(folderSprites[shown].texture);
+					Destroy(folderSprites[shown]);
+					folderSprites.Remove(shown);
+				}
+			}
+			folderSprites[image] = sprite;
 			image.sprite = sprite;
 			Debug.Log("Path Correct");
 		}

@@ -299,9 +299,9 @@ public class ChestsManager : MonoBehaviour
 		
 		ChestSlotState currentState = GetChestState(chestSlot.slotType);
 
-		// During the first chest open tutorial every click is treated as ready to unlock, which
-		// sends the chest through the unlock flow.
-		if (TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstChestOpen))
+		// During the first chest open tutorial a click on a chest not yet ready to open is treated
+		// as ready to unlock, which sends the chest through the unlock flow.
+		if (currentState != ChestSlotState.ReadyToOpen && TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstChestOpen))
 		{
 			currentState = ChestSlotState.ReadyToUnlock;
 		}

@@ -63,6 +63,7 @@ public class MainMenuTutorial : TutorialController
                 // The arrow shows only after the bubble text has finished, through the
                 // show-complete callback.
                 bubbleTapOnChCht.Show(() => arrow.Show());
+                currentBubble = bubbleTapOnChCht;
                 break;
             case Step.WelcomeToHero:
                 MainMenuTutorialReference.Instance.EnableBlocker();
@@ -73,6 +74,7 @@ public class MainMenuTutorial : TutorialController
                 strtingBubbleWlmToHero.callback = nextStep;
                 strtingBubbleWlmToHero.gameObject.transform.parent.gameObject.SetActive(true);
                 strtingBubbleWlmToHero.Show(null);
+                currentBubble = strtingBubbleWlmToHero;
                 
                 break;
             case Step.TapToUpgrade:
@@ -84,6 +86,7 @@ public class MainMenuTutorial : TutorialController
                 };
                 strtingBubbleTapUpgrade.gameObject.transform.parent.gameObject.SetActive(true);
                 strtingBubbleTapUpgrade.Show(()=> arrowTapOnUprg.Show()); 
+                currentBubble = strtingBubbleTapUpgrade;
                 break;
             case Step.TapToUpgrade2:
                 TutorialBubble strtingBubbleTapUpgrade2 = (TutorialBubble)MainMenuTutorialReference.Instance.tapOnUpgrade2.view;
@@ -96,6 +99,7 @@ public class MainMenuTutorial : TutorialController
                 };
                 strtingBubbleTapUpgrade2.gameObject.transform.parent.gameObject.SetActive(true);
                 strtingBubbleTapUpgrade2.Show(() => arrowTapOnUprg2.Show());
+                currentBubble = strtingBubbleTapUpgrade2;
                 break;
             case Step.NoteMessage:
                 MainMenuTutorialReference.Instance.EnableBlocker();
@@ -106,6 +110,7 @@ public class MainMenuTutorial : TutorialController
                 };
                 strtingBubbleNoteMessage.gameObject.transform.parent.gameObject.SetActive(true);
                 strtingBubbleNoteMessage.Show(null);
+                currentBubble = strtingBubbleNoteMessage;
                 break;
             case Step.TapOnSecondBattle:
                 MainMenuTutorialReference.Instance.EnableBlocker();
@@ -119,6 +124,7 @@ public class MainMenuTutorial : TutorialController
                 };
                 strtingBubbleTapOnSecondBattle.gameObject.transform.parent.gameObject.SetActive(true);
                 strtingBubbleTapOnSecondBattle.Show(() => arrowTapOnSecondBattle.Show());
+                currentBubble = strtingBubbleTapOnSecondBattle;
                 break;
         }
     }

@@ -33,12 +33,12 @@ public class ProfilePopup : BasePopup {
         arenaLevelText.text = "Arena " + userProfile.ArenaLevel.ToString ();
         trophyText.text = userProfile.Trophies.ToString ();
         winsText.text = userProfile.Wins.ToString ();
-        betsText.text = userProfile.Wins.ToString ();
+        betsText.text = userProfile.TotalBattles.ToString ();
         highestTrophiesText.text = userProfile.MaxTrophies.ToString ();
         // Guards against dividing by zero before any battle.
         if (userProfile.TotalBattles > 0) {
             // Rounds up, so 1 win in 3 battles shows 34%.
-            winPercentageText.text = ((int)Mathf.Ceil(((float)userProfile.Wins / (float)userProfile.TotalBattles) * 100)).ToString()+"%";
+            winPercentageText.text = ((int)Mathf.Ceil((float)(userProfile.Wins * 100) / (float)userProfile.TotalBattles)).ToString()+"%";
         } else {
             winPercentageText.text = "0%";
         }

@@ -138,7 +138,8 @@ public class StarChestController : MonoBehaviour
         UpdateStarBar();
 
         // After that make star chest available
-        DOTween.Sequence().InsertCallback(2.3f, MakeStarChestAvailable).Play<Sequence>();
+        // Skipped when the chest widget is gone before the bar has filled.
+        DOTween.Sequence().InsertCallback(2.3f, () => { if (this != null) MakeStarChestAvailable(); }).Play<Sequence>();
       }
       else
       {

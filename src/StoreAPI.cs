@@ -96,11 +96,10 @@ public class StoreAPI
 		{
 				UserProfile profile = UserProfile.GetUserProfile ();
 				WebAPIManager.PurchaseFromStore (profile.UserId, storeId, -1, -1, delegate(Dictionary<string, object> response) {
-						// Both analytics entries are logged before validity is checked, so a
-						// failed purchase is still recorded.
-						AnalyticsUtil.LogResource (AnalyticsFlowType.Sink, AnalyticsCurrencyType.Gems, -gems, AnalyticsResourceItemType.GoldPurchased, storeId.ToString ());	
-						AnalyticsUtil.LogResource (AnalyticsFlowType.Source, AnalyticsCurrencyType.Gold, gold, AnalyticsResourceItemType.GoldPurchased, storeId.ToString ());	
+						// Both analytics entries are logged only for a purchase the server took.
 						if (APIResponseManager.IsValidResponse (response)) {
+								AnalyticsUtil.LogResource (AnalyticsFlowType.Sink, AnalyticsCurrencyType.Gems, -gems, AnalyticsResourceItemType.GoldPurchased, storeId.ToString ());	
+								AnalyticsUtil.LogResource (AnalyticsFlowType.Source, AnalyticsCurrencyType.Gold, gold, AnalyticsResourceItemType.GoldPurchased, storeId.ToString ());	
 								// Gems are changed locally with the sign of the argument, not
 								// taken from the response; the backup lands between the gem and
 								// gold changes.

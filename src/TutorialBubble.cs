@@ -117,7 +117,11 @@ public class TutorialBubble : BaseTutorialView
             textObj.text = string.Join(" ", arrMessage, 0, i);
             yield return new WaitForEndOfFrame();
         }
-        enableTap();
+        // A tap that cut the typing short has already run enableTap.
+        if (enableTouch == false)
+        {
+            enableTap();
+        }
         textObj.text = tutorialStepText;
         yield return null;
     }

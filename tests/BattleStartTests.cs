@@ -152,6 +152,48 @@ namespace Tests
 			Assert.Equal(ChestType.WOODEN, M3GameCache.GetUserChestsDic()[ChestSlotType.ONE].chestType);
 		}
 
+		/// <summary>A player back from the first training battle with its chest in slot 1, unlocking
+		/// since the given seconds ago (0: not yet), at the main menu's tutorial.</summary>
+		static GameServer.Server ChestTutorial(int unlockingFor)
+		{
+			GameServer.Server server = Fresh.MainMenu();
+			foreach (TutorialCheckpoint step in Enum.GetValues(typeof(TutorialCheckpoint)))
+				if (step != TutorialCheckpoint.FirstBattle)
+					PlayerPrefs.DeleteKey("TUTORIAL_CHECKPOINT_" + step);
+			GameServer.UserChest chest = server.State.AddChest(server.State.Accounts.Single().Id, (int)ChestType.WOODEN, 1);
+			if (unlockingFor > 0)
+				chest.UnlockingStartedAt = server.State.Now - unlockingFor;
+			Fresh.Restart();
+			Player.LoadSceneNow("Loading");
+			RunUntil(() => Host.Game.Find("tapOnChestBubble") != null && Host.Game.Find("tapOnChestBubble").activeInHierarchy);
+			return server;
+		}
+
+		[Fact]
+		public void ATapWhileABubbleTypesFinishesItsTextAndShowsItsArrowOnce()
+		{
+			ChestTutorial(0);
+			TutorialBubble bubble = Host.Game.Find("tapOnChestBubble").GetComponent<TutorialBubble>();
+			int shown = 0;
+			bubble.onBubbleShowCompleteCallback += () => shown++;
+			RunUntil(() => bubble.textObj.text.Length > 0);
+			bubble.Tapped();
+			Player.Run(2f);
+			Assert.Equal("You won a chest! Tap it to open it.", bubble.textObj.text);
+			Assert.Equal(1, shown);
+		}
+
+		[Fact]
+		public void TheTutorialsChestWhoseUnlockHasRunOutOpens()
+		{
+			// The tutorial's unlock went through, its open did not, and the chest's time has passed.
+			GameServer.Server server = ChestTutorial(1000);
+			Tap("tapOnChestBubble");
+			Player.Run(5f);
+			Assert.Empty(server.State.Accounts.Single().Chests);
+			Assert.False(TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstChestOpen));
+		}
+
 		[Fact]
 		public void TheMainMenuTutorialOpensTheChestUpgradesTheFireHeroAndStartsTheSecondBattle()
 		{

@@ -81,6 +81,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AnUnlockTheServerRefusesTakesItsLoadingViewDown()
+		{
+			GameServer.Server server = Fresh.MainMenu();
+			GameServer.Account account = Account(server);
+			server.State.AddChest(account.Id, (int)ChestType.WOODEN, 1);
+			server.State.AddChest(account.Id, (int)ChestType.SILVER, 2);
+			Reopen();
+			// The player's linked device starts unlocking the other chest meanwhile.
+			account.Chests.Single(c => c.Slot == 2).UnlockingStartedAt = server.State.Now;
+
+			Send("ChestPanel", "ChestClicked", "ONE");
+			Send("UnlockInfoPopup", "MainChestBtnPressed");
+			Assert.Equal(0, account.Chests.Single(c => c.Slot == 1).UnlockingStartedAt);
+			Assert.False(Host.Game.Find("loadingPanel").activeInHierarchy);
+		}
+
+		[Fact]
 		public void FreeChestsComeOnePerCooldownAndTwoAreKept()
 		{
 			GameServer.Server server = Fresh.MainMenu();

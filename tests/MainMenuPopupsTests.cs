@@ -84,6 +84,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ProfileShowsTheBattlesBesideTheWins()
+		{
+			GameServer.Account me = Fresh.MainMenu().State.Accounts.Single();
+			me.Wins = 1;
+			me.TotalBattles = 4;
+			Fresh.Restart();
+			Player.LoadSceneNow("Loading");
+			Player.Run(5);
+			Do("send BattlePanel OnProfilePressed");
+			ProfilePopup popup = Object.FindObjectOfType<ProfilePopup>();
+			Assert.Equal("1", popup.winsText.text);
+			Assert.Equal("4", popup.betsText.text);
+		}
+
+		[Fact]
 		public void ATapOnAProfileDeckCardDoesNothing()
 		{
 			Fresh.MainMenu();

@@ -49,6 +49,36 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheNextDaysOffersAreOnSaleThoughTheDayBeforeSoldThemOut()
+		{
+			GameServer.Server server = Fresh.MainMenu();
+			GameServer.Account account = server.State.Accounts.Single();
+			account.Gold += 100000;
+			UserProfile.GetUserProfile().AddGold(100000);
+			string[] slots = { "One", "Two", "Three" };
+			foreach (string slot in slots)
+			{
+				Send("CardShop", "CardClicked", slot);
+				Send("PurchaseCardPopup", "MultipleCardPurchase");
+				Send("PurchaseCardPopup", "Close");
+			}
+			CardShopReference shop = Object.FindObjectOfType<CardShopController>().reference;
+			Assert.All(shop.cards.Take(3), card => Assert.True(card.soldOut.activeSelf));
+
+			// At the day's end the shop fetches the new day's three of the arena's five heroes, so
+			// one at least was sold out the day before.
+			Player.FrameStep = 10f;
+			try { Player.Run(86400 - server.State.Now % 86400 + 20); } finally { Player.FrameStep = 0.05f; }
+			for (int i = 0; i < slots.Length; i++)
+			{
+				Assert.False(shop.cards[i].soldOut.activeSelf);
+				Send("CardShop", "CardClicked", slots[i]);
+				Assert.NotNull(Object.FindObjectOfType<PurchaseCardPopup>());
+				Send("PurchaseCardPopup", "Close");
+			}
+		}
+
+		[Fact]
 		public void TooLittleGoldShowsTheAlertThatLeadsToTheGoldShop()
 		{
 			GameServer.Account account = Fresh.MainMenu().State.Accounts.Single();

@@ -82,7 +82,7 @@ namespace UnityEngine.UI.Extensions
         {
             int count = vh.currentVertCount - 2;
             Debug.Log(count);
-            for (int i = 0; i <= count / 2 + 1; i += 2)
+            for (int i = 0; i < count; i += 2)
             {
                 vh.AddTriangle(i, i + 1, i + 2);
                 vh.AddTriangle(i + 2, i + 3, i + 1);
