@@ -46,9 +46,8 @@ public class CoverFadeOut : MonoBehaviour {
 
 	private void _fadeInCover()
 	{
-		// This fades toward alpha 0, the same target as the fade-out.
-		this.cover.DOFade(0.0f, 0.3f).SetEase(Ease.OutSine);
-		Invoke("_disableCover",0.5f);
+		// Fades back to opaque, and the cover stays enabled over the screen.
+		this.cover.DOFade(1.0f, 0.3f).SetEase(Ease.OutSine);
 	}
 
 	private void _disableCover()

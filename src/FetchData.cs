@@ -25,13 +25,12 @@ public class FetchData
         lock (_lock)
         {
             _serverRequestCount -= decrementCount;
-        }
 
-        // The check runs outside the lock, so two concurrent decrements can both see zero, or
-        // neither.
-        if (_serverRequestCount == 0 && _fetchDataCompletion != null)
-        {
-            _fetchDataCompletion(true);
+            // The check runs inside the lock, so only the decrement that reaches zero sees it.
+            if (_serverRequestCount == 0 && _fetchDataCompletion != null)
+            {
+                _fetchDataCompletion(true);
+            }
         }
     }
 }

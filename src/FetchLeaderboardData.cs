@@ -38,9 +38,8 @@ public class FetchLeaderboardData : FetchData
             {
                 var leaderboardType = M3Utils.GetLeaderboardName(type);
 
-                // Throws if the response lacks either board, and then no decrement follows, so the
-                // completion never fires.
-                M3GameCache.SetLeaderboard(type, leaderboardResponseDic[leaderboardType]);
+                // A board the response lacks leaves the cached one as it is; the decrement still follows.
+                M3GameCache.SetLeaderboard(type, leaderboardResponseDic.ContainsKey(leaderboardType) ? leaderboardResponseDic[leaderboardType] : null);
             }
 
             DecrementAndCheckForCompletion();

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Five slots: server time, location, leaderboard, and two from the database check. Those last two
-/// only arrive when DownloadDatabase is called and the meta response is valid.
+/// only arrive when DownloadDatabase is called.
 /// </summary>
 public class FetchStaticData : FetchData
 {
@@ -79,8 +79,8 @@ public class FetchStaticData : FetchData
     {
         WebAPIManager.GetMetaInfo((Dictionary<string, object> response) =>
         {
-            // Counts the meta request itself; the second decrement follows the hash check or the
-            // download.
+            // Counts the meta request itself; the second decrement follows the hash check, the
+            // download, or an invalid meta response.
             DecrementAndCheckForCompletion();
             if (APIResponseManager.IsValidResponse(response))
             {
@@ -106,6 +106,13 @@ public class FetchStaticData : FetchData
                     completion(true);
                 }
 
+            }
+            else
+            {
+                // No meta info: the second slot is counted off too, and loading goes on with the
+                // database already stored.
+                DecrementAndCheckForCompletion();
+                completion(false);
             }
         });
     }

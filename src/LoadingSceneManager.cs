@@ -25,6 +25,7 @@ public class LoadingSceneManager : MonoBehaviour
     private bool _isUserGameStateFoundAndChoosed;
 	private bool _isStaticDataFetched;
 	private bool _isUserDataFetched;
+	private bool _isHalfLoadingAnimated;
 	private bool _isFullLoadingAnimated;
 	private FacebookManager _facebookManager;
 
@@ -49,6 +50,10 @@ public class LoadingSceneManager : MonoBehaviour
 	private void _onUserOldStateFound(object sender, EventArgs eventArgs)
     {
         _isUserGameStateFoundAndChoosed = true;
+        // The earlier account's data is fetched before loading completes, and its leader decides
+        // the next scene.
+        _isFreshUser = _isUserDataFetched = false;
+        _isLeaderSelected = UserPreferenceManager.IsLeaderSelected();
     }
 
     #endregion MonoBehavious
@@ -150,7 +155,7 @@ public class LoadingSceneManager : MonoBehaviour
         if (!UserPreferenceManager.IsUserLoggedIn())
 		{
 			// A fresh user has no profile to wait for, so user data counts as fetched unless a
-			// restored old state triggers fetchUserData later.
+			// restored old state (_onUserOldStateFound) makes it wait for fetchUserData.
 			_isFreshUser = _isUserDataFetched = true;
 			UserStateHelper userStateHelper = new UserStateHelper();
 			userStateHelper.CreateSession((user) =>
@@ -217,6 +222,7 @@ public class LoadingSceneManager : MonoBehaviour
 	/// </summary>
 	private void halfLoadingCompleted()
 	{
+		_isHalfLoadingAnimated = true;
 		if (_serverRequestCount == 0)
 		{
 			_checkAndCompleteLoadingAnimation();
@@ -291,9 +297,9 @@ public class LoadingSceneManager : MonoBehaviour
 
 	private void _checkAndCompleteLoadingAnimation()
 	{
-		// Each completion path calls this, so the 100% animation can start more than once if
-		// several conditions become true together.
-		if(_serverRequestCount == 0 && _isUserDataFetched && _isStaticDataFetched)
+		// Each completion path calls this; the 100% animation starts only once the first half is
+		// done, so only the last of these conditions to come true starts it.
+		if(_serverRequestCount == 0 && _isUserDataFetched && _isStaticDataFetched && _isHalfLoadingAnimated)
 		{
 			animateLoadingSlider(100f, fullLoadingCompleted);
 		}

@@ -146,6 +146,7 @@ public class M3Utils : MonoBehaviour {
 		}else{
 			this._isInternetReachable = false;
 		}
+		www.Dispose();
 		// Reconnect and disconnect events fire only on a change of state; _previousState starts
 		// true, so a first failed check raises InternetDisconnected but a first success raises
 		// nothing.

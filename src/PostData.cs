@@ -24,13 +24,13 @@ public class PostData
         lock (_lock)
         {
             _serverRequestCount -= decrementCount;
-        }
 
-        // The zero check is outside the lock, so concurrent decrements can fire the completion
-        // twice or not at all.
-        if (_serverRequestCount == 0 && _postDataCompletion != null)
-        {
-            _postDataCompletion(true);
+            // The zero check is inside the lock, so the completion fires once, on the decrement
+            // that reaches zero.
+            if (_serverRequestCount == 0 && _postDataCompletion != null)
+            {
+                _postDataCompletion(true);
+            }
         }
     }
 }

@@ -129,8 +129,8 @@ public class UserPreferenceManager : M3PlayerPreference {
     public static string GetUserSession () {
 
         // Rebuilds only on the first call, or while no id has been set, and stops at the first
-        // empty part. For a stored "a-b-c-d-e", it appends "-" after every part but the fifth and
-        // returns "a-b-c-d-e".
+        // empty part. For a stored "a-b-c-d-e", it puts "-" before every part but the first and
+        // returns "a-b-c-d-e"; a stored "a-b" gives "a-b".
         if (sessionId == string.Empty) {
             string[] arrayKeys = new string[] {UP_USER_SESSION_1, UP_USER_SESSION_2, UP_USER_SESSION_3, UP_USER_SESSION_4, UP_USER_SESSION_5};
 
@@ -138,8 +138,8 @@ public class UserPreferenceManager : M3PlayerPreference {
                 string sessionStr = PlayerPrefs.GetString(arrayKeys[index], string.Empty);
 
                 if (sessionStr != string.Empty) {
+                    sessionId += index == 0 ? string.Empty : "-";
                     sessionId += PlayerPrefs.GetString(arrayKeys[index], string.Empty);
-                    sessionId += index >= arrayKeys.Length - 1 ? string.Empty : "-";
                 } else {
                     break;
                 }

@@ -14,5 +14,14 @@ namespace Tests
 			Fresh.Restart();
 			Assert.Equal(session, UserPreferenceManager.GetUserSession());
 		}
+
+		[Fact]
+		public void SessionIdOfFewerPartsIsRebuiltAsStored()
+		{
+			Fresh.Prefs();
+			UserPreferenceManager.SetUserSession("abc-def");
+			Fresh.Restart();
+			Assert.Equal("abc-def", UserPreferenceManager.GetUserSession());
+		}
 	}
 }

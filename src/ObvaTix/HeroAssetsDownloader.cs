@@ -220,11 +220,10 @@ namespace ObvaTix {
 			
 				foreach (KeyValuePair<int, Action<ChibbiBundleResponse>> keyValue in assetPendingRequestDict) {
 
+					// The entry leaves the queue as its download starts. The same hero is then in
+					// flight, so another request for it is added to the queue, not started.
+					assetPendingRequestDict.Remove(keyValue.Key);
 					GetHeroAssets (keyValue.Key, delegate (ChibbiBundleResponse chibbi) {
-						// The entry is removed only when its download completes. Until then the
-						// same hero is still in flight, so another request for it is added to the
-						// queue, not started.
-						assetPendingRequestDict.Remove(keyValue.Key);
 						keyValue.Value(chibbi);
 					});
 
