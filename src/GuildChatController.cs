@@ -9,7 +9,7 @@ public class GuildChatController : MonoBehaviour
 	public static GuildChatController Create(Transform parent, string guildFizzRoomId) {
 		GameObject panel = Instantiate(Resources.Load("Prefabs/GuildChatView")) as GameObject;
 		panel.transform.SetParent(parent, true);
-		panel.transform.localScale = Vector2.one * 2;
+		panel.transform.localScale = Vector3.one * 2;
 
 		// UI Anchor and Position
 		RectTransform panelRect = panel.GetComponent<RectTransform>();

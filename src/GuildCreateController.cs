@@ -119,8 +119,8 @@ public class GuildCreateController : BasePopup
         {
             GuildAPI.UpdateGuild(guildName, desc, guildType, emblemId, requiredTrophies, UpdateGuildComplete, UpdateGuildFail);
         }
-        // The popup is destroyed before the callbacks run; they touch only the profile and the
-        // guild controller, never this view.
+        // The popup is destroyed before the callbacks run; they touch only the profile, the top bar
+        // and the guild controller, never this view.
         Cancel();
         // The guild panels are hidden while the request is pending; the fail callbacks switch them
         // back on.
@@ -139,6 +139,9 @@ public class GuildCreateController : BasePopup
 
     private void CreateGuildFail()
     {
+        // The gems taken before the request are given back, as no guild was made.
+        UserProfile.GetUserProfile().AddGems(guildSettings.CreationCost);
+        TopCurrencyBar.UpdateBar();
         guildController.TurnON_My_OR_NoGuild();
     }
 

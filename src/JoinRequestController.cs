@@ -37,7 +37,7 @@ public class JoinRequestController : MonoBehaviour
         }
 
         // An open requests popup is refreshed too so it stays in step with the badge.
-        if(joinRequestPopup != null)
+        if(joinRequestPopup != null && guild != null)
         {
             joinRequestPopup.SetScroll(UserProfile.GetUserProfile().Guild.JoinRequests);            
         }

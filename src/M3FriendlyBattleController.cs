@@ -645,7 +645,7 @@ public class M3FriendlyBattleController : MonoBehaviour
 				// Once a battle is agreed, late answers are dropped and new challenges are
 				// answered busy.
 				case M3FriendlyBattleState.GoingForBattle:
-					if (message.StartsWith(COMMAND_CHALLENGE_ACCEPT) || message.StartsWith(COMMAND_CHALLENGE_DECLINE))
+					if (message.StartsWith(COMMAND_CHALLENGE_ACCEPT) || message.StartsWith(COMMAND_CHALLENGE_DECLINE) || message.StartsWith(COMMAND_CHALLENGE_BUSY))
 					{
 						break;
 					}
@@ -950,7 +950,7 @@ public class M3FriendlyBattleController : MonoBehaviour
                                         delegate
                                         {
 											_messageShown = false;
-											popup.CancelInvoke();
+											newPopup.CancelInvoke();
 											// A negative delay only cancels the reset scheduled
 											// when the popup opened. Without this, that reset
 											// could clear the room id and battle type partway
@@ -962,7 +962,7 @@ public class M3FriendlyBattleController : MonoBehaviour
                                         delegate
                                         {	
 											_messageShown = false;
-											popup.CancelInvoke();
+											newPopup.CancelInvoke();
 											initialize(-1.0f);
 											declineChallenge();
                                             newPopup.HideAndDestroy();
@@ -970,7 +970,7 @@ public class M3FriendlyBattleController : MonoBehaviour
                                         delegate
                                         {
 											_messageShown = false;
-											popup.CancelInvoke();
+											newPopup.CancelInvoke();
 											initialize(0.0f);
                                             newPopup.HideAndDestroy();
                                         }, true);

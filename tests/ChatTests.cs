@@ -78,6 +78,17 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ASignInSentWhileAnotherRunsIsNotDropped()
+		{
+			Chat.MainMenu();
+			FIZZ.Initialize("a", "s", "first");
+			FIZZ.Initialize("a", "s", "second");
+			Player.Run(1);
+
+			Assert.Equal(Chat.SignIn("second").fizzId, FIZZ.GetUserProfile().FizzId);
+		}
+
+		[Fact]
 		public void RefusedRequestsComeBackAsErrors()
 		{
 			Chat.MainMenu();

@@ -115,6 +115,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AChallengeCanBeAcceptedAfterTheChatReconnects()
+		{
+			string room = ChallengedByTheOther();
+			Received();
+			// The chat signs in and connects again, as loading does; the reconnect resets the controller.
+			FizzChatManager.InitializeFizz();
+			Player.Run(1);
+			Host.Game.Command("send AlertPopup OnOkButtonPressed");
+			Assert.Equal(new[] { (room, FB.COMMAND_CHALLENGE_ACCEPT) }, Received());
+		}
+
+		[Fact]
 		public void ADeclineEndsTheChallengeWithItsPopup()
 		{
 			string room = ChallengeTheOther();
@@ -143,6 +155,17 @@ namespace Tests
 			Send(room, FB.COMMAND_ACK);
 			Send(room, FB.COMMAND_CHALLENGE_BUSY);
 			Assert.Equal("User Busy", Text("titleText"));
+		}
+
+		[Fact]
+		public void ABusyAfterTheAcceptIsNotAnsweredBusy()
+		{
+			string room = ChallengeTheOther();
+			Send(room, FB.COMMAND_ACK);
+			Send(room, FB.COMMAND_CHALLENGE_ACCEPT);
+			Received();
+			Send(room, FB.COMMAND_CHALLENGE_BUSY);
+			Assert.Empty(Received());
 		}
 
 		[Fact]

@@ -125,6 +125,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ACreationTheServerRefusesGivesTheGemsBack()
+		{
+			GameServer.Server server = GuildsOpen();
+			var other = Other(server);
+			int id = (int)((Dictionary<string, object>)server.State.CreateGuild(other.session, "Knights", string.Empty, GameServer.GameState.GuildOpen, 0, 0, other.fizzId)["guild"])["id"];
+			// The player joined that guild on another device, which this one has not heard of yet.
+			server.State.JoinGuild(UserPreferenceManager.GetUserSession(), id, FIZZ.GetUserProfile().FizzId);
+			int gems = UserProfile.GetUserProfile().Gems;
+			Create("Dragons");
+
+			Assert.Equal(id, server.State.FindAccount(UserProfile.GetUserProfile().UserId).GuildId);
+			Assert.Equal(gems, UserProfile.GetUserProfile().Gems);
+		}
+
+		[Fact]
 		public void ASearchFindsAnOpenGuildWhichThePlayerJoinsAndLeaves()
 		{
 			GameServer.Server server = GuildsOpen();

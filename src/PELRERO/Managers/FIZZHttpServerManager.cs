@@ -141,6 +141,7 @@ namespace PELRERO.Managers {
                     request.RequestFailed(www);
                     RequestCompleted(request);
                     FIZZErrorHelper.GetInstance().HandleRequest(request);
+                    www.Dispose();
                 }
 
             }else if (www.isDone && string.IsNullOrEmpty(www.error)) {
@@ -158,6 +159,7 @@ namespace PELRERO.Managers {
                     request.SendCallback();
                 }
                 RequestCompleted(request);
+                www.Dispose();
             }else{
 
                 request.State = FIZZ_REQUEST_STATE.STATE_FAILED;
@@ -172,6 +174,7 @@ namespace PELRERO.Managers {
 
 
                 FIZZLogger.D("FIZZHttpServerManager"+www.error+" <----> "+www.text);
+                www.Dispose();
             }
 
             CheckForDirty (request);
@@ -204,7 +207,7 @@ namespace PELRERO.Managers {
                 }
 
                 foreach (FIZZHttpRequestObject obj in queue) {
-                    if (string.Compare (obj.UrlToHit, request.UrlToHit) == 0) {
+                    if (string.Compare (obj.UrlToHit, request.UrlToHit) == 0 && string.Compare (System.Convert.ToString ((object)obj.PostParams), System.Convert.ToString ((object)request.PostParams)) == 0) {
                         isUnique = false;
                         break;
                     }

@@ -14,8 +14,8 @@ namespace PELRERO.Service
     {
 
         /// <summary>
-        /// Not synchronized: enqueuing from another thread while Update dequeues races on the
-        /// queue.
+        /// Locked on itself: a thread that enqueues locks it, as EnqueueCoroutine does, so it does
+        /// not race with Update's dequeue.
         /// </summary>
         public readonly Queue<Action> ExecuteOnMainThread = new Queue<Action>();
         private static MainThreadExecutor mainThreadExecutor;
@@ -40,7 +40,10 @@ namespace PELRERO.Service
             // frame.
             while (ExecuteOnMainThread.Count > 0)
             {
-                ExecuteOnMainThread.Dequeue()();
+                Action action;
+                lock (ExecuteOnMainThread)
+                    action = ExecuteOnMainThread.Dequeue();
+                action();
             }
         }
 
@@ -48,9 +51,10 @@ namespace PELRERO.Service
         /// StartCoroutine must run on the main thread, so the start itself is queued.
         /// </summary>
         public void EnqueueCoroutine(IEnumerator routine) {
-            this.ExecuteOnMainThread.Enqueue(() => {
-                StartCoroutine(routine);
-            });
+            lock (this.ExecuteOnMainThread)
+                this.ExecuteOnMainThread.Enqueue(() => {
+                    StartCoroutine(routine);
+                });
         }
     }
 }

@@ -7,7 +7,7 @@ namespace PELRERO.Database.Model
 	/// </summary>
 	abstract class FIZZDBObject
 	{
-		private static string s_className;
+		private string s_className;
 		public string ClassName {
 			get {
 				if(s_className == null)
