@@ -62,20 +62,20 @@ public class FetchUserData : FetchData
 
     private void _fetchUserChestAndHeroes()
     {
-        WebAPIManager.GetUserHeros((userHeorsResponse) =>
+        WebAPIManager.GetUserHeros((userHeroesResponse) =>
         {
-            Dictionary<string, UserHero> userHeros = APIResponseManager.ParseUserHeroResponse(userHeorsResponse);
+            Dictionary<string, UserHero> userHeros = APIResponseManager.ParseUserHeroResponse(userHeroesResponse);
             M3GameCache.SetUserHeros(userHeros);
 
             DecrementAndCheckForCompletion();
 
             // The deck is requested only after the heroes have been cached.
-            WebAPIManager.GetBattleDeck((battleDecResponse) =>
+            WebAPIManager.GetBattleDeck((battleDeckResponse) =>
             {
                 List<BattleDeck> battleDeckList = null;
-                if (APIResponseManager.IsValidResponse(battleDecResponse))
+                if (APIResponseManager.IsValidResponse(battleDeckResponse))
                 {
-                    battleDeckList = APIResponseManager.ParseBattleDeckResponse(battleDecResponse);
+                    battleDeckList = APIResponseManager.ParseBattleDeckResponse(battleDeckResponse);
                     M3GameCache.SetBattleDeckList(battleDeckList);
                 }
                 DecrementAndCheckForCompletion();
