@@ -84,16 +84,16 @@ public class FetchStaticData : FetchData
             DecrementAndCheckForCompletion();
             if (APIResponseManager.IsValidResponse(response))
             {
-                string imagePath = string.Empty;
+                string dbPath = string.Empty;
                 string dbMD5Hash = string.Empty;
 
-                APIResponseManager.ParseMetaInfoResponse(response, ref imagePath, ref dbMD5Hash);
+                APIResponseManager.ParseMetaInfoResponse(response, ref dbPath, ref dbMD5Hash);
 
                 // A new database is downloaded only when the server hash differs, and the hash is
                 // stored only after the download, so a failed download retries next time.
                 if (!StoreManager.Instance.CheckDatabaseHash(dbMD5Hash))
                 {
-                    StoreManager.Instance.DownloadDatabase(imagePath, (databaseDownloadedResponse) =>
+                    StoreManager.Instance.DownloadDatabase(dbPath, (databaseDownloadedResponse) =>
                     {
                         StoreManager.Instance.SetDBHash(dbMD5Hash);
                         DecrementAndCheckForCompletion();

@@ -27,9 +27,9 @@ public class MetaDataVersionChecker : MonoBehaviour
             {
                 if (APIResponseManager.IsValidResponse(response))
                 {
-                    string MetaHash = string.Empty;
+                    string DBPath = string.Empty;
                     string DBHash = string.Empty;
-                    APIResponseManager.ParseMetaInfoResponse(response, ref MetaHash, ref DBHash);
+                    APIResponseManager.ParseMetaInfoResponse(response, ref DBPath, ref DBHash);
 
                     if (!StoreManager.Instance.CheckDatabaseHash(DBHash))
                     {
