@@ -8,14 +8,14 @@ using System.Collections.Generic;
 /// </summary>
 public class MetaDataVersionChecker : MonoBehaviour
 {
-    Coroutine StarCheckingCoroutine;
+    Coroutine StartCheckingCoroutine;
 
     void Start()
     {
-        StarCheckingCoroutine = StartCoroutine(StarChecking());
+        StartCheckingCoroutine = StartCoroutine(StartChecking());
     }
 
-    IEnumerator StarChecking()
+    IEnumerator StartChecking()
     {
         bool continueWhile = true;
 
@@ -43,8 +43,8 @@ public class MetaDataVersionChecker : MonoBehaviour
                         // more wait start; stopping the coroutine ends it at once.
                         continueWhile = false;
 
-                        if (StarCheckingCoroutine != null)
-                            StopCoroutine(StarCheckingCoroutine);
+                        if (StartCheckingCoroutine != null)
+                            StopCoroutine(StartCheckingCoroutine);
                     }
                 }
             });
