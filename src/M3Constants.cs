@@ -12,7 +12,7 @@ public class M3Constants: MonoBehaviour {
 	/// <summary>
 	/// The sets the gird size. Normally 5X8
 	/// </summary>
-	public static GridSize BATTLE_FIELD_GRID_SIZE = new GridSize((short)5, (short)8);
+	public static GridSize BATTLE_FIELD_GRID_SIZE = new GridSize(5, 8);
 	public const bool BATTLE_FIELD_COMBOS_ON =  true;
 	public static bool isComboAnimationsActive = true;
 	public static bool DISABLE_MULTI_COMBO_BREAK = true;
@@ -28,16 +28,16 @@ public class M3Constants: MonoBehaviour {
 	/// Colour channels are given as 0 to 255 and divided by 255, because Unity's Color takes 0 to
 	/// 1.
 	/// </summary>
-	public static Color BATTLE_FIELD_COLOR = new Color((float)81/(float)255, (float)198/(float)255, (float)216/(float)255);
+	public static Color BATTLE_FIELD_COLOR = new Color(81f/255f, 198f/255f, 216f/255f);
 	public static Color[] BATTLE_FIELD_CELL_COLORS = {new UnityEngine.Color(1f,1f,1f,1f),new UnityEngine.Color(0.8f,0.8f,0.8f,1f)};
 
-	public static Color HP_BAR_HEALTHY = new Color((float)0/(float)255, (float)228/(float)255, (float)27/(float)255);
+	public static Color HP_BAR_HEALTHY = new Color(0f/255f, 228f/255f, 27f/255f);
 	/// <summary>
 	/// Channels above 1 are kept as written; only the colour that results from them depends on how
 	/// they are used.
 	/// </summary>
 	public static Color HP_BAR_WEAK_MID = new Color(1.0977777f, 1.1333333f, 0.10666667f);
-	public static Color HP_BAR_WEAK_END = new Color((float)175/(float)255, (float)52/(float)255, (float)8/(float)255);//175, 52, 8
+	public static Color HP_BAR_WEAK_END = new Color(175f/255f, 52f/255f, 8f/255f);//175, 52, 8
 
 	/// <summary>
 	/// Size of a grid cell. Normally 93X93

@@ -94,7 +94,7 @@ public class M3Utils : MonoBehaviour {
 			
 			// The ratio is owned cards over the cards needed for the next level, parsed from a
 			// formatted string; the clamp below caps a surplus at 1.
-			barWidthRatio = (float)userHero.Count/(float)Convert.ToDouble (userHero.NextCardLevelup.CardsCountFormatted);
+			barWidthRatio = userHero.Count/(float)Convert.ToDouble (userHero.NextCardLevelup.CardsCountFormatted);
 		}
 		barWidthRatio = Mathf.Clamp (barWidthRatio, 0.0f, 1.0f);
 		return barWidthRatio;

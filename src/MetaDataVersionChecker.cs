@@ -22,7 +22,7 @@ public class MetaDataVersionChecker : MonoBehaviour
         while (continueWhile)
         {
             // The interval comes from server config and is read again on each pass.
-            yield return new WaitForSeconds((float)ServerConfigurableValues.Instance.MetaRefreshTime);
+            yield return new WaitForSeconds(ServerConfigurableValues.Instance.MetaRefreshTime);
             WebAPIManager.GetMetaInfo(delegate(Dictionary<string, System.Object> response)
             {
                 if (APIResponseManager.IsValidResponse(response))
