@@ -178,8 +178,8 @@ namespace ObvaTix {
 					string materialName = string.Format ("{0}_Material", animId.ToString ());
 					string skelName = string.Format ("{0}", animId.ToString ());
 
-					TextAsset atlasTextAsset = (TextAsset)GameObject.Instantiate<TextAsset> (heroAssets.LoadAsset<TextAsset> (atlasTextAssetn));
-					TextAsset skelTextAsset = (TextAsset)GameObject.Instantiate<TextAsset> (heroAssets.LoadAsset<TextAsset> (skelName));
+					TextAsset atlasTextAsset = GameObject.Instantiate<TextAsset> (heroAssets.LoadAsset<TextAsset> (atlasTextAssetn));
+					TextAsset skelTextAsset = GameObject.Instantiate<TextAsset> (heroAssets.LoadAsset<TextAsset> (skelName));
 					Texture2D actualTexture = heroAssets.LoadAsset<Texture2D> (pngName);
 					// The new texture wraps the native texture of the loaded one, with no pixel
 					// copy. This is why the bundle below is unloaded with false, which keeps
@@ -190,7 +190,7 @@ namespace ObvaTix {
 					texture.anisoLevel = actualTexture.anisoLevel;
 
 
-					Material requiredAnimMaterial = (Material)GameObject.Instantiate<Material> (heroAssets.LoadAsset<Material> (materialName));
+					Material requiredAnimMaterial = GameObject.Instantiate<Material> (heroAssets.LoadAsset<Material> (materialName));
 
 					chibbiBundleResponse.SetValues (requiredAnimMaterial, atlasTextAsset, skelTextAsset, texture);
 
