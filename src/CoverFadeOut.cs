@@ -29,7 +29,7 @@ public class CoverFadeOut : MonoBehaviour {
 
 	private void _fadeOutCover()
 	{
-		this.cover.DOFade(0.0f, 0.3f).SetEase(Ease.OutSine);
+		this.cover.DOFade(0.0f, M3Constants.FADE_OUT_DURATION).SetEase(Ease.OutSine);
 		// Disabling after 0.5 seconds leaves the 0.3 second fade time to finish first.
 		Invoke("_disableCover",0.5f);
 	}

@@ -299,6 +299,6 @@ public class UserPreferenceManager : M3PlayerPreference {
 
     public static string GetUserLocation() {
         // "United_States" is returned until a location has been saved.
-        return PlayerPrefs.GetString(KEY_USER_LOCATION, "United_States");
+        return PlayerPrefs.GetString(KEY_USER_LOCATION, M3Constants.USER_DEFAULT_LOCATION);
     }
 }
