@@ -90,6 +90,6 @@ public class UpdateUserProfile
 	{
 		string socialId = string.IsNullOrEmpty(user.FacebookId) ? user.GameCenterId : user.FacebookId;
 		UserPreferenceManager.SetUserSocialId(socialId);
-		UserPreferenceManager.SetIsUseSocialLoggedIn(true);
+		UserPreferenceManager.SetIsUserSocialLoggedIn(true);
 	}
 }

@@ -117,7 +117,7 @@ public class UserPreferenceManager : M3PlayerPreference {
         PlayerPrefs.Save();
     }
 
-    public static void SetIsUseSocialLoggedIn(bool isLoggedIn) {
+    public static void SetIsUserSocialLoggedIn(bool isLoggedIn) {
         PlayerPrefs.SetInt(UP_SOCIAL_LOGGED_IN, isLoggedIn == true ? 1 : 0);
         PlayerPrefs.Save();
     }

@@ -30,7 +30,7 @@ namespace Tests
 			}
 			server.State.SelectLeader(UserPreferenceManager.GetUserSession(), 13);
 			UserPreferenceManager.SetIsLeaderSelected();
-			UserPreferenceManager.SetIsUseSocialLoggedIn(true);
+			UserPreferenceManager.SetIsUserSocialLoggedIn(true);
 			BaseTutorialController.SkipTutorial();
 			Fresh.Restart();
 			Player.LoadSceneNow("Loading");
