@@ -8,28 +8,28 @@ using System.Collections.Generic;
 /// </summary>
 public class MetaDataVersionChecker : MonoBehaviour
 {
-    Coroutine StarCheckingCoroutine;
+    Coroutine StartCheckingCoroutine;
 
     void Start()
     {
-        StarCheckingCoroutine = StartCoroutine(StarChecking());
+        StartCheckingCoroutine = StartCoroutine(StartChecking());
     }
 
-    IEnumerator StarChecking()
+    IEnumerator StartChecking()
     {
         bool continueWhile = true;
 
         while (continueWhile)
         {
             // The interval comes from server config and is read again on each pass.
-            yield return new WaitForSeconds((float)ServerConfigurableValues.Instance.MetaRefreshTime);
+            yield return new WaitForSeconds(ServerConfigurableValues.Instance.MetaRefreshTime);
             WebAPIManager.GetMetaInfo(delegate(Dictionary<string, System.Object> response)
             {
                 if (APIResponseManager.IsValidResponse(response))
                 {
-                    string MetaHash = string.Empty;
+                    string DBPath = string.Empty;
                     string DBHash = string.Empty;
-                    APIResponseManager.ParseMetaInfoResponse(response, ref MetaHash, ref DBHash);
+                    APIResponseManager.ParseMetaInfoResponse(response, ref DBPath, ref DBHash);
 
                     if (!StoreManager.Instance.CheckDatabaseHash(DBHash))
                     {
@@ -43,8 +43,8 @@ public class MetaDataVersionChecker : MonoBehaviour
                         // more wait start; stopping the coroutine ends it at once.
                         continueWhile = false;
 
-                        if (StarCheckingCoroutine != null)
-                            StopCoroutine(StarCheckingCoroutine);
+                        if (StartCheckingCoroutine != null)
+                            StopCoroutine(StartCheckingCoroutine);
                     }
                 }
             });

@@ -117,7 +117,7 @@ public class UserPreferenceManager : M3PlayerPreference {
         PlayerPrefs.Save();
     }
 
-    public static void SetIsUseSocialLoggedIn(bool isLoggedIn) {
+    public static void SetIsUserSocialLoggedIn(bool isLoggedIn) {
         PlayerPrefs.SetInt(UP_SOCIAL_LOGGED_IN, isLoggedIn == true ? 1 : 0);
         PlayerPrefs.Save();
     }
@@ -299,6 +299,6 @@ public class UserPreferenceManager : M3PlayerPreference {
 
     public static string GetUserLocation() {
         // "United_States" is returned until a location has been saved.
-        return PlayerPrefs.GetString(KEY_USER_LOCATION, "United_States");
+        return PlayerPrefs.GetString(KEY_USER_LOCATION, M3Constants.USER_DEFAULT_LOCATION);
     }
 }
