@@ -25,34 +25,34 @@ public class BottomBar : MonoBehaviour
 
 		// The array order must match the BottomSelectionType values, because the selected button
 		// is found by comparing the enum to the index.
-		Button[] id = new Button[5] { chestButton, deckButton, battleButton, rankButton, fizzButton };
+		Button[] buttons = new Button[5] { chestButton, deckButton, battleButton, rankButton, fizzButton };
 		float active = 1f;
 		float passive = 0.8f;
 		
-		for (int i = 0; i < id.Length; i++)
+		for (int i = 0; i < buttons.Length; i++)
 		{
-			Button iBut = id[i];
-			Image currIam = iBut.GetComponent<Image>();
+			Button button = buttons[i];
+			Image image = button.GetComponent<Image>();
 			string name = dir + "btm-btn";
 			float s = passive;
 			float off = -64;
-			bool ispivSet = false;
-			RectTransform rec = iBut.GetComponent<RectTransform>();
+			bool isSelected = false;
+			RectTransform rec = button.GetComponent<RectTransform>();
 			// The selected button is full scale, raised to y -17, uses the active sprite and shows
 			// its second child. The others are at 0.8 scale and y -64.
 			if ((int)selection == i)
 			{
-				ispivSet = true;
+				isSelected = true;
 				name = name + "-active";
 				s = active;
 				off = -17;
 			}
-			iBut.transform.GetChild(1).gameObject.SetActive(ispivSet);
+			button.transform.GetChild(1).gameObject.SetActive(isSelected);
 
-			DG.Tweening.ShortcutExtensions.DOScale(iBut.transform, new Vector3(s, s, s), 0.2f);
+			DG.Tweening.ShortcutExtensions.DOScale(button.transform, new Vector3(s, s, s), 0.2f);
 			DG.Tweening.ShortcutExtensions46.DOAnchorPos(rec, new Vector2(rec.anchoredPosition.x, off), 0.1f);
 
-			M3Utils.Instance.SetImageSprite(currIam, name);
+			M3Utils.Instance.SetImageSprite(image, name);
 		}
         // Shows the chat icon or its alternative, depending on the server flag.
         fizzImageGObj.SetActive(ServerConfigurableValues.Instance.IsChatEnabled);
