@@ -48,83 +48,83 @@ public class MainMenuTutorial : TutorialController
             case Step.TapToUnlockAndOpen:
                 AnalyticsUtil.LogDesignChurn(AnalyticsDesignChurns.DC_120_Chest_Presented);
                 MainMenuTutorialReference.Instance.EnableBlocker();
-                TutorialBubble bubbleTapOnChCht = (TutorialBubble)MainMenuTutorialReference.Instance.tapOnChest.view;
+                TutorialBubble bubbleTapOnChest = (TutorialBubble)MainMenuTutorialReference.Instance.tapOnChest.view;
                 var arrow = MainMenuTutorialReference.Instance.tapOnChestArrow;
                 // The chest open is called after the next step is scheduled; the blocker lifts one
                 // second later, letting the chest animation play without stray taps.
-                bubbleTapOnChCht.callback = () => {
+                bubbleTapOnChest.callback = () => {
                     MainMenuTutorialReference.Instance.nextStepAfterTime(0.2f);
                     MainMenuTutorialReference.Instance.OnTapOpenChestForTutorial();
                     MainMenuTutorialReference.Instance.Invoke("DisableBlocker", 1.0f);
                 };
                 // The bubble's parent holds the bubble and its NPC and is deactivated at scene
                 // start, so it must be activated before Show.
-                bubbleTapOnChCht.gameObject.transform.parent.gameObject.SetActive(true);
+                bubbleTapOnChest.gameObject.transform.parent.gameObject.SetActive(true);
                 // The arrow shows only after the bubble text has finished, through the
                 // show-complete callback.
-                bubbleTapOnChCht.Show(() => arrow.Show());
-                currentBubble = bubbleTapOnChCht;
+                bubbleTapOnChest.Show(() => arrow.Show());
+                currentBubble = bubbleTapOnChest;
                 break;
             case Step.WelcomeToHero:
                 MainMenuTutorialReference.Instance.EnableBlocker();
                 MainMenuTutorialReference.Instance.OnSlideToDeck();
-                TutorialBubble strtingBubbleWlmToHero = (TutorialBubble)MainMenuTutorialReference.Instance.welcomeToHeroView.view;
+                TutorialBubble bubbleWelcomeToHero = (TutorialBubble)MainMenuTutorialReference.Instance.welcomeToHeroView.view;
                 // Tapping this bubble advances straight to TapToUpgrade, which nextStep shows at
                 // once.
-                strtingBubbleWlmToHero.callback = nextStep;
-                strtingBubbleWlmToHero.gameObject.transform.parent.gameObject.SetActive(true);
-                strtingBubbleWlmToHero.Show(null);
-                currentBubble = strtingBubbleWlmToHero;
+                bubbleWelcomeToHero.callback = nextStep;
+                bubbleWelcomeToHero.gameObject.transform.parent.gameObject.SetActive(true);
+                bubbleWelcomeToHero.Show(null);
+                currentBubble = bubbleWelcomeToHero;
                 
                 break;
             case Step.TapToUpgrade:
-                TutorialBubble strtingBubbleTapUpgrade = (TutorialBubble)MainMenuTutorialReference.Instance.tapOnUpgrade.view;
-                var arrowTapOnUprg = MainMenuTutorialReference.Instance.tapOnUpgradeArrow;
-                strtingBubbleTapUpgrade.callback = () => {
+                TutorialBubble bubbleTapOnUpgrade = (TutorialBubble)MainMenuTutorialReference.Instance.tapOnUpgrade.view;
+                var arrowTapOnUpgrade = MainMenuTutorialReference.Instance.tapOnUpgradeArrow;
+                bubbleTapOnUpgrade.callback = () => {
                     MainMenuTutorialReference.Instance.nextStepAfterTime(0.1f);
                     MainMenuTutorialReference.Instance.OnTapOnUpgradeHero();
                 };
-                strtingBubbleTapUpgrade.gameObject.transform.parent.gameObject.SetActive(true);
-                strtingBubbleTapUpgrade.Show(()=> arrowTapOnUprg.Show()); 
-                currentBubble = strtingBubbleTapUpgrade;
+                bubbleTapOnUpgrade.gameObject.transform.parent.gameObject.SetActive(true);
+                bubbleTapOnUpgrade.Show(()=> arrowTapOnUpgrade.Show()); 
+                currentBubble = bubbleTapOnUpgrade;
                 break;
             case Step.TapToUpgrade2:
-                TutorialBubble strtingBubbleTapUpgrade2 = (TutorialBubble)MainMenuTutorialReference.Instance.tapOnUpgrade2.view;
-                var arrowTapOnUprg2 = MainMenuTutorialReference.Instance.tapOnUpgrade2Arrow;
+                TutorialBubble bubbleTapOnUpgrade2 = (TutorialBubble)MainMenuTutorialReference.Instance.tapOnUpgrade2.view;
+                var arrowTapOnUpgrade2 = MainMenuTutorialReference.Instance.tapOnUpgrade2Arrow;
                 // Last upgrade tap lifts the blocker; the upgrade marks its checkpoint and shows
                 // NoteMessage a second later (MainMenuTutorialReference.OnTapOnUpgradeHero2).
-                strtingBubbleTapUpgrade2.callback = () => {
+                bubbleTapOnUpgrade2.callback = () => {
                     MainMenuTutorialReference.Instance.DisableBlocker();
                     MainMenuTutorialReference.Instance.OnTapOnUpgradeHero2();
                 };
-                strtingBubbleTapUpgrade2.gameObject.transform.parent.gameObject.SetActive(true);
-                strtingBubbleTapUpgrade2.Show(() => arrowTapOnUprg2.Show());
-                currentBubble = strtingBubbleTapUpgrade2;
+                bubbleTapOnUpgrade2.gameObject.transform.parent.gameObject.SetActive(true);
+                bubbleTapOnUpgrade2.Show(() => arrowTapOnUpgrade2.Show());
+                currentBubble = bubbleTapOnUpgrade2;
                 break;
             case Step.NoteMessage:
                 MainMenuTutorialReference.Instance.EnableBlocker();
                 MainMenuTutorialReference.Instance.OnSlideToBattle();
-                TutorialBubble strtingBubbleNoteMessage = (TutorialBubble)MainMenuTutorialReference.Instance.NoteMessage.view;
-                strtingBubbleNoteMessage.callback = () => {
+                TutorialBubble bubbleNoteMessage = (TutorialBubble)MainMenuTutorialReference.Instance.NoteMessage.view;
+                bubbleNoteMessage.callback = () => {
                     nextStep();
                 };
-                strtingBubbleNoteMessage.gameObject.transform.parent.gameObject.SetActive(true);
-                strtingBubbleNoteMessage.Show(null);
-                currentBubble = strtingBubbleNoteMessage;
+                bubbleNoteMessage.gameObject.transform.parent.gameObject.SetActive(true);
+                bubbleNoteMessage.Show(null);
+                currentBubble = bubbleNoteMessage;
                 break;
             case Step.TapOnSecondBattle:
                 MainMenuTutorialReference.Instance.EnableBlocker();
                 MainMenuTutorialReference.Instance.OnSlideToBattle();
-                TutorialBubble strtingBubbleTapOnSecondBattle = (TutorialBubble)MainMenuTutorialReference.Instance.tapOnSecondBattle.view;
+                TutorialBubble bubbleTapOnSecondBattle = (TutorialBubble)MainMenuTutorialReference.Instance.tapOnSecondBattle.view;
                 var arrowTapOnSecondBattle = MainMenuTutorialReference.Instance.tapOnSecondBattleArrow;
                 // Battle start is requested before nextStep, which sets MAX and lifts the blocker.
-                strtingBubbleTapOnSecondBattle.callback = () => {
+                bubbleTapOnSecondBattle.callback = () => {
                     MainMenuTutorialReference.Instance.OnTapOnSecondBattle();
                     nextStep();
                 };
-                strtingBubbleTapOnSecondBattle.gameObject.transform.parent.gameObject.SetActive(true);
-                strtingBubbleTapOnSecondBattle.Show(() => arrowTapOnSecondBattle.Show());
-                currentBubble = strtingBubbleTapOnSecondBattle;
+                bubbleTapOnSecondBattle.gameObject.transform.parent.gameObject.SetActive(true);
+                bubbleTapOnSecondBattle.Show(() => arrowTapOnSecondBattle.Show());
+                currentBubble = bubbleTapOnSecondBattle;
                 break;
         }
     }
