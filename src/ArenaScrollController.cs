@@ -63,7 +63,7 @@ public class ArenaScrollController : MonoBehaviour {
 			showArenaChange = true;
 		}
 
-		SnapCellAtOirgin (!showArenaChange);
+		SnapCellAtOrigin (!showArenaChange);
 
 		if (showArenaChange) {
 			// The short delay lets the snap and layout apply before the change animation plays.
@@ -72,7 +72,7 @@ public class ArenaScrollController : MonoBehaviour {
 
 	}
 
-	void SnapCellAtOirgin(bool callHide){
+	void SnapCellAtOrigin(bool callHide){
 		Canvas.ForceUpdateCanvases();
 
 		int currentArena = oldArenaLevel;
@@ -153,7 +153,7 @@ public class ArenaScrollController : MonoBehaviour {
 	/// Snaps back to the stored old level before hiding, ready for the next show.
 	/// </summary>
 	public void Hide(){
-		SnapCellAtOirgin (false);
+		SnapCellAtOrigin (false);
 		references.parentObject.SetActive (false);
 		references.tutorialBubble.Hide ();
 	}

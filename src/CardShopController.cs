@@ -75,10 +75,10 @@ public class CardShopController : MonoBehaviour
 
 		// A new day's offers replace the kept ones, with the day's purchased counts.
 		storeHeroDic.Clear ();
-		InitHeores (heroDic);
+		InitHeroes (heroDic);
 	}
 
-	void InitHeores (Dictionary<string, StoreHero> heroDic)
+	void InitHeroes (Dictionary<string, StoreHero> heroDic)
 	{
 		int cardCount = heroDic.Count;
 		// reference.cards must have at least as many slots as there are offers.
@@ -158,7 +158,7 @@ public class CardShopController : MonoBehaviour
 				storeData.NextLevelRequiredCardsFormatted = CardLevelUp.GetCardsCountFormatted (userHero.NextCardLevelup, userHero.metaHero);
 			}
 		}
-		InitHeores (storeHeroDic);
+		InitHeroes (storeHeroDic);
 	}
 
 	public void SetCard (int index, StoreHero hero)

@@ -176,12 +176,12 @@ public class ChestsManager : MonoBehaviour
         // and the callback runs on the next tween update rather than synchronously.
         DOTween.Sequence().InsertCallback(delay, () =>
         {
-            ConitnueUpdateSlotTo(chestSlot);
+            ContinueUpdateSlotTo(chestSlot);
         });
         
     }
 
-    private void ConitnueUpdateSlotTo(ChestSlotReference chestSlot)
+    private void ContinueUpdateSlotTo(ChestSlotReference chestSlot)
     {
         
 		Chest currentChestMetadata = chestsMetaDataDic[chestSlot.chestType];
