@@ -135,8 +135,8 @@ public class BattlePanel : MonoBehaviour {
 
         // This is the canvas's own index among its siblings, not its child count; the chest goes
         // two places below it.
-        int mainCanvasChildCount = canvasContainer.transform.GetSiblingIndex();
-        dummyChest.transform.SetSiblingIndex(mainCanvasChildCount - 2);
+        int mainCanvasSiblingIndex = canvasContainer.transform.GetSiblingIndex();
+        dummyChest.transform.SetSiblingIndex(mainCanvasSiblingIndex - 2);
         dummyChest.PlayAnimation();
         // Random rewards are attached after three seconds so the chest animation has time to play
         // first.
@@ -144,13 +144,13 @@ public class BattlePanel : MonoBehaviour {
     }
 
     void setdummychestrewards() {
-        List<UserHero> l = new List<UserHero>();
+        List<UserHero> heroes = new List<UserHero>();
         // The upper bound is drawn again on each pass, so the number of heroes is random and can
         // be zero.
         for (int i = 0; i < UnityEngine.Random.Range(0, 5); i++) {
-            l.Add(new UserHero(string.Empty, UnityEngine.Random.Range(1, 23), 1, UnityEngine.Random.Range(1, 4), 911));
+            heroes.Add(new UserHero(string.Empty, UnityEngine.Random.Range(1, 23), 1, UnityEngine.Random.Range(1, 4), 911));
         }
-        ChestReward cr = new ChestReward(UnityEngine.Random.Range(0, 386), UnityEngine.Random.Range(0, 6), l);
+        ChestReward cr = new ChestReward(UnityEngine.Random.Range(0, 386), UnityEngine.Random.Range(0, 6), heroes);
         dummyChest.SetChestRewards(cr);
     }
 

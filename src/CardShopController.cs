@@ -57,8 +57,8 @@ public class CardShopController : MonoBehaviour
 		// Whole days elapsed since the server epoch. The next line gives the second the current
 		// day ends. Example: serverTime 90000 gives 1 day, the day ends at 172800, and the timer
 		// runs 82800 seconds.
-		int remainingDays = (int)TimeSpan.FromSeconds (serverTime).Days;
-		int endSecondsForcurrentDay = Convert.ToInt32 (TimeSpan.FromDays (remainingDays + 1).TotalSeconds);
+		int elapsedDays = (int)TimeSpan.FromSeconds (serverTime).Days;
+		int endSecondsForcurrentDay = Convert.ToInt32 (TimeSpan.FromDays (elapsedDays + 1).TotalSeconds);
 
 		int sever_time_diff = endSecondsForcurrentDay - serverTime;
 

@@ -346,20 +346,20 @@ public class LinkDevicePopupController : BasePopup
 			navigationStack.Pop();
 			linkDevicePopupReferences.ActiveContainer.SetActive(false);
 			GameObject nextView = null;
-			LinkDeviceViewType poppedView = (LinkDeviceViewType)(navigationStack.Peek());
-			if (poppedView == LinkDeviceViewType.PinVerification)
+			LinkDeviceViewType previousView = (LinkDeviceViewType)(navigationStack.Peek());
+			if (previousView == LinkDeviceViewType.PinVerification)
 			{
 				nextView = linkDevicePopupReferences.VerifyPinContainer;
 			}
-			else if (poppedView == LinkDeviceViewType.GeneratePin)
+			else if (previousView == LinkDeviceViewType.GeneratePin)
 			{
 				nextView = linkDevicePopupReferences.GeneratePinContainer;
 			}
-			else if (poppedView == LinkDeviceViewType.Message)
+			else if (previousView == LinkDeviceViewType.Message)
 			{
 				nextView = linkDevicePopupReferences.MessageContainer;
 			}
-			else if (poppedView == LinkDeviceViewType.PlatformSelection)
+			else if (previousView == LinkDeviceViewType.PlatformSelection)
 			{
 				nextView = linkDevicePopupReferences.PlatformSelectionContainer;
 			}

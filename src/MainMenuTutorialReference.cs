@@ -32,7 +32,7 @@ public class MainMenuTutorialReference : BaseTutorialReference
         // These checks pass false so they respect prerequisites; the first one that is ready picks
         // the branch below.
         bool startFreeChestTutorial = TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstChest, false);
-        bool startDashGradUpgradeTutorial = TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstCardLevelUp1, false);
+        bool startCardLevelUpTutorial = TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.FirstCardLevelUp1, false);
         bool startSecondBattleTutorial    = TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.GoForSecondBattle, false);
         bool startThirdBattleTutorial     = TutorialController.ShouldShowTutorialForStep(TutorialCheckpoint.ThirdBattle, false);
         if (tutorialEnabled)
@@ -66,7 +66,7 @@ public class MainMenuTutorialReference : BaseTutorialReference
                 EnableDimmer();                
                 MainMenuTutorial.showStep(MainMenuTutorial.Step.TapToUnlockAndOpen);
             }
-            else if(startDashGradUpgradeTutorial)
+            else if(startCardLevelUpTutorial)
             {
                 EnableBlocker();
                 EnableDimmer();

@@ -14,8 +14,8 @@ public class StoreAPI
 		/// </summary>
 		private	static ChestReward ParseGenericOpenChest (Dictionary<string, System.Object> response, ChestType chestType)
 		{
-				UserProfile oldP = APIResponseManager.ParseUserProfileResponse (response);
-				UserProfile.SetUserProfile (oldP);
+				UserProfile profile = APIResponseManager.ParseUserProfileResponse (response);
+				UserProfile.SetUserProfile (profile);
 				ChestReward reward = APIResponseManager.ParseOpenChest (response);
 				M3GameCache.AddUserHeros (reward.UserHeroList);
 				TopCurrencyBar.UpdateBarAndProfile ();
