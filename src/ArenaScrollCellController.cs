@@ -15,7 +15,7 @@ public class ArenaScrollCellController : MonoBehaviour {
 		references.number.text = "Arena " + arenaDetail.Id;
 		references.trophies.text = "+" + arenaDetail.Trophies;
 		// A missing sprite keeps the prefab's default image.
-		Sprite genericArenaSprite = (Sprite)Resources.Load<Sprite>("arena" + arenaDetail.Id);
+		Sprite genericArenaSprite = Resources.Load<Sprite>("arena" + arenaDetail.Id);
 		if (genericArenaSprite != null) {
 			references.arenaImage.sprite = genericArenaSprite;
 		}

@@ -57,7 +57,7 @@ public class CardShopController : MonoBehaviour
 		// Whole days elapsed since the server epoch. The next line gives the second the current
 		// day ends. Example: serverTime 90000 gives 1 day, the day ends at 172800, and the timer
 		// runs 82800 seconds.
-		int elapsedDays = (int)TimeSpan.FromSeconds (serverTime).Days;
+		int elapsedDays = TimeSpan.FromSeconds (serverTime).Days;
 		int endSecondsForcurrentDay = Convert.ToInt32 (TimeSpan.FromDays (elapsedDays + 1).TotalSeconds);
 
 		int sever_time_diff = endSecondsForcurrentDay - serverTime;
@@ -285,7 +285,7 @@ public class CardShopController : MonoBehaviour
 		}
 		// Gold, counts and UI are updated locally straight after the request is issued.
 		// UpdateHeroAndReloadDeck runs later from the request callback.
-		StoreAPI.PurchaseCard (price, (int)currentHero.StoreId, currentHero.HeroId, 1, UpdateHeroAndReloadDeck);
+		StoreAPI.PurchaseCard (price, currentHero.StoreId, currentHero.HeroId, 1, UpdateHeroAndReloadDeck);
 		SingleCardPurchaseComplete (currentHero);
 	}
 
@@ -335,7 +335,7 @@ public class CardShopController : MonoBehaviour
 			MessageFlyBy.create ("No cards available..", reference.purchaseCardPopup.transform, new Vector2 (0, 0));
 			return;
 		}
-		StoreAPI.PurchaseCard (price, (int)currentHero.StoreId, currentHero.HeroId, currentHero.GetCardsLeft (), UpdateHeroAndReloadDeck);
+		StoreAPI.PurchaseCard (price, currentHero.StoreId, currentHero.HeroId, currentHero.GetCardsLeft (), UpdateHeroAndReloadDeck);
 
 		MultiCardPurchaseComplete (currentHero);
 	}

@@ -78,9 +78,9 @@ public class StoreAPI
 
 						if (APIResponseManager.IsValidResponse (response)) {
 
-								AnalyticsUtil.LogResource (AnalyticsFlowType.Sink, AnalyticsCurrencyType.Gems, gemPrice, AnalyticsResourceItemType.ChestPurchased, ((int)chestType).ToString ());	
+								AnalyticsUtil.LogResource (AnalyticsFlowType.Sink, AnalyticsCurrencyType.Gems, gemPrice, AnalyticsResourceItemType.ChestPurchased, chestType.ToString ());	
 								ChestReward reward = ParseGenericOpenChest (response, (ChestType)chestType);
-								AnalyticsUtil.LogResource (AnalyticsFlowType.Source, AnalyticsCurrencyType.Chest, gemPrice, AnalyticsResourceItemType.ChestPurchased, ((int)storeId).ToString ());
+								AnalyticsUtil.LogResource (AnalyticsFlowType.Source, AnalyticsCurrencyType.Chest, gemPrice, AnalyticsResourceItemType.ChestPurchased, storeId.ToString ());
 								AnalyticsUtil.ChestPurchased ((ChestType)chestType);
 								// callbackSuccess and callbackFailed are called without null
 								// checks, so both must be given.
