@@ -57,8 +57,8 @@ public class CardShopController : MonoBehaviour
 		// Whole days elapsed since the server epoch. The next line gives the second the current
 		// day ends. Example: serverTime 90000 gives 1 day, the day ends at 172800, and the timer
 		// runs 82800 seconds.
-		int remainingDays = (int)TimeSpan.FromSeconds (serverTime).Days;
-		int endSecondsForcurrentDay = Convert.ToInt32 (TimeSpan.FromDays (remainingDays + 1).TotalSeconds);
+		int elapsedDays = TimeSpan.FromSeconds (serverTime).Days;
+		int endSecondsForcurrentDay = Convert.ToInt32 (TimeSpan.FromDays (elapsedDays + 1).TotalSeconds);
 
 		int sever_time_diff = endSecondsForcurrentDay - serverTime;
 
@@ -75,10 +75,10 @@ public class CardShopController : MonoBehaviour
 
 		// A new day's offers replace the kept ones, with the day's purchased counts.
 		storeHeroDic.Clear ();
-		InitHeores (heroDic);
+		InitHeroes (heroDic);
 	}
 
-	void InitHeores (Dictionary<string, StoreHero> heroDic)
+	void InitHeroes (Dictionary<string, StoreHero> heroDic)
 	{
 		int cardCount = heroDic.Count;
 		// reference.cards must have at least as many slots as there are offers.
@@ -158,7 +158,7 @@ public class CardShopController : MonoBehaviour
 				storeData.NextLevelRequiredCardsFormatted = CardLevelUp.GetCardsCountFormatted (userHero.NextCardLevelup, userHero.metaHero);
 			}
 		}
-		InitHeores (storeHeroDic);
+		InitHeroes (storeHeroDic);
 	}
 
 	public void SetCard (int index, StoreHero hero)
@@ -285,7 +285,7 @@ public class CardShopController : MonoBehaviour
 		}
 		// Gold, counts and UI are updated locally straight after the request is issued.
 		// UpdateHeroAndReloadDeck runs later from the request callback.
-		StoreAPI.PurchaseCard (price, (int)currentHero.StoreId, currentHero.HeroId, 1, UpdateHeroAndReloadDeck);
+		StoreAPI.PurchaseCard (price, currentHero.StoreId, currentHero.HeroId, 1, UpdateHeroAndReloadDeck);
 		SingleCardPurchaseComplete (currentHero);
 	}
 
@@ -335,7 +335,7 @@ public class CardShopController : MonoBehaviour
 			MessageFlyBy.create ("No cards available..", reference.purchaseCardPopup.transform, new Vector2 (0, 0));
 			return;
 		}
-		StoreAPI.PurchaseCard (price, (int)currentHero.StoreId, currentHero.HeroId, currentHero.GetCardsLeft (), UpdateHeroAndReloadDeck);
+		StoreAPI.PurchaseCard (price, currentHero.StoreId, currentHero.HeroId, currentHero.GetCardsLeft (), UpdateHeroAndReloadDeck);
 
 		MultiCardPurchaseComplete (currentHero);
 	}

@@ -14,8 +14,8 @@ public class StoreAPI
 		/// </summary>
 		private	static ChestReward ParseGenericOpenChest (Dictionary<string, System.Object> response, ChestType chestType)
 		{
-				UserProfile oldP = APIResponseManager.ParseUserProfileResponse (response);
-				UserProfile.SetUserProfile (oldP);
+				UserProfile profile = APIResponseManager.ParseUserProfileResponse (response);
+				UserProfile.SetUserProfile (profile);
 				ChestReward reward = APIResponseManager.ParseOpenChest (response);
 				M3GameCache.AddUserHeros (reward.UserHeroList);
 				TopCurrencyBar.UpdateBarAndProfile ();
@@ -78,9 +78,9 @@ public class StoreAPI
 
 						if (APIResponseManager.IsValidResponse (response)) {
 
-								AnalyticsUtil.LogResource (AnalyticsFlowType.Sink, AnalyticsCurrencyType.Gems, gemPrice, AnalyticsResourceItemType.ChestPurchased, ((int)chestType).ToString ());	
+								AnalyticsUtil.LogResource (AnalyticsFlowType.Sink, AnalyticsCurrencyType.Gems, gemPrice, AnalyticsResourceItemType.ChestPurchased, chestType.ToString ());	
 								ChestReward reward = ParseGenericOpenChest (response, (ChestType)chestType);
-								AnalyticsUtil.LogResource (AnalyticsFlowType.Source, AnalyticsCurrencyType.Chest, gemPrice, AnalyticsResourceItemType.ChestPurchased, ((int)storeId).ToString ());
+								AnalyticsUtil.LogResource (AnalyticsFlowType.Source, AnalyticsCurrencyType.Chest, gemPrice, AnalyticsResourceItemType.ChestPurchased, storeId.ToString ());
 								AnalyticsUtil.ChestPurchased ((ChestType)chestType);
 								// callbackSuccess and callbackFailed are called without null
 								// checks, so both must be given.
