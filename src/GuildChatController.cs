@@ -20,16 +20,16 @@ public class GuildChatController : MonoBehaviour
 		panelRect.anchoredPosition = new Vector3(0, 51, 0);
 		panelRect.sizeDelta = new Vector2(590, 870);
 
-		GuildChatController shopUI = panel.AddComponent<GuildChatController>();
-		shopUI.chatView = panel.GetComponent<FizzUI.Components.UIChatView>();
-		shopUI.chatView.EnableFetchHistory = true;
-		shopUI.chatView.EnableActionMessages = true;
+		GuildChatController guildChat = panel.AddComponent<GuildChatController>();
+		guildChat.chatView = panel.GetComponent<FizzUI.Components.UIChatView>();
+		guildChat.chatView.EnableFetchHistory = true;
+		guildChat.chatView.EnableActionMessages = true;
 		FIZZRoom room = FIZZ.GetRoom(guildFizzRoomId);
 		if (room != null) {
-			shopUI.chatView.SetData(room);
+			guildChat.chatView.SetData(room);
 		}
 
-		return shopUI;
+		return guildChat;
 	}
 
 	public void Show() {
