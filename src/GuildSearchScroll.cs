@@ -25,7 +25,7 @@ public class GuildSearchScroll : MonoBehaviour, IEnhancedScrollerDelegate
 		{
 				// A new cell is instantiated on every request rather than reused, so each call
 				// adds another GameObject.
-				var cell = GetCachedCell () as GuildSearchCell;
+				var cell = GetCachedCell ();
 
 				cell.Populate (guilds [dataIndex], settings, dataIndex, controller);
 
