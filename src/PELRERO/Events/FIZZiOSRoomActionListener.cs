@@ -177,9 +177,9 @@ namespace PELRERO.Events {
 			// Parse a JSON string into a JSONClass.
 			JSONClass json = FIZZJSONParser.MakeJSONClass(action);
 			// Convert the JSONClass into a kick user room action.
-			FIZZKickUserAction chatMessageAction = FIZZKickUserActionImpl.Create(json);
+			FIZZKickUserAction kickUserAction = FIZZKickUserActionImpl.Create(json);
 			// Send the kick user room action to the event manager.
-			FIZZEventManager.OnKickUserAction(chatMessageAction);
+			FIZZEventManager.OnKickUserAction(kickUserAction);
 		}
 
 		/// <summary>
@@ -193,9 +193,9 @@ namespace PELRERO.Events {
 			// Parse a JSON string into a JSONClass.
 			JSONClass json = FIZZJSONParser.MakeJSONClass(action);
 			// Convert the JSONClass into a app kicked user room action.
-			FIZZAppKickedUserAction chatMessageAction = FIZZAppKickedUserActionImpl.Create(json);
+			FIZZAppKickedUserAction appKickedUserAction = FIZZAppKickedUserActionImpl.Create(json);
 			// Send the app kicked user room action to the event manager.
-			FIZZEventManager.OnAppKickedUserAction(chatMessageAction);
+			FIZZEventManager.OnAppKickedUserAction(appKickedUserAction);
 		}
 
 		/// <summary>
@@ -209,9 +209,9 @@ namespace PELRERO.Events {
 			// Parse a JSON string into a JSONClass.
 			JSONClass json = FIZZJSONParser.MakeJSONClass(action);
 			// Convert the JSONClass into a join room room action.
-			FIZZJoinRoomAction chatMessageAction = FIZZJoinRoomActionImpl.Create(json);
+			FIZZJoinRoomAction joinRoomAction = FIZZJoinRoomActionImpl.Create(json);
 			// Send the join room room action to the event manager.
-			FIZZEventManager.OnJoinRoomAction(chatMessageAction);
+			FIZZEventManager.OnJoinRoomAction(joinRoomAction);
 		}
 
 		/// <summary>
@@ -241,9 +241,9 @@ namespace PELRERO.Events {
 			// Parse a JSON string into a JSONClass.
 			JSONClass json = FIZZJSONParser.MakeJSONClass(action);
 			// Convert the JSONClass into a leave room room action.
-			FIZZLeaveRoomAction chatMessageAction = FIZZLeaveRoomActionImpl.Create(json);
+			FIZZLeaveRoomAction leaveRoomAction = FIZZLeaveRoomActionImpl.Create(json);
 			// Send the leave room room action to the event manager.
-			FIZZEventManager.OnLeaveRoomAction(chatMessageAction);
+			FIZZEventManager.OnLeaveRoomAction(leaveRoomAction);
 		}
 
 		/// <summary>
@@ -257,9 +257,9 @@ namespace PELRERO.Events {
 			// Parse a JSON string into a JSONClass.
 			JSONClass json = FIZZJSONParser.MakeJSONClass(action);
 			// Convert the JSONClass into a app removed user room action.
-			FIZZAppRemovedUserAction chatMessageAction = FIZZAppRemovedUserActionImpl.Create(json);
+			FIZZAppRemovedUserAction appRemovedUserAction = FIZZAppRemovedUserActionImpl.Create(json);
 			// Send the app removed user room action to the event manager.
-			FIZZEventManager.OnAppRemovedUserAction(chatMessageAction);
+			FIZZEventManager.OnAppRemovedUserAction(appRemovedUserAction);
 		}
 
 		/// <summary>
