@@ -7,14 +7,14 @@ namespace PELRERO.Database.Model
 	/// </summary>
 	abstract class FIZZDBObject
 	{
-		private string s_className;
+		private string m_className;
 		public string ClassName {
 			get {
-				if(s_className == null)
+				if(m_className == null)
 				{
-					s_className = GetType().Name;
+					m_className = GetType().Name;
 				}
-				return s_className;
+				return m_className;
 			}
 		}
         public abstract JSONClass ToJson();
