@@ -1,4 +1,5 @@
 using UnityEngine;
+using PELRERO.Constants;
 using PELRERO.Utils;
 using PELRERO.Managers;
 using PELRERO.Requests;
@@ -29,7 +30,7 @@ namespace PELRERO.Service
             parameters.Add("deviceId", deviceId);
             // The device id is sent both as deviceId and as internal_user_id.
             parameters.Add("internal_user_id", deviceId);
-            parameters.Add("sdk_version", "0.0.1b1");
+            parameters.Add("sdk_version", FIZZConstants.SERVER_SDK_VERSION);
 
             // Stored before sending so the callback can find it when the response arrives.
             createUserResponseDelegate = responseAck;
