@@ -51,7 +51,7 @@ namespace FizzUI
 	public static class Utils
 	{
 		/// <summary>The local time of a unix time stamp in seconds or milliseconds; the epoch for an empty one.</summary>
-		public static DateTime GetDateTimeToUnixTime(string unixTimeStamp)
+		public static DateTime GetDateTimeFromUnixTime(string unixTimeStamp)
 		{
 			long stamp;
 			long.TryParse(unixTimeStamp, out stamp);
