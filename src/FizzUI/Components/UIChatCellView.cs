@@ -45,8 +45,7 @@ namespace FizzUI.Components
                 DateTime dateTime = Utils.GetDateTimeFromUnixTime(_model.UnixTimeStamp);
                 // hh is 12-hour and zero-padded, and tt adds the current culture's AM/PM marker,
                 // so 14:05 shows as 02:05 PM.
-                string time = string.Format("{0:hh:mm tt}", dateTime);
-                timeLabel.text = time;
+                timeLabel.text = string.Format("{0:hh:mm tt}", dateTime);
             }
         }
     }
