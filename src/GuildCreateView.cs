@@ -31,14 +31,14 @@ public class GuildCreateView : MonoBehaviour , ICreateGuildView
             // Both the visible Text and its parent InputField are set; setting only the Text would
             // be overwritten by the field's own value.
             var input = references.guildName.transform.parent.GetComponent<InputField>();
-            var name = guild.Name;
-            references.guildName.text = name;
-            input.text = name;
+            var value = guild.Name;
+            references.guildName.text = value;
+            input.text = value;
 
             input = references.description.transform.parent.GetComponent<InputField>();
-            name = guild.Desc;
-            references.description.text = name;
-            input.text = name;
+            value = guild.Desc;
+            references.description.text = value;
+            input.text = value;
 
             references.title.text = LocalizationManager.Instance.GetString("updateGuild");
             
