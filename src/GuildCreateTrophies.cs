@@ -34,16 +34,15 @@ public class GuildCreateTrophies : MonoBehaviour
 
         // A stored value not on the ladder, such as 1000, falls back to index 0, which means 0
         // trophies.
-        int temp = 0;
+        currentTrophiesIndex = 0;
         for(int i = 0; i < trophies.Count; ++i)
         {
             if (trophies[i] == currentTrophies)
             {
-                temp = i;
+                currentTrophiesIndex = i;
                 break;
             }
         }
-        currentTrophiesIndex = temp;
 
         if (currentTrophiesIndex == 0)
         {

@@ -28,16 +28,15 @@ public class GuildCreateType : MonoBehaviour
         types.Add(GuildConstants.GuildType.Close);
         types.Add(GuildConstants.GuildType.Invite);
 
-        int temp = 0;
+        currentTypeIndex = 0;
         for (int i = 0; i < types.Count; ++i)
         {
             if ((int)types[i] == currentType)
             {
-                temp = i;
+                currentTypeIndex = i;
                 break;
             }
         }
-        currentTypeIndex = temp;
 
         if (currentTypeIndex == 0)
         {
