@@ -211,20 +211,20 @@ public class GuildCreateController : BasePopup
     /// </summary>
     public static void ShowNotEnoughLevel(GuildSettings guildSettings)
     {
-        string noText = LocalizationManager.Instance.GetString("wait");
+        string title = LocalizationManager.Instance.GetString("wait");
         string yesText = LocalizationManager.Instance.GetString("ok");
         string message = string.Format(LocalizationManager.Instance.GetString("requiredLvlToUnlockGuild"), guildSettings.RequiredTrophies);
         AlertPopup.GetAlertPopup(M3Utils.Instance.GetMainCanvasContainer(),
-            noText, message, yesText, null).Show();
+            title, message, yesText, null).Show();
     }
 
     private void AlreadyInAGuild()
     {
-        string noText = LocalizationManager.Instance.GetString("wait");
+        string title = LocalizationManager.Instance.GetString("wait");
         string yesText = LocalizationManager.Instance.GetString("ok");
         string message = LocalizationManager.Instance.GetString("leaveCurrentGuild");
         AlertPopup.GetAlertPopup(M3Utils.Instance.GetMainCanvasContainer(),
-            noText, message, yesText, null).Show();
+            title, message, yesText, null).Show();
     }
 
     public void EmblemRight()
