@@ -57,7 +57,7 @@ public class M3FriendlyBattleController : MonoBehaviour
 	private static string _messageToUser = null;
 	private static string _myNickName = null;
 	private static string _photonRoomName = null;
-	private static int _friendlyBattleType = 0;
+	private static int _friendlyBattleType = (int)FriendlyBattleType.NONE;
 	private AlertPopup popup = null;
 	private FIZZRoom _fizzRoom = null;
 	private M3FriendlyBattleState state;
@@ -165,7 +165,7 @@ public class M3FriendlyBattleController : MonoBehaviour
 		_photonRoomName = string.Empty;
 		_messageShown = false;
 		_myNickName = UserProfile.GetUserProfile().Nick;
-		_friendlyBattleType = 0;
+		_friendlyBattleType = (int)FriendlyBattleType.NONE;
 		M3GameCache.SetFriendlyBattleType(M3FriendlyBattleController.FriendlyBattleType.NONE);
 	}
 	
