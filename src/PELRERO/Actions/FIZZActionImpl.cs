@@ -194,18 +194,18 @@ namespace PELRERO.Actions
 			// Update reads ("id", and "action_id" under the extension dictionary), so this output
 			// cannot be passed back into Update as actionDict.
 			JSONClass jsonDict = base.ToJson ();
-			jsonDict.Add ("actionId", (JSONNode)m_actionId);
+			jsonDict.Add ("actionId", m_actionId);
 			jsonDict.Add ("action_type_id", new JSONData((int)m_actionType));
-			jsonDict.Add ("nick", (JSONNode)m_nick);
-			jsonDict.Add ("timestamp", (JSONNode)m_unixTimeStamp);
-			jsonDict.Add ("roomID", (JSONNode)m_roomId);
-			jsonDict.Add ("user_id", (JSONNode)m_userId);
-			jsonDict.Add ("fizz_user_id", (JSONNode)m_fizzUserId);
+			jsonDict.Add ("nick", m_nick);
+			jsonDict.Add ("timestamp", m_unixTimeStamp);
+			jsonDict.Add ("roomID", m_roomId);
+			jsonDict.Add ("user_id", m_userId);
+			jsonDict.Add ("fizz_user_id", m_fizzUserId);
 			jsonDict.Add ("isSelfAction", new JSONData(m_isSelfAction));
 			// The read flag is always written as 0, whatever the action's real state.
 			jsonDict.Add ("isRead", new JSONData(0));
 			jsonDict.Add ("action_state", new JSONData((int)m_deliveryState));
-			jsonDict.Add("client_action_id", (JSONNode)m_clientActionId);
+			jsonDict.Add("client_action_id", m_clientActionId);
 			return jsonDict;
 		}
 
@@ -350,13 +350,13 @@ namespace PELRERO.Actions
 		{
 			JSONClass actionDictionary = new JSONClass ();
 			try {
-			actionDictionary.Add ("roomID", (JSONNode)m_roomId);
+			actionDictionary.Add ("roomID", m_roomId);
 
 			JSONClass extensionDictionary = new JSONClass ();
 			// The type and client id go into a one-element "extensions" list, the same shape
 			// Update reads through extDict "id" and "client_action_id".
 			extensionDictionary.Add ("id", new JSONData ((int)m_actionType));
-			extensionDictionary.Add("client_action_id", (JSONNode)m_clientActionId);
+			extensionDictionary.Add("client_action_id", m_clientActionId);
 
 			JSONClass extensionFields = new JSONClass ();
 			// "fields" is always sent as an empty object; subclasses that need their own fields
@@ -365,7 +365,7 @@ namespace PELRERO.Actions
 
 			JSONArray extensionsList = new JSONArray ();
 			extensionsList.Add (extensionDictionary);
-			actionDictionary.Add ("extensions", (JSONNode)extensionsList);
+			actionDictionary.Add ("extensions", extensionsList);
 			} catch (Exception e) {
 				FIZZLogger.E(e);
 			}
