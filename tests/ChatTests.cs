@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Chat (issue M): a returning player in the main menu with chat on; the other player
+	/// <summary>Chat: a returning player in the main menu with chat on; the other player
 	/// talks to the chat service's stand-in over its socket protocol, as the library does.</summary>
 	[Collection("game")]
 	public class ChatTests

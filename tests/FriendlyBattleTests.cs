@@ -9,7 +9,7 @@ using FB = M3FriendlyBattleController;
 
 namespace Tests
 {
-	/// <summary>Friendly battle (issue O): the handshake over chat with another player driven through
+	/// <summary>Friendly battle: the handshake over chat with another player driven through
 	/// the server's state and the chat socket, as in GuildTests (no Photon room gets a second player).</summary>
 	[Collection("game")]
 	public class FriendlyBattleTests : System.IDisposable

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Guilds (issue N): a returning player in the main menu with chat on, the guild part of
+	/// <summary>Guilds: a returning player in the main menu with chat on, the guild part of
 	/// the chat screen; the other player is driven through the server stand-in's state and the chat
 	/// service's socket protocol directly, as in ChatTests.</summary>
 	[Collection("game")]

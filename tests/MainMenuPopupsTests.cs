@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Issue E: the main menu's popups, through the host's commands.</summary>
+	/// <summary>The main menu's popups, through the host's commands.</summary>
 	[Collection("game")]
 	public class MainMenuPopupsTests
 	{

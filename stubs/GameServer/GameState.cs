@@ -364,7 +364,7 @@ namespace GameServer
 		}
 
 		/// <summary>Puts a chest of a type into a slot of the player's, replacing what was there.
-		/// For the host and tests; the game's own chest sources are later issues.</summary>
+		/// For the tests.</summary>
 		public UserChest AddChest(string userId, int chestType, int slot)
 		{
 			Account account = FindAccount(userId);

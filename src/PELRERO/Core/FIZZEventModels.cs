@@ -1,4 +1,4 @@
-// The models of the FIZZEvents hooks that no chat job raises (server state, join requests,
+// The models of the FIZZEvents hooks that nothing in the game raises (server state, join requests,
 // moderation, invites, room settings, search, relationships): FIZZEvents names them, and nothing
 // in the library fills them.
 namespace PELRERO
