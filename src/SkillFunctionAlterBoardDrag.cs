@@ -98,8 +98,8 @@ public class SkillFunctionAlterBoardDrag : SkillFunctionBase
 	/// </summary>
 	public override bool TryProcAttackSkill ()
 	{
-		bool flag = isReady();
-		if (flag) 
+		bool skillFired = isReady();
+		if (skillFired) 
 		{
 			if (card.metaHero.IsLeader) {
 				player.resetLeaderJewelCount ();
@@ -107,7 +107,7 @@ public class SkillFunctionAlterBoardDrag : SkillFunctionBase
 				Events.EventManager.Instance.ManaUseEvent (this.manaType, this.manaRequired, this.player);
 			}
 		}
-		return flag;
+		return skillFired;
 	}
 
 

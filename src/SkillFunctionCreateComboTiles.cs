@@ -76,8 +76,8 @@ public class SkillFunctionCreateComboTiles : SkillFunctionBase
 	
 	public override bool TryProcAttackSkill ()
 	{
-		bool flag = isReady();
-		if (flag) 
+		bool skillFired = isReady();
+		if (skillFired) 
 		{
 			if (card.metaHero.IsLeader) {
 				player.resetLeaderJewelCount ();
@@ -85,6 +85,6 @@ public class SkillFunctionCreateComboTiles : SkillFunctionBase
 				Events.EventManager.Instance.ManaUseEvent (this.manaType, this.manaRequired, this.player);
 			}
 		}
-		return flag;
+		return skillFired;
 	}
 }

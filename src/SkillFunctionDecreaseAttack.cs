@@ -59,15 +59,15 @@ public class SkillFunctionDecreaseAttack : SkillFunctionBase
 	}
 	public override bool TryProcDefenseSkill ()
 	{
-		bool flag = isReady();
-		if (flag) {
+		bool skillFired = isReady();
+		if (skillFired) {
 			if (card.metaHero.IsLeader) {
 				player.resetLeaderJewelCount ();
 			} else {
 				Events.EventManager.Instance.ManaUseEvent (this.manaType, this.manaRequired, this.player);
 			}
 		}
-		return flag;
+		return skillFired;
 	}
 
 	public override void execSkill (bool isLocal_or_AI_Player)

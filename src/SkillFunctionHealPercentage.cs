@@ -51,15 +51,15 @@ public class SkillFunctionHealPercentage : SkillFunctionBase
 	}
 	public override bool ProcHealSkill ()
 	{
-		bool flag = isReady();
-		if (flag) {
+		bool skillFired = isReady();
+		if (skillFired) {
 			if (card.metaHero.IsLeader) {
 				player.resetLeaderJewelCount ();
 			} else {
 				Events.EventManager.Instance.ManaUseEvent (this.manaType, this.manaRequired, this.player);
 			}
 		}
-		return flag;
+		return skillFired;
 	}
 
 	public override void execSkill (bool isLocal_or_AI_Player)
