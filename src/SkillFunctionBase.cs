@@ -118,8 +118,7 @@ public class SkillFunctionBase : MonoBehaviour {
     public bool isLeaderSkillReady()
     {		
 		// Ready once the leader charge reaches or passes its maximum.
-		bool flag = player.LeaderJewelCount >= player.MaxLeaderJewelCount;
-		return flag;
+		return player.LeaderJewelCount >= player.MaxLeaderJewelCount;
 	}
     public virtual void execSkill(bool isLocal_or_AI_Player)
     {
