@@ -123,7 +123,7 @@ public class SkillFunctionBase : MonoBehaviour {
     public virtual void execSkill(bool isLocal_or_AI_Player)
     {
 		// Skills with function id 7 or 3 show no generic message here.
-		if(meta.PrimarySkillFunctionId == 7 || meta.PrimarySkillFunctionId == 3){
+		if(meta.PrimarySkillFunctionId == (int)SkillFunctionType.SkillFunctionHealPercentage || meta.PrimarySkillFunctionId == (int)SkillFunctionType.SkillFunctionAttack){
 			return;
 		}
         
