@@ -94,7 +94,7 @@ public class CATL
             case Anim_Victory:
                 return 8;
             default:
-                return 7;
+                return ANIM_ID_DEFAULT;
         }
     }
 }
