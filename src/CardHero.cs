@@ -26,7 +26,7 @@ public class CardHero : MonoBehaviour
     public string skillFunctions;
     public JewelType jewelType { get { return (JewelType)metaHero.faction; } }
 
-    /// <summary>The states of a hero's chibi animation (the board effects name the type; CATL names the animations).</summary>
+    /// <summary>The states of a hero's chibi animation (the board effects name the type; CharacterAnimations names the animations).</summary>
     public enum CharacterAnimState
     {
     }
@@ -265,7 +265,7 @@ public class CardHero : MonoBehaviour
             {
                 brigade.opponentBrigade.player.AttackDelivered += randomValue;
                 brigade.opponentBrigade.player.battleUserUpdated();
-                EventManager.Instance.CharacterAnimationEvent(this, CATL.Event_Hit, CATL.Anim_Getting_Hit);
+                EventManager.Instance.CharacterAnimationEvent(this, CharacterAnimations.Event_Hit, CharacterAnimations.Anim_Getting_Hit);
                 heroView.playGettingHitAnimation();
             }
             else

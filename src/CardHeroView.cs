@@ -5,7 +5,7 @@ using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
-/// A hero card's look on the card field: its chibi animation (the animator plays the CATL states)
+/// A hero card's look on the card field: its chibi animation (the animator plays the CharacterAnimations states)
 /// and the overlays of its side's boost and shield and of the opponent's frost and rock. An
 /// animation's named points (start, hit, end) are raised as EventManager.CharacterAnimationEvent,
 /// which the HP bars and the skills (BattleFieldSFX) follow.
@@ -28,7 +28,7 @@ public class CardHeroView : MonoBehaviour
 	public void LoadChibiAnimation(MetaHero metaHero)
 	{
 		animator.name = metaHero.AnimationId;
-		play(CATL.Anim_Idle);
+		play(CharacterAnimations.Anim_Idle);
 	}
 
 	/// <summary>How long an attack or a skill plays before its hit or skill point.</summary>
@@ -37,7 +37,7 @@ public class CardHeroView : MonoBehaviour
 	void play(string animationName)
 	{
 		animator.Play(animationName);
-		EventManager.Instance.CharacterAnimationEvent(card, CATL.Event_Start, animationName);
+		EventManager.Instance.CharacterAnimationEvent(card, CharacterAnimations.Event_Start, animationName);
 	}
 
 	/// <summary>Plays the action; at its point (the hit, the skill), if it has one, and at its end,
@@ -52,30 +52,30 @@ public class CardHeroView : MonoBehaviour
 			EventManager.Instance.CharacterAnimationEvent(card, pointName, animationName);
 			yield return new WaitForSeconds(ACTION_TIME / 2f);
 		}
-		EventManager.Instance.CharacterAnimationEvent(card, CATL.Event_End, animationName);
-		animator.Play(CATL.Anim_Idle);
+		EventManager.Instance.CharacterAnimationEvent(card, CharacterAnimations.Event_End, animationName);
+		animator.Play(CharacterAnimations.Anim_Idle);
 	}
 
 	/// <summary>The leader strikes: the opponent's HP bar follows the hit.</summary>
 	public void playAttackAnimation()
 	{
-		StartCoroutine(playAction(CATL.Anim_L_Attack, CATL.Event_Hit));
+		StartCoroutine(playAction(CharacterAnimations.Anim_L_Attack, CharacterAnimations.Event_Hit));
 	}
 
 	/// <summary>The hero casts its skill: the skill's effect (BattleFieldSFX) follows the animation's hit.</summary>
 	public void playSkillAnimation()
 	{
-		StartCoroutine(playAction(CATL.Anim_Skill, CATL.Event_Hit));
+		StartCoroutine(playAction(CharacterAnimations.Anim_Skill, CharacterAnimations.Event_Hit));
 	}
 
 	public void playVictoryAnimation()
 	{
-		play(CATL.Anim_Victory);
+		play(CharacterAnimations.Anim_Victory);
 	}
 
 	public void playDefeatAnimation()
 	{
-		play(CATL.Anim_Defeat);
+		play(CharacterAnimations.Anim_Defeat);
 	}
 
 	public void playShieldSound()
@@ -95,23 +95,23 @@ public class CardHeroView : MonoBehaviour
 	public IEnumerator runTowardsPod()
 	{
 		transform.DOLocalMove(Vector3.zero, ACTION_TIME);
-		return playAction(CATL.Anim_Fight_Mode);
+		return playAction(CharacterAnimations.Anim_Fight_Mode);
 	}
 
 	public void playGettingHitAnimation()
 	{
-		StartCoroutine(playAction(CATL.Anim_Getting_Hit));
+		StartCoroutine(playAction(CharacterAnimations.Anim_Getting_Hit));
 	}
 
 	public void playBoostAnimation()
 	{
-		StartCoroutine(playAction(CATL.Anim_Boost));
+		StartCoroutine(playAction(CharacterAnimations.Anim_Boost));
 	}
 
 	/// <summary>A tap while the skills fire by themselves: the hero only answers with its fight pose.</summary>
 	public void playHeroTappedAnimation()
 	{
-		StartCoroutine(playAction(CATL.Anim_Fight_Mode));
+		StartCoroutine(playAction(CharacterAnimations.Anim_Fight_Mode));
 	}
 
 	/// <summary>The opponent's board freeze holds this hero in ice until deFrost.</summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Name and event string constants for character animations, plus a two-way map between animation
 /// ids and names.
 /// </summary>
-public class CATL
+public class CharacterAnimations
 {
     public const string Anim_L_Attack = "attack";
     public const string Anim_L_Defense = "defense";
