@@ -41,7 +41,7 @@ public class BattleFieldSFX : MonoBehaviour {
 	private void OnCharacterAnimationEvent(object gsender, Events.CharacterAnimationEventArgs args) {
 		string animName = args.AnimationName;
 
-		if (animName != "skill") {
+		if (animName != CharacterAnimations.Anim_Skill) {
 			return;
 		}
 
@@ -52,10 +52,10 @@ public class BattleFieldSFX : MonoBehaviour {
 		bool isLocalCard = sender.brigade.player.IsLocalPlayer || sender.brigade.player.isAIPlayer;
 		bool isLocalUseCard = sender.brigade.player.IsLocalPlayer;
 		switch (animEventName) {
-			case "start":
+			case CharacterAnimations.Event_Start:
 				cardField.lightFromTop.LightFadeIn(sender.index, isLocalUseCard);
 				break;
-			case "hit":
+			case CharacterAnimations.Event_Hit:
 				// Board skills play their visual first and then run SkillFunctionBase with the
 				// human-local flag; the other skills run their own component with the broader
 				// flag. A skill with no case does nothing on hit.
@@ -105,7 +105,7 @@ public class BattleFieldSFX : MonoBehaviour {
 						break;
 				}
 				break;
-			case "end":
+			case CharacterAnimations.Event_End:
 				cardField.lightFromTop.LightFadeOut(sender.index, isLocalUseCard);
 				break;
 			default:

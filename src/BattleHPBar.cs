@@ -180,13 +180,13 @@ public class BattleHPBar: MonoBehaviour
 
     private void OnCharacterHit(object sender, CharacterAnimationEventArgs args)
     {
-        if (args.AnimationEventName == "hit")
+        if (args.AnimationEventName == CharacterAnimations.Event_Hit)
         {
             __updateHPBar();
         }
 
         // && binds tighter than ||, so an event named "skill" updates the bar for any animation.
-        if ((args.AnimationName == "attack" || args.AnimationName == "skill") && args.AnimationEventName == "end" || args.AnimationEventName == "skill")
+        if ((args.AnimationName == CharacterAnimations.Anim_L_Attack || args.AnimationName == CharacterAnimations.Anim_Skill) && args.AnimationEventName == CharacterAnimations.Event_End || args.AnimationEventName == CharacterAnimations.Event_Skill)
         {
             __updateHPBar();
         }
