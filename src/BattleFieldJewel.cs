@@ -505,7 +505,7 @@ public class BattleFieldJewel : MonoBehaviour
 
     void InstantiateManaTrail(Transform targetPosition)
     {
-        GameObject JBTrail = (GameObject)Instantiate(jewelBreakTrail,
+        GameObject JBTrail = Instantiate(jewelBreakTrail,
             new Vector3(this.gameObject.transform.position.x,
                         this.gameObject.transform.position.y,
                         this.gameObject.transform.position.z),

@@ -250,7 +250,7 @@ public class BattleHPBar: MonoBehaviour
             // shows no gain.
             if (hpAmount != 0 && oldValue != 0)
             {
-                GameObject newFlyBy = Instantiate(HPFlyByPrefab) as GameObject;
+                GameObject newFlyBy = Instantiate(HPFlyByPrefab);
                 newFlyBy.transform.SetParent(centrePoint.transform);
                 newFlyBy.transform.localScale = Vector3.one;
                 if (hpAmount > 0)

@@ -67,7 +67,7 @@ public class BoardComboTilesSFX : MonoBehaviour {
 		numOfTiles = Mathf.Clamp (numOfTiles, 0, cells.Count);
 		if (cells.Count > 0) {
 			while (selected.Count < numOfTiles) {
-				BattleFieldCell cell = (BattleFieldCell)cells[ UnityEngine.Random.Range(0, cells.Count) ];
+				BattleFieldCell cell = cells[ UnityEngine.Random.Range(0, cells.Count) ];
 				if (cell.jewel.breakType == JewelBreakType.SingleBreak) {
 					if (!selected.Contains(cell)) {
 						selected.Add (cell);

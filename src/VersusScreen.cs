@@ -165,7 +165,7 @@ public class VersusScreen : MonoBehaviour {
 
                     if (_instance == null) {
                         // Loads the prefab from Resources when no screen is in the scene.
-                        _instance = Instantiate(Resources.Load<VersusScreen>("Prefabs/VersusCanvas")) as VersusScreen;
+                        _instance = Instantiate(Resources.Load<VersusScreen>("Prefabs/VersusCanvas"));
                         _instance.name = "(singleton) " + typeof(VersusScreen).ToString();
 
                         Debug.Log("[VersusScreen] An instance of " + typeof(VersusScreen) +
