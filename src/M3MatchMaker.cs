@@ -130,11 +130,10 @@ public class M3MatchMaker : Photon.PunBehaviour
         // C0 - Trophies
         int minVal = Mathf.Clamp(userTrophies - Mathf.CeilToInt(lowerEnd * searchCriteriaMultiplier) - 1, -1, int.MaxValue);
         int maxVal = Mathf.Clamp(userTrophies + Mathf.CeilToInt(upperEnd * searchCriteriaMultiplier) + 1, -1, int.MaxValue);
-        int maxPlayers = MAX_PLAYERS;
         Debug.Log("searching with limits " + minVal + " " + maxVal);
         // "C0" holds the host's trophies, set when a room is created.
         string strSqlLobby = string.Format("C0 > {0} AND C0 < {1}", minVal, maxVal);
-        PhotonNetwork.JoinRandomRoom(null, (byte)maxPlayers, MatchmakingMode.SerialMatching, typedLobby, strSqlLobby, null);
+        PhotonNetwork.JoinRandomRoom(null, MAX_PLAYERS, MatchmakingMode.SerialMatching, typedLobby, strSqlLobby, null);
     }
 
     public void LeaveRoom()
