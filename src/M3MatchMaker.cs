@@ -46,7 +46,7 @@ public class M3MatchMaker : Photon.PunBehaviour
             PhotonNetwork.AuthValues = authenticationValues;
             PhotonNetwork.playerName = UserPreferenceManager.GetUsername();
             PhotonNetwork.autoJoinLobby = false;
-            PhotonNetwork.ConnectUsingSettings("102");
+            PhotonNetwork.ConnectUsingSettings(M3Constants.PHOTON_GAME_VERSION);
         }
         else
         {
