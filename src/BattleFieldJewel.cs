@@ -316,7 +316,7 @@ public class BattleFieldJewel : MonoBehaviour
 
     public void gameEndJewelSwellMock()
     {
-        this.gameObject.transform.DOScale(1.2f, M3Constants.GAME_END_JEWEL_DESTROY_DURATION_ALL - 0.03f).SetEase(Ease.OutSine).OnComplete(
+        this.gameObject.transform.DOScale(1.2f, M3Constants.GAME_END_JEWEL_DESTROY_DURATION_ALL - M3Constants.GAME_END_JEWEL_DESTROY_DURATION).SetEase(Ease.OutSine).OnComplete(
             () =>
             {
             });
@@ -737,11 +737,11 @@ public class BattleFieldJewel : MonoBehaviour
 
     private void _animateSwapTwoAdjacentCells(string callback, GameObject target)
     {
-        float tweenTime = 0.15f;
+        float tweenTime = M3Constants.JEWEL_SWAP_ANIMATION_DURATION;
 
         if (this.battleField.boardType == BoardType.SwapMatch)
         {
-            tweenTime = 0.35f;
+            tweenTime = M3Constants.JEWEL_SWAP_ANIMATION_DURATION_SWAP_MATCH;
         }
         // A board spell slows the swap (0.5 takes twice as long); one that stops the board (0)
         // takes no new touches, and a swap already going finishes.
