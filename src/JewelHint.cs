@@ -62,16 +62,16 @@ public class JewelHint : MonoBehaviour
         {
             // The index is expected to hold six comma-separated integers.
             string[] js = index.Split(',');
-            int fR = int.Parse(js[0]);
-            int fC = int.Parse(js[1]);
-            int sR = int.Parse(js[2]);
-            int sC = int.Parse(js[3]);
-            int tR = int.Parse(js[4]);
-            int tC = int.Parse(js[5]);
+            int row1 = int.Parse(js[0]);
+            int row2 = int.Parse(js[1]);
+            int row3 = int.Parse(js[2]);
+            int col1 = int.Parse(js[3]);
+            int col2 = int.Parse(js[4]);
+            int col3 = int.Parse(js[5]);
 
-            j1 = battleField.getCell(fR, sC).transform;
-            j2 = battleField.getCell(fC, tR).transform;
-            j3 = battleField.getCell(sR, tC).transform;
+            j1 = battleField.getCell(row1, col1).transform;
+            j2 = battleField.getCell(row2, col2).transform;
+            j3 = battleField.getCell(row3, col3).transform;
 
             PunchMatchingJewels(0);
         }
