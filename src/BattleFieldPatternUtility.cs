@@ -133,7 +133,6 @@ public class BattleFieldPatternUtility
         // updateInfo receives one less than the line length: 4 here, 3 for four-in-a-row, and 2
         // for three-in-a-row and L shapes. T and plus shapes pass 5.
         int len = 4;
-        int len2 = len;
         MatchDirection mDir = MatchDirection.Horizontal;
         BattleFieldPatternJewel[] list = new BattleFieldPatternJewel[5];
         do
@@ -171,7 +170,7 @@ public class BattleFieldPatternUtility
             if (isLegal && (list[0].jewel.getJewelType() & list[1].jewel.getJewelType() & list[2].jewel.getJewelType() & list[3].jewel.getJewelType() & list[4].jewel.getJewelType()) > 0 && !list[0].partOfAComboPattern && !list[1].partOfAComboPattern && !list[2].partOfAComboPattern && !list[3].partOfAComboPattern && !list[4].partOfAComboPattern)
             {
                 found = true;
-                list[_indexOfLastTouched(list, len2, mDir)].upgradeType = JewelBreakType.JewelEliminator;
+                list[_indexOfLastTouched(list, len, mDir)].upgradeType = JewelBreakType.JewelEliminator;
             }
             iteration++;
         } while (!found && iteration < 4);
@@ -186,7 +185,6 @@ public class BattleFieldPatternUtility
         int col = jewel.pos.col;
         int row = jewel.pos.row;
         int len = 3;
-        int len2 = len;
         MatchDirection mDir = MatchDirection.Horizontal;
         BattleFieldPatternJewel[] list = new BattleFieldPatternJewel[4];
         var breakType = JewelBreakType.SingleBreak;
@@ -216,7 +214,7 @@ public class BattleFieldPatternUtility
             if (isLegal && (list[0].jewel.getJewelType() & list[1].jewel.getJewelType() & list[2].jewel.getJewelType() & list[3].jewel.getJewelType()) > 0 && !list[0].partOfAComboPattern && !list[1].partOfAComboPattern && !list[2].partOfAComboPattern && !list[3].partOfAComboPattern)
             {
                 found = true;
-                list[_indexOfLastTouched(list, len2, mDir)].upgradeType = breakType;
+                list[_indexOfLastTouched(list, len, mDir)].upgradeType = breakType;
             }
             iteration++;
         } while (!found && iteration < 4);
@@ -231,7 +229,6 @@ public class BattleFieldPatternUtility
         int col = jewel.pos.col;
         int row = jewel.pos.row;
         int len = 2;
-        int len2 = len;
         BattleFieldPatternJewel[] array = new BattleFieldPatternJewel[5];
         do
         {
@@ -278,7 +275,7 @@ public class BattleFieldPatternUtility
             if (isLegal && (array[0].jewel.getJewelType() & array[1].jewel.getJewelType() & array[2].jewel.getJewelType() & array[3].jewel.getJewelType() & array[4].jewel.getJewelType()) > 0 && !array[0].partOfAComboPattern && !array[1].partOfAComboPattern && !array[2].partOfAComboPattern && !array[3].partOfAComboPattern && !array[4].partOfAComboPattern)
             {
                 found = true;
-                array[_indexOfLastTouched(array, len2, MatchDirection.Both)].upgradeType = JewelBreakType.RowAndColumnEliminator;
+                array[_indexOfLastTouched(array, len, MatchDirection.Both)].upgradeType = JewelBreakType.RowAndColumnEliminator;
             }
             iteration++;
         } while (!found && iteration < 4);
@@ -396,7 +393,6 @@ public class BattleFieldPatternUtility
         int col = jewel.pos.col;
         int row = jewel.pos.row;
         int len = 2;
-        int len2 = len;
         var mDir = MatchDirection.Horizontal;
         BattleFieldPatternJewel[] array = new BattleFieldPatternJewel[3];
         do
@@ -425,7 +421,7 @@ public class BattleFieldPatternUtility
                 // discards the index. Passing false leaves the tiles unclaimed, so a longer line
                 // or shape found later, from this anchor or another one, can still take them and
                 // call updateInfo again.
-                _indexOfLastTouched(array, len2, mDir, false);
+                _indexOfLastTouched(array, len, mDir, false);
             }
             iteration++;
         } while (!found && iteration < 4);
