@@ -31,8 +31,8 @@ public class BattleFieldPatternUtility
         _jewelDict.Clear();
         foreach (string key in gridData.Keys)
         {
-            BattleFieldPatternJewel battleFieldEdge = BattleFieldPatternJewel.PatternJewelWithCell(gridData[key]);
-            _jewelDict.Add(key, battleFieldEdge);
+            BattleFieldPatternJewel patternJewel = BattleFieldPatternJewel.PatternJewelWithCell(gridData[key]);
+            _jewelDict.Add(key, patternJewel);
         }
         List<string> keys = new List<string>(_jewelDict.Keys);
         // Group numbers start at 1 on every call.
