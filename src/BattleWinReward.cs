@@ -66,7 +66,6 @@ public class BattleWinReward
 		  arenaLevel = System.Convert.ToInt32(value["arena_level"]);
     }
 
-    BattleWinReward r = new BattleWinReward(gems, gold, trophies, chestType, arenaLevel);
-    return r;
+    return new BattleWinReward(gems, gold, trophies, chestType, arenaLevel);
 	}
 }

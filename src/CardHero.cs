@@ -328,14 +328,11 @@ public class CardHero : MonoBehaviour
         // maximum returns 0 rather than dividing by zero.
         if (metaHero.IsLeader)
         {
-            float manaPercent = 0f;
             if (brigade.player.MaxLeaderJewelCount == 0)
             {
                 return 0f;
             }
-            manaPercent = (float)(brigade.player.LeaderJewelCount) / brigade.player.MaxLeaderJewelCount;
-
-            return manaPercent;
+            return (float)brigade.player.LeaderJewelCount / brigade.player.MaxLeaderJewelCount;
         }
 
         float manaRequired = primarySkill.getManaRequired();

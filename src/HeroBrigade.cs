@@ -95,13 +95,10 @@ public class HeroBrigade : MonoBehaviour
 
         for (int i = 0; i < ids.Length; i++)
         {
-            UserHero userHero = new UserHero(userId, ids[i], level: arrLevels[i], numCopies: 1, xp: 1);
-            userHeroes[i] = userHero;
+            userHeroes[i] = new UserHero(userId, ids[i], level: arrLevels[i], numCopies: 1, xp: 1);
         }
         
-        BattleDeck userDeck = new BattleDeck(isActiveDeck: true, deckSize: 1, userHeroes: userHeroes, userId: userId, position: 1);
-
-        return userDeck;
+        return new BattleDeck(isActiveDeck: true, deckSize: 1, userHeroes: userHeroes, userId: userId, position: 1);
     }
 
     /// <summary>
