@@ -118,13 +118,12 @@ public class SkillFunctionBase : MonoBehaviour {
     public bool isLeaderSkillReady()
     {		
 		// Ready once the leader charge reaches or passes its maximum.
-		bool flag = player.LeaderJewelCount >= player.MaxLeaderJewelCount;
-		return flag;
+		return player.LeaderJewelCount >= player.MaxLeaderJewelCount;
 	}
     public virtual void execSkill(bool isLocal_or_AI_Player)
     {
 		// Skills with function id 7 or 3 show no generic message here.
-		if(meta.PrimarySkillFunctionId == 7 || meta.PrimarySkillFunctionId == 3){
+		if(meta.PrimarySkillFunctionId == (int)SkillFunctionType.SkillFunctionHealPercentage || meta.PrimarySkillFunctionId == (int)SkillFunctionType.SkillFunctionAttack){
 			return;
 		}
         
