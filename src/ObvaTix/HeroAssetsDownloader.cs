@@ -9,14 +9,14 @@ using ObvaTix;
 /// </summary>
 public class ChibbiBundleResponse {
 	private Material material;
-	private TextAsset textAsset1, textAsset2;
+	private TextAsset atlasTextAsset, skeletonTextAsset;
 	private Texture2D texture;
 
 	public ChibbiBundleResponse() {
 	}
 
-	public ChibbiBundleResponse(Material material, TextAsset textAsset1, TextAsset textAsset2, Texture2D texture)  {
-		SetValues(material, textAsset1, textAsset2, texture);
+	public ChibbiBundleResponse(Material material, TextAsset atlasTextAsset, TextAsset skeletonTextAsset, Texture2D texture)  {
+		SetValues(material, atlasTextAsset, skeletonTextAsset, texture);
 	}
 
 	public Material ChibbiMaterial {
@@ -25,15 +25,15 @@ public class ChibbiBundleResponse {
 		}
 	}
 
-	public TextAsset ChibbiTextAsset1 {
+	public TextAsset ChibbiAtlasTextAsset {
 		get {
-			return textAsset1;
+			return atlasTextAsset;
 		}
 	}
 
-	public TextAsset ChibbiTextAsset2 {
+	public TextAsset ChibbiSkeletonTextAsset {
 		get {
-			return textAsset2;
+			return skeletonTextAsset;
 		}
 	}
 
@@ -43,10 +43,10 @@ public class ChibbiBundleResponse {
 		}
 	}
 
-	public void SetValues(Material material, TextAsset textAsset1, TextAsset textAsset2, Texture2D texture) {
+	public void SetValues(Material material, TextAsset atlasTextAsset, TextAsset skeletonTextAsset, Texture2D texture) {
 		this.material = material;
-		this.textAsset1 = textAsset1;
-		this.textAsset2 = textAsset2;
+		this.atlasTextAsset = atlasTextAsset;
+		this.skeletonTextAsset = skeletonTextAsset;
 		this.texture = texture;
 	}
 }
@@ -173,12 +173,12 @@ namespace ObvaTix {
 
 					string animId = AssetBundleUtil.GetHeroAnimationId (heroId);
 
-					string atlasTextAssetn = string.Format ("{0}.atlas", animId.ToString ());
+					string atlasName = string.Format ("{0}.atlas", animId.ToString ());
 					string pngName = string.Format ("{0}", animId.ToString ());
 					string materialName = string.Format ("{0}_Material", animId.ToString ());
 					string skelName = string.Format ("{0}", animId.ToString ());
 
-					TextAsset atlasTextAsset = GameObject.Instantiate<TextAsset> (heroAssets.LoadAsset<TextAsset> (atlasTextAssetn));
+					TextAsset atlasTextAsset = GameObject.Instantiate<TextAsset> (heroAssets.LoadAsset<TextAsset> (atlasName));
 					TextAsset skelTextAsset = GameObject.Instantiate<TextAsset> (heroAssets.LoadAsset<TextAsset> (skelName));
 					Texture2D actualTexture = heroAssets.LoadAsset<Texture2D> (pngName);
 					// The new texture wraps the native texture of the loaded one, with no pixel
